@@ -284,9 +284,8 @@ public class MainScene : PMiniGame
 			// opens P007, and any other value is shown again as a page.
 			if(raceNeedScene == 0)
 			{
-				// The int overload of Random.Range excludes the upper bound, so the last list
-				// entry is never chosen; with 4 entries indexes 0 to 2 are possible.
-				int index = Random.Range(0, mRandomSceneList.Count - 1);
+				// The int overload of Random.Range excludes the upper bound, so Count reaches every entry.
+				int index = Random.Range(0, mRandomSceneList.Count);
 				int num = mRandomSceneList[index];
 				Singleton<GameProgressData>.Instance.SetRaceNeedScene(num);
 				Singleton<GameProgressData>.Instance.g_SaveRaceNeedScene = num;

@@ -1063,10 +1063,9 @@ public class P003Scene : PMiniGame
             if (hits[i].collider.name == "bubble")
             {
                 WaterColliderTF.position = hits[i].point;
+                bubblePos = hits[i].point;
                 if (ParticleDic.ContainsKey("water"))
                 {
-                    // bubblePos is still Vector3.zero here, so the water effect plays at the world
-                    // origin and not at the hit point.
                     ParticleDic["water"].transform.position = bubblePos;
                     ParticleDic["water"].Play();
                     Common.PlaySoundEffect("Particles:water");

@@ -395,7 +395,7 @@ public class P005Scene : PMiniGame
 
         if (itemTypeStr == "PrincessAni")
         {
-            Common.PlaySoundEffect("P005:002", delay:0.2f);
+            Common.PlaySoundEffect("P005:002", 0.2f, false, 1f);
             int index = int.Parse(parseStr[1]);
             // ClickAni picks the animation; OnAnimatorStateEnter resets it to 0 at idle so it
             // plays once.
@@ -403,13 +403,13 @@ public class P005Scene : PMiniGame
         }
         else if (itemTypeStr == "HorseAni")
         {
-            Common.PlaySoundEffect("P005:003", delay: 0.2f);
+            Common.PlaySoundEffect("P005:003", 0.2f, false, 1f);
             int index = int.Parse(parseStr[1]);
             mHorseAnimator.SetInteger("ClickAni", index);
         }
         else if (itemTypeStr == "PhotoPlace")
         {
-            Common.PlaySoundEffect("P005:002", delay: 0.2f);
+            Common.PlaySoundEffect("P005:002", 0.2f, false, 1f);
             GameObject switchCameraGo = WJUtils.FindGameObjectByNameInAllChildren(mScrollContainer.gameObject, "SwitchCamera");
             // PhotoPlace_01 means the live camera: the backdrop is hidden and the camera switch
             // button is shown.
@@ -430,7 +430,7 @@ public class P005Scene : PMiniGame
         }
         else if (itemTypeStr == "PhotoParticle")
         {
-            Common.PlaySoundEffect("P005:002", delay: 0.2f);
+            Common.PlaySoundEffect("P005:002", 0.2f, false, 1f);
             // Each particle effect is created on first use under the gyro camera, then reused by
             // reactivating it.
             if (!mBgParticleDic.ContainsKey(itemKeyStr))

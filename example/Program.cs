@@ -1,0 +1,186 @@
+// The start: plays the engine's part for the game's scripts on the engine stand-in (stubs/).
+// It fills the scene table, loads the first scene, runs frames of 1/30 s and turns the typed
+// commands of standard input into NGUI's touch messages and key presses.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+public static class Host
+{
+    public const float FrameTime = 1f / 30f;
+
+    public static void Boot()
+    {
+        Scene<ApplicationScene>("FirstScene");
+        Scene<TitleVideo>("TitleVideo");
+        Scene<MainPage>("MainPage");
+        Scene<MainScene>("Main");
+        Scene<P001Scene>("P001");
+        Scene<P002Scene>("P002");
+        Scene<P003Scene>("P003");
+        Scene<P004Scene>("P004");
+        Scene<P005Scene>("P005");
+        Scene<P006Scene>("P006");
+        Scene<P007Scene>("P007");
+        Scene<LoadingScene>("LoadingScene");
+        Scene<LoadingBlankScene>("LoadingBlankScene");
+        Application.LoadLevel("FirstScene");
+        Frames(FrameTime);
+    }
+
+    static void Scene<T>(string name) where T : Component
+    {
+        Engine.Scenes[name] = () => Engine.CreatePlaceholder(name).AddComponent<T>();
+    }
+
+    public static void Frames(float seconds)
+    {
+        for (float t = 0f; t < seconds - 0.0001f; t += FrameTime)
+        {
+            Engine.Step(FrameTime);
+        }
+    }
+
+    // Runs one typed command; false when the command is quit.
+    public static bool Execute(string line)
+    {
+        string[] a = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (a.Length == 0) return true;
+        float wait = 1f;
+        switch (a[0])
+        {
+            case "quit":
+                return false;
+            case "click":
+                Touch(a[1], "OnPress", true);
+                Frames(FrameTime);
+                Touch(a[1], "OnPress", false);
+                Touch(a[1], "OnClick", null);
+                break;
+            case "press":
+                Touch(a[1], "OnPress", true);
+                break;
+            case "release":
+                Touch(a[1], "OnPress", false);
+                break;
+            case "drag":
+                Drag(a[1], F(a[2]), F(a[3]), a.Length > 4 ? int.Parse(a[4]) : 10);
+                break;
+            case "key":
+                Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true));
+                break;
+            case "wait":
+                wait = F(a[1]);
+                break;
+            case "scene":
+                Console.WriteLine("scene: " + Application.loadedLevelName);
+                break;
+            case "tree":
+                foreach (GameObject root in Engine.Roots)
+                {
+                    if (a.Length > 1 && Find(root.transform, a[1]) == null) continue;
+                    Print(a.Length > 1 ? Find(root.transform, a[1]) : root.transform, 0);
+                }
+                break;
+            case "prefs":
+                foreach (string f in Directory.GetFiles(Application.persistentDataPath))
+                {
+                    Console.Write(File.ReadAllText(f));
+                }
+                break;
+            default:
+                Console.WriteLine("unknown command: " + line);
+                return true;
+        }
+        Frames(wait);
+        return true;
+    }
+
+    static float F(string s)
+    {
+        return float.Parse(s, CultureInfo.InvariantCulture);
+    }
+
+    // The first active object of that name, depth first through the roots.
+    public static GameObject Find(string name)
+    {
+        foreach (GameObject root in Engine.Roots)
+        {
+            Transform t = Find(root.transform, name);
+            if (t != null) return t.gameObject;
+        }
+        return null;
+    }
+
+    static Transform Find(Transform t, string name)
+    {
+        if (!t.gameObject.activeInHierarchy) return null;
+        if (t.name == name) return t;
+        for (int i = 0; i < t.childCount; i++)
+        {
+            Transform found = Find(t.GetChild(i), name);
+            if (found != null) return found;
+        }
+        return null;
+    }
+
+    static GameObject Touch(string name, string message, object value)
+    {
+        GameObject go = Find(name);
+        if (go == null)
+        {
+            Console.WriteLine("no active object named " + name);
+            return null;
+        }
+        Vector3 p = UICamera.mainCamera.WorldToScreenPoint(go.transform.position);
+        if (message == "OnPress" && (bool)value)
+        {
+            UICamera.currentTouch = new UICamera.MouseOrTouch();
+            UICamera.currentTouch.pos = new Vector2(p.x, p.y);
+        }
+        UICamera.lastTouchPosition = UICamera.currentTouch.pos;
+        go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+        return go;
+    }
+
+    static void Drag(string name, float dx, float dy, int steps)
+    {
+        GameObject go = Touch(name, "OnPress", true);
+        if (go == null) return;
+        Vector2 delta = new Vector2(dx / steps, dy / steps);
+        for (int i = 0; i < steps; i++)
+        {
+            Frames(FrameTime);
+            UICamera.currentTouch.pos += delta;
+            UICamera.currentTouch.delta = delta;
+            UICamera.lastTouchPosition = UICamera.currentTouch.pos;
+            go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+        }
+        Frames(FrameTime);
+        go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+    }
+
+    static void Print(Transform t, int depth)
+    {
+        string line = new string(' ', depth * 2) + t.name + (t.gameObject.activeSelf ? "" : " (inactive)");
+        // The plural forms never add a component to a placeholder.
+        foreach (UILabel label in t.gameObject.GetComponents<UILabel>()) line += " label=\"" + label.text + "\"";
+        foreach (UISprite sprite in t.gameObject.GetComponents<UISprite>()) line += " sprite=" + sprite.spriteName;
+        Console.WriteLine(line);
+        for (int i = 0; i < t.childCount; i++)
+        {
+            Print(t.GetChild(i), depth + 1);
+        }
+    }
+
+    public static void Main(string[] args)
+    {
+        Boot();
+        string line;
+        while ((line = Console.ReadLine()) != null && Execute(line))
+        {
+        }
+    }
+}

@@ -1,0 +1,53 @@
+// Base of the tests: each test starts the game as the start does, on a fresh data folder, and
+// drives it with the start's own typed commands.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+    protected readonly StringWriter Output = new StringWriter();
+    readonly TextWriter mConsole = Console.Out;
+
+    protected GameTest()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "GameTests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+        Console.SetOut(Output);
+        Engine.Reset();
+        LoadingScene.IsLoading = false;
+    }
+
+    // Boots the game and, where a scene is named, goes there as the engine would load it.
+    protected void Start(string scene = null)
+    {
+        Host.Boot();
+        if (scene != null)
+        {
+            Application.LoadLevel(scene);
+            Host.Frames(1f);
+        }
+    }
+
+    protected void Run(params string[] commands)
+    {
+        foreach (string c in commands)
+        {
+            Host.Execute(c);
+        }
+    }
+
+    protected string Scene
+    {
+        get { return Application.loadedLevelName; }
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(mConsole);
+    }
+}
