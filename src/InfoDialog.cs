@@ -16,6 +16,7 @@ public class InfoDialog : PopupBoxBase
 	override protected void SuperAwake()
 	{
 		base.SuperAwake ();
+		AddButtonClicks("ButtonClose", "ButtonFacebook", "ButtonConvert", "ButtonEmail", "ButtonRate");
 
 		// The Facebook button's icon comes from the strings table, so changing that table changes
 		// the icon.

@@ -41,6 +41,16 @@ public class PopupBoxBase : MonoBehaviour
     {
     }
 
+    // The dialog's prefab wired these buttons' onClick to OnButtonClick; with no prefab the
+    // dialog wires them itself.
+    protected void AddButtonClicks(params string[] names)
+    {
+        foreach (string name in names)
+        {
+            WJUtils.FindComponent<UIButton>(gameObject, name).onClick.Add(new EventDelegate(this, "OnButtonClick"));
+        }
+    }
+
     // Called when the dialog starts to scale in, after any delay.
     protected virtual void OnBeginShow()
     {

@@ -19,7 +19,7 @@ public class RaceCoin : MonoBehaviour
         }
     }
 
-    void OnDisable()
+    void OnEnable()
     {
         // A taken coin that is shown again waits for a magnet anew.
         targetTransform = null;

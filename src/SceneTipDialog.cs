@@ -31,6 +31,7 @@ public class SceneTipDialog : PopupBoxBase
     protected override void SuperAwake()
     {
         base.SuperAwake();
+        AddButtonClicks("Close", "YesBtn", "NoBtn");
     }
 
     public void OnButtonClick()

@@ -23,6 +23,7 @@ public class TrainingHelpDialog : PopupBoxBase
     protected override void SuperAwake()
     {
         base.SuperAwake();
+        AddButtonClicks("Close", "YesBtn");
     }
     //****************************↑↑↑↑↑【Overwrite】 ↑↑↑↑↑****************************//
     

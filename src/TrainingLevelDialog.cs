@@ -23,6 +23,7 @@ public class TrainingLevelDialog : PopupBoxBase
     protected override void SuperAwake()
     {
         base.SuperAwake();
+        AddButtonClicks("Close", "Training_0", "Training_1", "Training_2");
     }
     //****************************↑↑↑↑↑【Overwrite】 ↑↑↑↑↑****************************//
     
