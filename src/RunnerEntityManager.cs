@@ -35,6 +35,7 @@ public class RunnerEntityManager : MonoBehaviour
 			// Each runner starts in the lane matching its own index, so more than three runners
 			// would go past the 0..2 lane range.
 			runnerEntity.SetCurSplinePathIndex(i);
+			runnerEntity.GetSplineMotion().positionOffset = new Vector3(runnerEntity.RunnerSpace * (i-1), 0, 0);	// the offset of that lane, as Turn gives it
 			
 			runnerEntity.GetSplineMotion().onCallback += SplineMotionFinish;
 		}

@@ -5,6 +5,19 @@ using UnityEngine;
 
 public class Spline : MonoBehaviour
 {
+    // A placeholder track (the scene that held its nodes is missing) gets two nodes, "Node_0"
+    // here and "Node_1" PlaceholderLength ahead along its forward axis: a straight track.
+    private const float PlaceholderLength = 1000f;
+
+    void Awake()
+    {
+        if (transform.childCount == 0 && Engine.IsPlaceholder(gameObject))
+        {
+            Engine.CreatePlaceholder("Node_0", transform);
+            Engine.CreatePlaceholder("Node_1", transform).transform.localPosition = Vector3.forward * PlaceholderLength;
+        }
+    }
+
     // The path's length in world units (0 with fewer than two nodes).
     public float Length
     {

@@ -1,0 +1,117 @@
+// The race (P007): the countdown starts the runner, the swipes steer it, what it runs into
+// counts. The countdown's end is an animation event of its clip and the coins and obstacles are
+// the track's art; on the stand-in the tests give both (the engine's and the scene's part).
+using UnityEngine;
+using Xunit;
+
+public class RaceTests : GameTest
+{
+    RunnerEntity Runner { get { return Host.Find("Runner_0").GetComponent<RunnerEntity>(); } }
+
+    EnergyProgressBar Energy { get { return Host.Find("EnergyProgressBar").GetComponent<EnergyProgressBar>(); } }
+
+    // Loads the race once the splash is over (after Start("P007") the splash's pending
+    // LoadFirstScene would replace it at 3 s) and ends the countdown as its clip's last
+    // animation event would.
+    void StartRace()
+    {
+        Start();
+        Run("wait 4");
+        Application.LoadLevel("P007");
+        Host.Frames(1f);
+        Host.Find("Countdown").SendMessage("OnFinish");
+        Run("wait 2");
+    }
+
+    // Puts a track object (a trigger box, as the track's art held them) in the runner's lane ahead.
+    GameObject PutAhead(string name, float distance = 10f)
+    {
+        GameObject go = Engine.CreatePlaceholder(name, Host.Find("Art").transform);
+        go.transform.position = Runner.transform.position + Vector3.forward * distance;
+        go.AddComponent<BoxCollider>().isTrigger = true;
+        return go;
+    }
+
+    [Fact]
+    public void SwipesChangeLaneAndJumpACoinCountsAnObstacleSlowsAndDrains()
+    {
+        StartRace();
+        Assert.True(Runner.GetSplineMotion().speed > 20f);
+        Assert.Equal(-3f, Runner.transform.position.x, 2);
+        Run("drag RaceController 100 0");
+        Assert.Equal(0f, Runner.transform.position.x, 2);
+
+        // A swipe up jumps over the obstacle just ahead: neither slowed nor drained.
+        float energy = Energy.GetCurEnergyValue();
+        PutAhead("JumpObstacle", 5f);
+        Run("drag RaceController 0 100 2");
+        Assert.True(Runner.GetSplineMotion().speed > 20f);
+        Assert.True(Energy.GetCurEnergyValue() > energy - 5f);
+
+        GameObject coin = PutAhead("Coin");
+        Run("wait 1");
+        Assert.Equal(1, GameProgressData.Instance.GetCoins());
+        Assert.False(coin.activeSelf);
+
+        energy = Energy.GetCurEnergyValue();
+        PutAhead("JumpObstacle");
+        Run("wait 1");
+        Assert.True(Runner.GetSplineMotion().speed < 20f);
+        Assert.True(Energy.GetCurEnergyValue() < energy - 10f);
+    }
+
+    [Fact]
+    public void HighObstaclesAreNotJumpedPowerRefillsPropsSpareAndReverse()
+    {
+        StartRace();
+        float energy = Energy.GetCurEnergyValue();
+        PutAhead("HighObstacle", 5f);
+        Run("drag RaceController 0 100 2");
+        Assert.True(Energy.GetCurEnergyValue() < energy - 10f);
+        energy = Energy.GetCurEnergyValue();
+        PutAhead("Power");
+        Run("wait 1");
+        Assert.True(Energy.GetCurEnergyValue() > energy + 5f);
+
+        // Sprinting, the runner is faster and meets no obstacle until the sprint is over.
+        PutAhead("QuickProp");
+        Run("wait 1");
+        energy = Energy.GetCurEnergyValue();
+        PutAhead("SurfaceObstacle", 15f);
+        Run("wait 1");
+        Assert.True(Runner.GetSplineMotion().speed > 30f);
+        Assert.True(Energy.GetCurEnergyValue() > energy - 5f);
+        Run("wait 5");
+        Assert.Equal(Runner.normalMaxSpeed, Runner.GetSplineMotion().speed);
+
+        // Shielded, an obstacle neither slows nor drains.
+        PutAhead("ShieldProp");
+        Run("wait 1");
+        energy = Energy.GetCurEnergyValue();
+        PutAhead("HighObstacle");
+        Run("wait 1");
+        Assert.Equal(Runner.normalMaxSpeed, Runner.GetSplineMotion().speed);
+        Assert.True(Energy.GetCurEnergyValue() > energy - 5f);
+
+        // The devil reverses the swipes: left now goes right.
+        PutAhead("DevilProp");
+        Run("wait 1", "drag RaceController -100 0");
+        Assert.Equal(0f, Runner.transform.position.x, 2);
+    }
+
+    [Fact]
+    public void PauseStopsTheRaceResumeGoesOnMainSceneLeadsToTheMap()
+    {
+        StartRace();
+        Run("click PauseBtn");
+        float z = Runner.transform.position.z;
+        float energy = Energy.GetCurEnergyValue();
+        Run("wait 1");
+        Assert.Equal(z, Runner.transform.position.z);
+        Assert.Equal(energy, Energy.GetCurEnergyValue());
+        Run("click ResumeBtn");
+        Assert.True(Runner.transform.position.z > z + 20f);
+        Run("click PauseBtn", "click MainSceneBtn", "wait 3");
+        Assert.Equal("Main", Scene);
+    }
+}
