@@ -22,12 +22,14 @@ public abstract class GameTest : IDisposable
         LoadingScene.IsLoading = false;
     }
 
-    // Boots the game and, where a scene is named, goes there as the engine would load it.
+    // Boots the game and, where a scene is named, goes there as the engine would load it once the
+    // splash is over (its pending first load would replace the scene otherwise).
     protected void Start(string scene = null)
     {
         Host.Boot();
         if (scene != null)
         {
+            Host.Frames(4f);
             Application.LoadLevel(scene);
             Host.Frames(1f);
         }
