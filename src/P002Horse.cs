@@ -25,7 +25,8 @@ public class P002Horse : HorseRole
 
 	protected bool AtLessOnce = false;
 	protected bool touchOrRatate = false;
-	protected bool TouchEnd = false;
+	// No touch is held at first, so the first stroke of the head starts the hearts too.
+	protected bool TouchEnd = true;
 
 	public RandomIdleController mRandomIdleController;
 

@@ -548,6 +548,10 @@ public class P005Scene : PMiniGame
         mScrollContainer.OnItemClick += OnSelectedItem;
         mScrollContainer.OnItemDragOut += OnDragOutItem;
         mScrollContainer.OnQueryItem += OnQueryPhoto;
+        // The scene wired its buttons to the public handlers below.
+        WJUtils.FindComponent<UIButton>(mScrollContainer.gameObject, "SwitchCamera").onClick.Add(new EventDelegate(this, "OnClickSwitchCamera"));
+        WJUtils.FindComponent<UIButton>(uiRoot, "LockBtn").onClick.Add(new EventDelegate(this, "OnClickLock"));
+        WJUtils.FindComponent<UIButton>(uiRoot, "CameraBtn").onClick.Add(new EventDelegate(this, "OnClickCamera"));
 
 
 

@@ -126,6 +126,8 @@ public abstract class PMiniGame : PBase
         if (nextButton != null)
         {
             nextButton.GetComponent<UIButton>().onClick.Add(new EventDelegate(this, "OnClickNextBtn"));
+            // Hidden until the heart bar fills, as the scenes held it.
+            nextButton.SetActive(false);
         }
     }
 

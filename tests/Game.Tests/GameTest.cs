@@ -28,6 +28,8 @@ public abstract class GameTest : IDisposable
         Host.Boot();
         if (scene != null)
         {
+            // The splash, kept across loads, goes to its first scene after 3 s: it goes first.
+            Host.Frames(3.5f);
             Application.LoadLevel(scene);
             Host.Frames(1f);
         }
