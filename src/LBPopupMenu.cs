@@ -1,6 +1,7 @@
 // The library's pop-up menu, as PopupMenu uses it: the toggle button "but_menu_open" opens and
 // closes a row of buttons, and every button tap is passed on to the PopupMenu beside it
-// (OnPopupMenuClick). Current is the scene's menu: the one on the PopupMenu's object.
+// (OnPopupMenuClick); "but_mic_o" toggles WJSound2D.Mute and shows it (but_mic_c / but_mic_o, as
+// the home page does). Current is the scene's menu: the one on the PopupMenu's object.
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
@@ -47,6 +48,14 @@ public class LBPopupMenu : MonoBehaviour
             button.SetActive(false);
             mButtons.Add(button);
         }
+        ResetSoundDisplay();
+    }
+
+    protected void ResetSoundDisplay()
+    {
+        GameObject button = WJUtils.FindGameObjectByNameInAllChildren(gameObject, "but_mic_o");
+        button.GetComponent<UIButton>().normalSprite = WJSound2D.Mute ? "but_mic_c" : "but_mic_o";
+        button.GetComponent<UISprite>().spriteName = button.GetComponent<UIButton>().normalSprite;
     }
 
     protected void WireButton(GameObject button)
@@ -66,6 +75,11 @@ public class LBPopupMenu : MonoBehaviour
             {
                 OpenMenu();
             }
+        }
+        else if (UIButton.current.name == "but_mic_o")
+        {
+            WJSound2D.Mute = !WJSound2D.Mute;
+            ResetSoundDisplay();
         }
         PopupMenu host = GetComponent<PopupMenu>();
         if (host != null)

@@ -185,6 +185,13 @@ public class Store : PopupBoxBase
 				mBtnCoinStore.gameObject.SetActive(false);
 			}
         }
+		// The prefabs carried the items: the main store one StoreItem per StoreType, named after
+		// it, the mini store the one "StoreItem" that ShowMiniStore renames.
+		string[] items = name == "MiniStore" ? new string[] { "StoreItem" } : System.Enum.GetNames(typeof(StoreType));
+		foreach (string item in items)
+		{
+			WJUtils.FindComponent<StoreItem>(gameObject, item);
+		}
 		// Restore is found and wired, then always hidden.
 		if (mBtnRestore != null)
 		{

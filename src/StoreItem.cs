@@ -29,15 +29,15 @@ public class StoreItem : DirtyObject
 
     protected void OnClickBuy() {
         var tem = StoreTemplate.Tem(gameObject.name);
-        // Everything in the callback, including the 2000 coins, runs only when the purchase layer
-        // calls back, and the store is notified last for every item name.
+        // The purchase layer calls back for a failed purchase too (another tag): the 2000 coins
+        // come only with a bought GetAll, and the store is notified last for every result.
         WJUtils.InAppPurchase(9002, tem.IapId, delegate(int callbackTag, string callbackValue) { 
             // 点击成功后
             Common.PlaySoundEffect("Common:013");
             string storeItemName = gameObject.name;
             // Unrecognized names still get the common sound and the store notification, just no
             // extra sound.
-            if (storeItemName == "GetAll") {
+            if (storeItemName == "GetAll" && callbackTag == Store.PURCHASED_TAG) {
                 Common.PlaySoundEffect("Common:015");
                 // GetAll，直接获得两千金币
                 GameProgressData.Instance.ChangeCoins(2000);

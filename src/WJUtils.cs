@@ -175,7 +175,7 @@ public static class WJUtils
 
     public static void SaveLastScreenshotToSystemAlbum(string album)
     {
-        Services.Platform.Request("album", "save last screenshot to " + album);
+        Services.Platform.Request("album", "save " + SaveLastScreenshot(false) + " to " + album);
     }
 
     public static void SharePhoto(string path, string text, string facebookAppId)
@@ -229,9 +229,12 @@ public static class WJUtils
 
     #region Ads
 
+    // Set by the game, or the NoAds product (or the GetAll one, everything) is paid: the store
+    // shows NoAds bought when this is true.
     public static bool IsAdsRemoved()
     {
-        return PlayerPrefs.GetInt("WJUtils.AdsRemoved", 0) == 1;
+        return PlayerPrefs.GetInt("WJUtils.AdsRemoved", 0) == 1
+            || IsInAppPurchased(StoreTemplate.Tem("NoAds").IapId, StoreTemplate.Tem("GetAll").IapId);
     }
 
     public static void SetAdsRemoved(bool removed)
@@ -261,16 +264,17 @@ public static class WJUtils
         return Services.Ads.Requested;
     }
 
-    // A banner is on screen: the stand-in never loads one.
+    // A banner is on screen: one asked for loads at once.
     public static bool IsAdsReallyVisible()
     {
-        return false;
+        return Services.Ads.Requested;
     }
 
-    // The banner's size in pixels: none is on screen.
+    // The banner's size in pixels (the screen's width, the network's banner height), zero when
+    // none is on screen.
     public static Vector2 GetAdsRealSize(char size)
     {
-        return Vector2.zero;
+        return IsAdsReallyVisible() ? new Vector2(Screen.width, Services.Ads.BannerHeight) : Vector2.zero;
     }
 
     public static void ShowChartboost(ChartboostLocation location)

@@ -49,8 +49,11 @@ namespace Services
     // Stand-in for the banner / interstitial ad networks.
     public static class Ads
     {
-        // A banner was asked for and not hidden; none is ever loaded, so none is really on screen.
+        // A banner was asked for and not hidden; it loads at once, so it is on screen.
         public static bool Requested;
+
+        // The height in pixels of the banners the network loads.
+        public static int BannerHeight = 90;
 
         public static void ShowBanner(string unitId, char size, int x, int y)
         {
