@@ -31,6 +31,7 @@ public class FlyCoins : MonoBehaviour {
 
 	protected void FlyToTarget(Vector3 target, Vector3 scale)
 	{
+		GetComponentInChildren<UISprite> (); // the prefab's coin sprites (on a placeholder, one)
 		UISprite[] sprites = GetComponentsInChildren<UISprite> ();
 
 		for ( int i = 0; i < sprites.Length; ++i)

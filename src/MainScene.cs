@@ -101,6 +101,9 @@ public class MainScene : PMiniGame
 
 		mCoinsPackageSplineMotion= WJUtils.FindGameObjectByName (artGo, "CoinsPackage").GetComponent<SplineMotion>();
 		mCoinsPackageSplineMotion.Reset ();
+		// The scene held the bag hidden until OnCoinsPackageStart, and set its speed.
+		mCoinsPackageSplineMotion.gameObject.SetActive (false);
+		mCoinsPackageSplineMotion.speed = 1f;
 		mCoinsPackageSplineMotion.onCallback += CoinsPackageSplineMotionEnd;
 		mCoinsPackageSplineMotion.GetComponent<NGUIEventDelegate> ().OnClick += OnCoinsPackageClick;
 

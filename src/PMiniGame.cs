@@ -125,6 +125,7 @@ public abstract class PMiniGame : PBase
         nextButton = WJUtils.FindGameObjectByNameInAllChildren(ui, "NextSceneBtn");
         if (nextButton != null)
         {
+            nextButton.SetActive(false); // the scene held it hidden until ShowNextButton
             nextButton.GetComponent<UIButton>().onClick.Add(new EventDelegate(this, "OnClickNextBtn"));
         }
     }

@@ -5,6 +5,15 @@ using UnityEngine;
 
 public class Spline : MonoBehaviour
 {
+    // A placeholder path (the missing scene held its nodes) gets two nodes, 10 units apart
+    // across its place, so that a path the code only finds by name has a length.
+    void Awake()
+    {
+        if (transform.childCount > 0 || !Engine.IsPlaceholder(gameObject)) return;
+        Engine.CreatePlaceholder("Node_0", transform).transform.localPosition = Vector3.left * 5f;
+        Engine.CreatePlaceholder("Node_1", transform).transform.localPosition = Vector3.right * 5f;
+    }
+
     // The path's length in world units (0 with fewer than two nodes).
     public float Length
     {
