@@ -125,9 +125,8 @@ public abstract class PMiniGame : PBase
         nextButton = WJUtils.FindGameObjectByNameInAllChildren(ui, "NextSceneBtn");
         if (nextButton != null)
         {
+            nextButton.SetActive(false); // the scene held it hidden until ShowNextButton
             nextButton.GetComponent<UIButton>().onClick.Add(new EventDelegate(this, "OnClickNextBtn"));
-            // Hidden until the heart bar fills, as the scenes held it.
-            nextButton.SetActive(false);
         }
     }
 

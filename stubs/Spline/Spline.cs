@@ -5,8 +5,8 @@ using UnityEngine;
 
 public class Spline : MonoBehaviour
 {
-    // A placeholder track (the scene that held its nodes is missing) gets two nodes, "Node_0"
-    // here and "Node_1" PlaceholderLength ahead along its forward axis: a straight track.
+    // A placeholder path (the missing scene held its nodes) gets two nodes, "Node_0" here and
+    // "Node_1" PlaceholderLength ahead along its forward axis: a straight path with a length.
     private const float PlaceholderLength = 1000f;
 
     void Awake()
