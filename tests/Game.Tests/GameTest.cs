@@ -20,6 +20,9 @@ public abstract class GameTest : IDisposable
         Console.SetOut(Output);
         Engine.Reset();
         LoadingScene.IsLoading = false;
+        // The sign-in info that a last run cached in a static is dropped, as the sign-in's day
+        // container does when it is destroyed.
+        UnityEngine.Object.DestroyImmediate(new GameObject().AddComponent<SignDaysContaiter>().gameObject);
     }
 
     // Boots the game and, where a scene is named, goes there as the engine would load it once the

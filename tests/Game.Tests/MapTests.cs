@@ -8,11 +8,6 @@ using Xunit;
 
 public class MapTests : GameTest
 {
-    public MapTests()
-    {
-        NewRun();
-    }
-
     // A new run of the game: the sign-in info that the last run cached in a static is dropped, as
     // the sign-in's day container does when it is destroyed.
     static void NewRun()
