@@ -68,6 +68,11 @@ public static class Host
             case "drag":
                 Drag(a[1], F(a[2]), F(a[3]), a.Length > 4 ? int.Parse(a[4]) : 10);
                 break;
+            case "event":
+                // An animation event of a clip that the missing art held: the engine calls the
+                // named method on the object's scripts.
+                Touch(a[1], a[2], null);
+                break;
             case "key":
                 Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true));
                 break;

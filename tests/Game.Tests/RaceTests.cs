@@ -10,17 +10,11 @@ public class RaceTests : GameTest
 
     EnergyProgressBar Energy { get { return Host.Find("EnergyProgressBar").GetComponent<EnergyProgressBar>(); } }
 
-    // Loads the race once the splash is over (after Start("P007") the splash's pending
-    // LoadFirstScene would replace it at 3 s) and ends the countdown as its clip's last
-    // animation event would.
+    // Loads the race and ends the countdown as its clip's last animation event would.
     void StartRace()
     {
-        Start();
-        Run("wait 4");
-        Application.LoadLevel("P007");
-        Host.Frames(1f);
-        Host.Find("Countdown").SendMessage("OnFinish");
-        Run("wait 2");
+        Start("P007");
+        Run("event Countdown OnFinish", "wait 1");
     }
 
     // Puts a track object (a trigger box, as the track's art held them) in the runner's lane ahead.
