@@ -4,16 +4,6 @@ using Xunit;
 
 public class HomeTests : GameTest
 {
-    // As Start(scene), once the splash has loaded its first page: its timer would load that page
-    // 3 s after the boot, over the scene.
-    void Open(string scene)
-    {
-        Start();
-        Run("wait 4");
-        Application.LoadLevel(scene);
-        Host.Frames(1f);
-    }
-
     static string Sprite(string name)
     {
         return Host.Find(name).GetComponent<UISprite>().spriteName;
@@ -39,11 +29,11 @@ public class HomeTests : GameTest
     [Fact]
     public void HomePageButtons()
     {
-        Open("MainPage");
+        Start("MainPage");
         Run("click Sound");
         Assert.True(WJSound2D.Mute);
         Engine.Reset();
-        Open("MainPage");
+        Start("MainPage");
         Assert.Equal("but_mic_c", Sprite("Sound"));
         Run("click ForParents", "click MoreGame", "click Info", "click ButtonFacebook", "click ButtonEmail",
             "click ButtonRate", "click ButtonConvert", "click ButtonClose");
@@ -64,7 +54,7 @@ public class HomeTests : GameTest
     [Fact]
     public void StoreShowsItemsAndAnUnpaidPurchaseUnlocksNothing()
     {
-        Open("MainPage");
+        Start("MainPage");
         Run("click Store");
         foreach (string name in System.Enum.GetNames(typeof(Store.StoreType)))
         {
@@ -93,7 +83,7 @@ public class HomeTests : GameTest
         try
         {
             Services.Billing.MarkPaid(StoreTemplate.Tem("Spa").IapId);
-            Open("Main");
+            Start("Main");
             GameObject buildings = WJUtils.FindGameObjectByNameInAllChildren(GameObject.Find("Art"), "BuildingRoot");
             Assert.False(buildings.transform.Find("003/LockPanel").gameObject.activeSelf);
             Assert.True(buildings.transform.Find("005/LockPanel").gameObject.activeSelf);
@@ -110,7 +100,7 @@ public class HomeTests : GameTest
                 Services.Billing.MarkPaid(StoreTemplate.Tem(name).IapId, false);
             }
             Engine.Reset();
-            Open("MainPage");
+            Start("MainPage");
             Run("click Store");
             Services.Billing.MarkPaid(StoreTemplate.Tem("GetAll").IapId);
             // The store's restore button is hidden in this build; shown, it asks the store.
@@ -138,7 +128,7 @@ public class HomeTests : GameTest
     [Fact]
     public void SnapshotFromTheGameMenuAndThePopupMenu()
     {
-        Open("P002");
+        Start("P002");
         Run("click Photo");
         Assert.NotNull(WJUtils.FindGameObjectByName(Host.Find("View"), "Photo").GetComponent<Renderer>().material.mainTexture);
         Run("click ButtonShare", "click ButtonEmail", "click ButtonPhotos");
@@ -157,7 +147,7 @@ public class HomeTests : GameTest
     [Fact]
     public void BackKeyAndGoback()
     {
-        Open("P002");
+        Start("P002");
         Run("key Escape", "wait 2");
         Assert.Equal("Main", Scene);
         // The second back key reaches the home page while it still loads, and is ignored.
@@ -173,7 +163,7 @@ public class HomeTests : GameTest
     [Fact]
     public void PopupMenuOnTheMap()
     {
-        Open("Main");
+        Start("Main");
         Run("click but_menu_open");
         Assert.NotNull(Host.Find("but_home"));
         Run("click but_mic_o");
@@ -194,7 +184,7 @@ public class HomeTests : GameTest
     [Fact]
     public void BannersAnchorsAndInterstitials()
     {
-        Open("Main");
+        Start("Main");
         Output.GetStringBuilder().Clear();
         Run("key Escape", "wait 2");
         Assert.Equal("MainPage", Scene);
@@ -238,7 +228,7 @@ public class HomeTests : GameTest
         {
             TORVILOR.SettingReader.ScriptableObject.Language = SystemLanguage.Chinese;
             Strings.Forget();
-            Open("Main");
+            Start("Main");
             Assert.Equal("分享", StringsTemplate.Tem("ShareLabel").text);
             Assert.Equal("but_mgame(cn)", WJUtils.FindComponent<UISprite>(GameObject.Find("UI Root/PopupMenu").transform.Find("but_mgame").gameObject, "but_mgame").spriteName);
             Transform label = GameObject.Find("Art").transform.Find("BuildingRoot/001/SceneLabelName");
