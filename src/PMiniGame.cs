@@ -126,6 +126,7 @@ public abstract class PMiniGame : PBase
         if (nextButton != null)
         {
             nextButton.GetComponent<UIButton>().onClick.Add(new EventDelegate(this, "OnClickNextBtn"));
+            nextButton.SetActive(false);
         }
     }
 

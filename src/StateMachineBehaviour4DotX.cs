@@ -1,9 +1,9 @@
 // The framework's relay of Animator state changes (Unity's StateMachineBehaviour callbacks as
 // events). The engine stand-in has no controller assets, so this is a MonoBehaviour on the
 // Animator's object: each frame it compares each layer's current state with the last one seen
-// and raises exit (old state) and enter (new state) when it changed. The stand-in's state info
-// shows no state id, so a change is seen as the state time starting again (a new or replayed
-// state starts at 0). The first state seen is entered on the first frame.
+// and raises exit (old state) and enter (new state) when it changed: another state, or the state
+// time starting again (a replayed state starts at 0). The first state seen is entered on the
+// first frame.
 using UnityEngine;
 
 public class StateMachineBehaviour4DotX : MonoBehaviour
@@ -36,7 +36,7 @@ public class StateMachineBehaviour4DotX : MonoBehaviour
             AnimatorStateInfo last = mLastStates[i];
             AnimatorStateInfo current = mAnimator.GetCurrentAnimatorStateInfo(i);
             mLastStates[i] = current;
-            if (!first && current.normalizedTime >= last.normalizedTime)
+            if (!first && current.shortNameHash == last.shortNameHash && current.normalizedTime >= last.normalizedTime)
             {
                 continue;
             }

@@ -27,6 +27,7 @@ public class TrayContainer : MonoBehaviour {
     {
         mControlRoot = WJUtils.FindGameObjectByName(gameObject, "ControlRoot");
         mBgRoot = WJUtils.FindGameObjectByName(gameObject, "BgRoot");
+        mTargetFingerPosObj = WJUtils.FindGameObjectByName(GameObject.Find("Art"), "Horse");
         mIsFinish = false;
 
         // The tray starts placed at its side (false), and item colliders stay off until MoveIn

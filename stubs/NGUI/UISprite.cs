@@ -4,7 +4,7 @@ using UnityEngine;
 public class UISprite : UIWidget
 {
     public UIAtlas atlas;
-    public string spriteName;
+    public string spriteName = "";
 
     float mFillAmount = 1f;
 

@@ -184,6 +184,9 @@ namespace UnityEngine
         }
 
         public float normalizedTime { get { return mTime; } }
+
+        // The state's name as a number; 0 for no state.
+        public int shortNameHash { get { return mName == null ? 0 : mName.GetHashCode(); } }
     }
 
     public class Animator : Behaviour
