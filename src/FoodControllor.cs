@@ -27,7 +27,7 @@ public class FoodControllor : MonoBehaviour {
     /// Per-food timing in seconds. Pop reads indices 0 to 2 as waits, Lemon reads 0 and 1 as
     /// elapsed times, and the rest read one threshold per piece with the total duration last.
     /// </summary>
-    public float[] disappearOrMoveDuration;
+    public float[] disappearOrMoveDuration = { 1f, 1f, 1f };
 
     [HideInInspector]
     public Transform Horsepop01;

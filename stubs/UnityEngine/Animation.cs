@@ -195,6 +195,9 @@ namespace UnityEngine
         private readonly Dictionary<string, float> mFloats = new Dictionary<string, float>();
         private readonly Dictionary<int, float> mWeights = new Dictionary<int, float>();
         private readonly Dictionary<int, AnimatorStateInfo> mLayers = new Dictionary<int, AnimatorStateInfo>();
+        // Layers in a transition: the state they go to and the seconds left.
+        private readonly Dictionary<int, AnimatorStateInfo> mNext = new Dictionary<int, AnimatorStateInfo>();
+        private readonly Dictionary<int, float> mTransitionLeft = new Dictionary<int, float>();
 
         public float speed = 1f;
 
@@ -228,7 +231,7 @@ namespace UnityEngine
             mWeights[layerIndex] = weight;
         }
 
-        // Sets the layer's state at once (there are no transitions). A time given in
+        // Sets the layer's state at once, ending a transition. A time given in
         // normalized units is used; otherwise a new state starts at 0 and the current one goes on.
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
         {
@@ -244,11 +247,21 @@ namespace UnityEngine
             }
             info.mName = stateName;
             mLayers[l] = info;
+            mTransitionLeft.Remove(l);
         }
 
         public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity)
         {
             Play(stateName, layer, normalizedTime);
+        }
+
+        // A transition as a controller makes one: for the seconds given the layer is in transition
+        // to the state (its next state, whose time runs), then that state is current.
+        public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration, int layer = -1)
+        {
+            int l = layer < 0 ? 0 : layer;
+            mNext[l] = new AnimatorStateInfo { mName = stateName };
+            mTransitionLeft[l] = fixedTransitionDuration;
         }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
@@ -260,12 +273,12 @@ namespace UnityEngine
 
         public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex)
         {
-            return new AnimatorStateInfo();
+            return IsInTransition(layerIndex) ? mNext[layerIndex] : new AnimatorStateInfo();
         }
 
         public bool IsInTransition(int layerIndex)
         {
-            return false;
+            return mTransitionLeft.ContainsKey(layerIndex);
         }
 
         private void Update()
@@ -275,6 +288,18 @@ namespace UnityEngine
                 AnimatorStateInfo info = mLayers[l];
                 info.mTime += Time.deltaTime * speed;
                 mLayers[l] = info;
+            }
+            foreach (int l in new List<int>(mTransitionLeft.Keys))
+            {
+                AnimatorStateInfo next = mNext[l];
+                next.mTime += Time.deltaTime * speed;
+                mNext[l] = next;
+                mTransitionLeft[l] -= Time.deltaTime * speed;
+                if (mTransitionLeft[l] <= 0f)
+                {
+                    mTransitionLeft.Remove(l);
+                    mLayers[l] = next;
+                }
             }
         }
     }
