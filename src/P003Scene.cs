@@ -39,9 +39,9 @@ public class P003Scene : PMiniGame
 
     private Tween myTween;
     [Range(0.1f, 10f)]
-    public float BubbleMinScale;
+    public float BubbleMinScale = 0.5f;
     [Range(0.1f, 10f)]
-    public float BubbleMaxScale;
+    public float BubbleMaxScale = 1f;
     private Vector3 ReferWaterPos = Vector3.zero;
     private float tempAlpha = 1f;
     Vector2 lastUV = Vector2.zero;
@@ -887,7 +887,7 @@ public class P003Scene : PMiniGame
 
     bool hasPlayedSound;
     bool hasBeingDragOut;
-    public Vector2 AreaRate;
+    public Vector2 AreaRate = new Vector2(0.3f, 0.6f);
     public Vector3 ToolsOffset;
 
     protected bool OnBubbleMoving(DragObject sender, Vector2 delta)

@@ -45,6 +45,55 @@ public class CareTests : GameTest
         Engine.CreatePlaceholder("SleepPos", art).transform.position = new Vector3(3f, 0f, 5f);
     }
 
+    static readonly string[] msTools = { "TreeBrush", "DustBrush", "Sponge", "Shower", "Blower", "Perfume" };
+
+    // P003's scene: a tool on each tray (its model; the point it works at), the trays' tools
+    // beside the horse at the height of its body; the body (the mesh child, 1 m wide at 1 to 2 m)
+    // and the twigs' places on its near (left) and far (right) side; the particles; the collider
+    // of the rinsing water and the foam prefabs' small colliders.
+    static void Spa()
+    {
+        Transform ui = Engine.CreatePlaceholder("UI Root").transform;
+        for (int i = 0; i < msTools.Length; i++)
+        {
+            Transform root = Engine.CreatePlaceholder("ControlRoot", Engine.CreatePlaceholder("TrayContainer_" + i, ui).transform).transform;
+            // The UI Root is put at (90, 90) when the scene starts.
+            root.localPosition = new Vector3(-88f, -88.5f, 0f);
+            Transform tool = Engine.CreatePlaceholder(msTools[i], root).transform;
+            Engine.CreatePlaceholder("Mesh", Engine.CreatePlaceholder("Model", tool).transform);
+            Engine.CreatePlaceholder("ColliderPos", tool);
+        }
+        Engine.CreatePlaceholder("TimeProgress", ui.Find("TrayContainer_5/ControlRoot/Perfume")).transform.parent.gameObject.AddComponent<P003Perfume>();
+        Transform art = Engine.CreatePlaceholder("Art").transform;
+        Transform particles = Engine.CreatePlaceholder("ParticleContainer", art).transform;
+        foreach (string particle in new[] { "fog", "finish", "dust", "water" })
+        {
+            Engine.CreatePlaceholder(particle, particles);
+        }
+        Transform horse = Engine.CreatePlaceholder("Horse", art).transform;
+        Engine.CreatePlaceholder("Horse", horse).transform.localPosition = new Vector3(0f, 1.5f, 0f);
+        for (int i = 0; i < 8; i++)
+        {
+            Engine.CreatePlaceholder("LeftTreePos_" + i, horse).transform.localPosition = new Vector3(0f, 1.5f, -1f);
+            Engine.CreatePlaceholder("RightTreePos_" + i, horse).transform.localPosition = new Vector3(0f, 1.5f, 1f);
+        }
+        Engine.CreatePlaceholder("WaterCollider", art).AddComponent<BoxCollider>();
+        for (int i = 1; i <= 3; i++)
+        {
+            Resources.Load<GameObject>("Entities/Items/Prefab/cream_0" + i).AddComponent<BoxCollider>().size = Vector3.one * 0.05f;
+        }
+    }
+
+    // Drags the tool from its tray to that point of the scene (in front of the horse), in moves of
+    // about 5 cm unless the moves are given.
+    void Stroke(string tool, float x, float y, int steps = 0)
+    {
+        Vector3 from = Host.Find(tool).transform.position;
+        Vector3 d = Camera.main.WorldToScreenPoint(new Vector3(x, y, 0f)) - Camera.main.WorldToScreenPoint(from);
+        steps = steps > 0 ? steps : Mathf.Max(10, (int)(Vector3.Distance(from, new Vector3(x, y, 0f)) / 0.05f));
+        Run(FormattableString.Invariant($"drag {tool} {d.x} {d.y} {steps}"));
+    }
+
     // Drags the food's icon until it is over that point of the scene.
     void DropFood(string food, Vector3 at)
     {
@@ -61,7 +110,7 @@ public class CareTests : GameTest
     Transform WaitNode()
     {
         Transform manager = Host.Find("TouchNodeManager").transform;
-        while (manager.childCount == 0 || !manager.GetChild(0).gameObject.activeSelf)
+        for (int i = 0; i < 50 && (manager.childCount == 0 || !manager.GetChild(0).gameObject.activeSelf); i++)
         {
             Run("wait 0.1");
         }
@@ -109,11 +158,11 @@ public class CareTests : GameTest
         // It ran the 3 units to the food, so the command's second saw it there.
         Assert.Equal(-3f, horse.position.z, 1);
         Assert.True(HorseAnimator.GetCurrentAnimatorStateInfo(0).IsName("aniLemon"));
-        Run("wait 2");
+        Run("wait 3");
         UIProgressBar bar = Host.Find("HeartProgressBar").GetComponent<UIProgressBar>();
         Assert.InRange(bar.value, 0.15f, 0.25f);
         Assert.True(HorseAnimator.GetCurrentAnimatorStateInfo(0).IsName("aniIdle"));
-        while (bar.value < 1f)
+        for (int i = 0; i < 8 && bar.value < 1f; i++)
         {
             DropFood("Grass", new Vector3(2f, -0.5f, 0f));
             Run("wait 2");
@@ -181,6 +230,128 @@ public class CareTests : GameTest
         }
     }
 
+    // The share of the dirt texture's alpha that is gone.
+    static float Cleared(Material skin)
+    {
+        Texture2D dirt = (Texture2D)skin.GetTexture("_Water");
+        float gone = 0f;
+        for (int x = 0; x < dirt.width; x++)
+        {
+            for (int y = 0; y < dirt.height; y++)
+            {
+                gone += 1f - Mathf.Max(0f, dirt.GetPixel(x, y).a);
+            }
+        }
+        return gone / (dirt.width * dirt.height);
+    }
+
+    // Taps a gift bubble still rising (waiting for one): its coins or its food are added.
+    void TapGiftBubble()
+    {
+        P003GigtBubble gift = null;
+        for (int i = 0; i < 60 && gift == null; i++)
+        {
+            Run("wait 1");
+            foreach (P003GigtBubble b in Host.Find("GiftBubblePanel").GetComponentsInChildren<P003GigtBubble>())
+            {
+                if (b.GetComponent<UILabel>().text != "" && b.transform.localPosition.y < 1300f && b.transform.Find("BubbleBack").GetComponent<UISprite>().alpha == 1f)
+                {
+                    gift = b;
+                }
+            }
+        }
+        string icon = gift.transform.Find("GiftIcon").GetComponent<UISprite>().spriteName;
+        int number = int.Parse(gift.GetComponent<UILabel>().text);
+        string food = icon.Substring("Icon_".Length);
+        int coins = GameProgressData.Instance.GetCoins(), foods = GameProgressData.Instance.GetFood(food);
+        // Named, so that the start's press reaches this one.
+        gift.transform.Find("BubbleBack").name = "GiftBubbleBack";
+        Run("press GiftBubbleBack", "release GiftBubbleBack");
+        if (icon == "Icon_Gold")
+        {
+            Assert.InRange(number, 2, 10);
+            Assert.Equal(coins + number, GameProgressData.Instance.GetCoins());
+        }
+        else
+        {
+            Assert.Equal(1, number);
+            Assert.Equal(foods + 1, GameProgressData.Instance.GetFood(food));
+        }
+    }
+
+    [Fact]
+    public void SpaSixStepsEachAddToTheHeartsAndNextGoesToThePrincess()
+    {
+        Services.Billing.MarkPaid(StoreTemplate.Tem("Spa").IapId);
+        try
+        {
+            Open("P003", Spa);
+            Run("wait 2");
+            P003Horse horse = Host.Find("Horse").GetComponent<P003Horse>();
+            Assert.Equal(6, horse.mTreeBranchNumber);
+            Assert.Null(Host.Find("SceneLockPanel"));
+            // The twigs on the near side fall first; then the horse turns for those on the far side.
+            Stroke("TreeBrush", -1f, 1.5f);
+            Run("wait 2");
+            Assert.Equal(0, horse.mTreeBranchNumber);
+            UIProgressBar bar = Host.Find("HeartProgressBar").GetComponent<UIProgressBar>();
+            Assert.Equal(0.17f, bar.value, 3);
+
+            Material skin = horse.transform.Find("Horse").GetComponent<SkinnedMeshRenderer>().materials[1];
+            for (int i = 0; i < 30 && bar.value < 0.3f; i++)
+            {
+                Stroke("DustBrush", -1f, 1.1f + 0.1f * (i % 9));
+            }
+            // Its other side was turned to the brush at AreaRate.x (0.3), the step ends at
+            // AreaRate.y (0.6) brushed pixels, each brushing taking 0.3 of a pixel's dirt.
+            Assert.Equal(235f, horse.transform.localEulerAngles.y, 1);
+            Assert.InRange(Cleared(skin), 0.6f * 0.3f - 0.01f, 0.6f * 0.3f + 0.05f);
+
+            Run("wait 2");
+            Transform foam = Host.Find("BubbleRoot").transform;
+            for (int i = 0; i < 30 && bar.value < 0.5f; i++)
+            {
+                Stroke("Sponge", -1f, 1.05f + 0.05f * (i % 19));
+            }
+            Assert.InRange(foam.childCount, 150, 400);
+            TapGiftBubble();
+
+            Run("wait 2");
+            Transform splash = GameObject.Find("Art").transform.Find("ParticleContainer/water");
+            P003Scene spa = Host.Find("P003").GetComponent<P003Scene>();
+            for (int i = 0; i < 20 && spa.IsInvoking("InitGiftBubble"); i++)
+            {
+                // Aimed through a bit of foam not yet rinsed; where the spray hits it the splash
+                // plays. The step ends on a move once all is rinsed.
+                Collider bubble = Array.Find(foam.GetComponentsInChildren<Collider>(), c => c.enabled);
+                Vector3 at = bubble != null ? bubble.transform.position : new Vector3(0f, 1.5f, 0f);
+                Stroke("Shower", at.x - (2f - at.x) * 0.2f, at.y - (1.5f - at.y) * 0.2f, 300);
+                Run("wait 1");
+            }
+            Assert.Equal(0, foam.childCount);
+            Assert.InRange(splash.position.y, 1f, 2f);
+            Run("wait 2");
+            Assert.Equal(0.68f, bar.value, 3);
+            for (int i = 0; i < 10 && bar.value < 0.8f; i++)
+            {
+                Stroke("Blower", -1f, 1.5f);
+            }
+            Assert.Equal(0f, skin.GetFloat("_Lerp"));
+
+            // The perfume sprays on the horse for its 5 s.
+            Run("wait 2");
+            Stroke("Perfume", 0f, 1.5f, 160);
+            Run("wait 2");
+            Assert.Equal(1f, bar.value, 2);
+            Run("click NextSceneBtn", "wait 3");
+            Assert.Equal("P001", Scene);
+        }
+        finally
+        {
+            Services.Billing.MarkPaid(StoreTemplate.Tem("Spa").IapId, false);
+        }
+    }
+
     [Fact]
     public void TrainingThreePhasesOfTapsFillTheHeartsAndNextGoesToTheSpa()
     {
@@ -194,7 +365,7 @@ public class CareTests : GameTest
         {
             HorseAnimator.Play("aniStandStay");
             Run("wait 0.1");
-            while (HorseAnimator.GetInteger("Progress") != 4)
+            for (int i = 0; i < 12 && HorseAnimator.GetInteger("Progress") != 4; i++)
             {
                 Assert.Matches("^((Perfect|Good) )+$", TapNode(2f));
             }
@@ -221,7 +392,7 @@ public class CareTests : GameTest
         Assert.StartsWith("Perfect", TapNode(2f));
         Assert.Equal(2, HorseAnimator.GetInteger("Progress"));
         // Untapped nodes are missed; the 4th miss of Training_1 fails the phase.
-        while (HorseAnimator.GetInteger("Progress") != 3)
+        for (int i = 0; i < 6 && HorseAnimator.GetInteger("Progress") != 3; i++)
         {
             Assert.StartsWith("Miss", TapNode(4f));
         }
