@@ -196,6 +196,7 @@ public class P004Scene : PMiniGame
 		mFingerTip = WJUtils.FindGameObjectByNameInAllChildren(m_scrollContainer.gameObject, "finger");
 
 		mUsedScrollItemNameList = new List<string>();
+
 		mTargetFingerPosObj = mHorse.defaultEatTF.gameObject;
 		ScreenPointY = Camera.main.WorldToScreenPoint(mTargetFingerPosObj.transform.position);
 

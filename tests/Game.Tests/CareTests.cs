@@ -6,8 +6,9 @@ using Xunit;
 public class CareTests : GameTest
 {
     // After the splash (whose timer would load the first page over the scene), as the engine
-    // loads a scene by name: first what its scene file holds and the placeholders cannot give
-    // (the camera in place when the scripts wake, then content), then its root.
+    // loads a scene by name: first what its scene file holds and the placeholders cannot give,
+    // then its root. The scene's camera (which on the stand-in is also the UI's) stands where
+    // PBase's start puts it already when the scripts wake, not at the origin; content is the rest.
     void Open(string scene, Action content = null)
     {
         Start();
@@ -25,32 +26,17 @@ public class CareTests : GameTest
         Host.Frames(1f);
     }
 
-    // P004's scene: the foods the horse eats (one piece each) and the ground's collider, in Art
-    // after the UI (whose food icons are named as the foods).
-    static void Paddock()
+    Animator HorseAnimator
     {
-        Engine.CreatePlaceholder("UI Root");
-        Transform art = Engine.CreatePlaceholder("Art").transform;
-        Transform foods = Engine.CreatePlaceholder("FoodContainer", art).transform;
-        foreach (string food in new[] { "Grass", "Lemon" })
-        {
-            Engine.CreatePlaceholder(food, foods).AddComponent<FoodControllor>();
-            Engine.CreatePlaceholder("Piece", foods.Find(food));
-        }
-        GameObject ground = Engine.CreatePlaceholder("P004_01", art);
-        ground.transform.position = new Vector3(0f, -0.5f, 0f);
-        BoxCollider box = ground.AddComponent<BoxCollider>();
-        box.center = new Vector3(0f, 0f, 2f);
-        box.size = new Vector3(10f, 1f, 15f);
-        Engine.CreatePlaceholder("SleepPos", art).transform.position = new Vector3(3f, 0f, 5f);
+        get { return Host.Find("Horse").GetComponent<Animator>(); }
     }
 
     static readonly string[] msTools = { "TreeBrush", "DustBrush", "Sponge", "Shower", "Blower", "Perfume" };
 
-    // P003's scene: a tool on each tray (its model; the point it works at), the trays' tools
-    // beside the horse at the height of its body; the body (the mesh child, 1 m wide at 1 to 2 m)
-    // and the twigs' places on its near (left) and far (right) side; the particles; the collider
-    // of the rinsing water and the foam prefabs' small colliders.
+    // P003's scene: a tool on each tray (its model; the point it works at), the tools beside the
+    // horse at the height of its body; the body (the mesh child, a unit box 1 to 2 high) and the
+    // twigs' places on its near (left) and far (right) side; the particles; the collider of the
+    // rinsing water and the foam prefabs' small colliders.
     static void Spa()
     {
         Transform ui = Engine.CreatePlaceholder("UI Root").transform;
@@ -92,142 +78,6 @@ public class CareTests : GameTest
         Vector3 d = Camera.main.WorldToScreenPoint(new Vector3(x, y, 0f)) - Camera.main.WorldToScreenPoint(from);
         steps = steps > 0 ? steps : Mathf.Max(10, (int)(Vector3.Distance(from, new Vector3(x, y, 0f)) / 0.05f));
         Run(FormattableString.Invariant($"drag {tool} {d.x} {d.y} {steps}"));
-    }
-
-    // Drags the food's icon until it is over that point of the scene.
-    void DropFood(string food, Vector3 at)
-    {
-        Vector3 d = Camera.main.WorldToScreenPoint(at) - Camera.main.WorldToScreenPoint(Host.Find(food).transform.position);
-        Run(FormattableString.Invariant($"drag {food} {d.x} {d.y}"));
-    }
-
-    Animator HorseAnimator
-    {
-        get { return Host.Find("Horse").GetComponent<Animator>(); }
-    }
-
-    // The next touch node, once it shows.
-    Transform WaitNode()
-    {
-        Transform manager = Host.Find("TouchNodeManager").transform;
-        for (int i = 0; i < 50 && (manager.childCount == 0 || !manager.GetChild(0).gameObject.activeSelf); i++)
-        {
-            Run("wait 0.1");
-        }
-        return manager.GetChild(0);
-    }
-
-    // Waits for the next touch node and, the seconds given after it shows, taps it (both sides of
-    // a double one) unless it is gone; the grades shown.
-    string TapNode(float after)
-    {
-        Transform node = WaitNode();
-        Run("wait " + after);
-        string grades = "";
-        for (int i = 0; node != null && i < node.childCount; i++)
-        {
-            if (node.GetChild(i).name.StartsWith("TouchIcon"))
-            {
-                Run("press " + node.GetChild(i).name);
-            }
-        }
-        foreach (UILabel label in Host.Find("UI Root").GetComponentsInChildren<UILabel>())
-        {
-            if (label.name == "TouchGradeEffect")
-            {
-                grades += label.text + " ";
-                // The effect's animation would remove it at its end.
-                UnityEngine.Object.DestroyImmediate(label.gameObject);
-            }
-        }
-        return grades;
-    }
-
-    [Fact]
-    public void FeedingTakesTheStockTheHorseWalksAndEatsAndFullHeartsLeadToTraining()
-    {
-        Open("P004", Paddock);
-        // The animator controller's default state.
-        HorseAnimator.Play("aniIdle");
-        Transform horse = Host.Find("Horse").transform;
-        Run("click Lemon");
-        Assert.Equal(1, GameProgressData.Instance.GetFood("Lemon"));
-        Assert.Equal("1", Host.Find("Item_Lemon").transform.Find("FoodLab").GetComponent<UILabel>().text);
-        DropFood("Lemon", new Vector3(2f, -0.5f, 0f));
-        Assert.Equal(0, GameProgressData.Instance.GetFood("Lemon"));
-        // It ran the 3 units to the food, so the command's second saw it there.
-        Assert.Equal(-3f, horse.position.z, 1);
-        Assert.True(HorseAnimator.GetCurrentAnimatorStateInfo(0).IsName("aniLemon"));
-        Run("wait 3");
-        UIProgressBar bar = Host.Find("HeartProgressBar").GetComponent<UIProgressBar>();
-        Assert.InRange(bar.value, 0.15f, 0.25f);
-        Assert.True(HorseAnimator.GetCurrentAnimatorStateInfo(0).IsName("aniIdle"));
-        for (int i = 0; i < 8 && bar.value < 1f; i++)
-        {
-            DropFood("Grass", new Vector3(2f, -0.5f, 0f));
-            Run("wait 2");
-        }
-        Run("click NextSceneBtn", "wait 3");
-        Assert.Equal("P006", Scene);
-    }
-
-    [Fact]
-    public void TheHorseRearsWhenTappedWalksWhereTheGroundIsTappedAndSleepsWhenIdle()
-    {
-        Open("P004", Paddock);
-        Animator animator = HorseAnimator;
-        animator.Play("aniIdle");
-        Transform horse = animator.transform;
-        bool reared = false;
-        horse.GetComponent<AnimatorEntity>().OnAnimationCompleted += () => reared |= animator.GetCurrentAnimatorStateInfo(0).IsName("aniHigh");
-        Run("click Horse");
-        Assert.True(reared);
-        Run("click P004_01", "wait 1");
-        Assert.Equal(new Vector3(0f, 0.01221f, -3f), horse.position);
-        Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("aniIdle"));
-        Run("wait 10");
-        Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("aniTired"));
-        // The controller's part: aniTired goes back to aniIdle at its end.
-        animator.CrossFadeInFixedTime("aniIdle", 0.1f);
-        Run("wait 5");
-        Assert.Equal(new Vector3(3f, 0f, 5f), horse.position);
-        Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("aniDown_A"));
-    }
-
-    [Fact]
-    public void FoodsGoByStockVideoCoinsOrThePurchase()
-    {
-        Open("P004", Paddock);
-        Func<string, string> count = food => Host.Find("Item_" + food).transform.Find("FoodLab").GetComponent<UILabel>().text;
-        Func<string, ScrollItem.State> state = food => Host.Find("Item_" + food).GetComponent<ScrollItem>().CurState;
-        Assert.Equal("999", count("Grass"));
-        Assert.Equal(ScrollItem.State.Locked, state("Cake_01"));
-        Run("click Cake_01");
-        Assert.NotNull(Host.Find("HorseFood"));
-        Run("click Close", "wait 1");
-        // Apple_01 costs 10 coins a piece: none, then 15.
-        Assert.Equal(ScrollItem.State.Costed, state("Apple_01"));
-        Run("click Apple_01");
-        Assert.NotNull(Host.Find("CoinTipDialog"));
-        Assert.Equal(0, GameProgressData.Instance.GetFood("Apple_01"));
-        Run("click Close");
-        GameProgressData.Instance.ChangeCoins(15);
-        Run("click Apple_01");
-        Assert.Equal(5, GameProgressData.Instance.GetCoins());
-        Assert.Equal("1", count("Apple_01"));
-        Assert.Equal(ScrollItem.State.Normal, state("Apple_01"));
-        // The food pack bought: every locked food is there without end.
-        Services.Billing.MarkPaid(StoreTemplate.Tem("HorseFood").IapId);
-        try
-        {
-            Run("wait 1");
-            Assert.Equal(ScrollItem.State.Normal, state("Cake_01"));
-            Assert.Equal("999", count("Cake_01"));
-        }
-        finally
-        {
-            Services.Billing.MarkPaid(StoreTemplate.Tem("HorseFood").IapId, false);
-        }
     }
 
     // The share of the dirt texture's alpha that is gone.
@@ -291,8 +141,11 @@ public class CareTests : GameTest
             Assert.Equal(6, horse.mTreeBranchNumber);
             Assert.Null(Host.Find("SceneLockPanel"));
             // The twigs on the near side fall first; then the horse turns for those on the far side.
-            Stroke("TreeBrush", -1f, 1.5f);
-            Run("wait 2");
+            for (int i = 0; i < 5 && horse.mTreeBranchNumber > 0; i++)
+            {
+                Stroke("TreeBrush", -1f, 1.5f);
+                Run("wait 2");
+            }
             Assert.Equal(0, horse.mTreeBranchNumber);
             UIProgressBar bar = Host.Find("HeartProgressBar").GetComponent<UIProgressBar>();
             Assert.Equal(0.17f, bar.value, 3);
@@ -340,6 +193,7 @@ public class CareTests : GameTest
 
             // The perfume sprays on the horse for its 5 s.
             Run("wait 2");
+            Assert.Null(Host.Find("NextSceneBtn"));
             Stroke("Perfume", 0f, 1.5f, 160);
             Run("wait 2");
             Assert.Equal(1f, bar.value, 2);
@@ -353,6 +207,180 @@ public class CareTests : GameTest
     }
 
     [Fact]
+    public void TheLockedSpaOffersItsStoreAndOpensAfterItsVideos()
+    {
+        Open("P003");
+        Run("wait 2");
+        Assert.NotNull(Host.Find("SceneLockPanel"));
+        Assert.NotNull(Host.Find("Spa"));
+        Run("click Close", "click getfree");
+        for (int i = 0; i < VideoGetFreeTemplate.Tem("P003").GetfreeTimes; i++)
+        {
+            Run("click watch");
+        }
+        Run("click get", "wait 1");
+        Assert.Null(Host.Find("SceneLockPanel"));
+        Engine.Reset();
+        Open("P003");
+        Run("wait 2");
+        Assert.Null(Host.Find("SceneLockPanel"));
+    }
+
+    // P004's scene: the foods the horse eats (one piece each) and the ground's collider, in Art
+    // after the UI (whose food icons are named as the foods).
+    static void Paddock()
+    {
+        Engine.CreatePlaceholder("UI Root");
+        Transform art = Engine.CreatePlaceholder("Art").transform;
+        Transform foods = Engine.CreatePlaceholder("FoodContainer", art).transform;
+        foreach (string food in new[] { "Grass", "Lemon" })
+        {
+            Engine.CreatePlaceholder(food, foods).AddComponent<FoodControllor>();
+            Engine.CreatePlaceholder("Piece", foods.Find(food));
+        }
+        GameObject ground = Engine.CreatePlaceholder("P004_01", art);
+        ground.transform.position = new Vector3(0f, -0.5f, 0f);
+        BoxCollider box = ground.AddComponent<BoxCollider>();
+        box.center = new Vector3(0f, 0f, 2f);
+        box.size = new Vector3(10f, 1f, 15f);
+        Engine.CreatePlaceholder("SleepPos", art).transform.position = new Vector3(3f, 0f, 5f);
+    }
+
+    // Drags the food's icon until it is over that point of the scene.
+    void DropFood(string food, Vector3 at)
+    {
+        Vector3 d = Camera.main.WorldToScreenPoint(at) - Camera.main.WorldToScreenPoint(Host.Find(food).transform.position);
+        Run(FormattableString.Invariant($"drag {food} {d.x} {d.y}"));
+    }
+
+    [Fact]
+    public void FeedingTakesTheStockTheHorseWalksAndEatsAndFullHeartsLeadToTraining()
+    {
+        Open("P004", Paddock);
+        // The animator controller's default state.
+        HorseAnimator.Play("aniIdle");
+        Transform horse = Host.Find("Horse").transform;
+        Run("click Lemon");
+        Assert.Equal(1, GameProgressData.Instance.GetFood("Lemon"));
+        Assert.Equal("1", Host.Find("Item_Lemon").transform.Find("FoodLab").GetComponent<UILabel>().text);
+        DropFood("Lemon", new Vector3(2f, -0.5f, 0f));
+        Assert.Equal(0, GameProgressData.Instance.GetFood("Lemon"));
+        // It ran the 3 units to the food, so the command's second saw it there.
+        Assert.Equal(-3f, horse.position.z, 1);
+        Assert.True(HorseAnimator.GetCurrentAnimatorStateInfo(0).IsName("aniLemon"));
+        Run("wait 3");
+        UIProgressBar bar = Host.Find("HeartProgressBar").GetComponent<UIProgressBar>();
+        Assert.InRange(bar.value, 0.15f, 0.25f);
+        Assert.True(HorseAnimator.GetCurrentAnimatorStateInfo(0).IsName("aniIdle"));
+        for (int i = 0; i < 8 && bar.value < 1f; i++)
+        {
+            Assert.Null(Host.Find("NextSceneBtn"));
+            DropFood("Grass", new Vector3(2f, -0.5f, 0f));
+            Run("wait 2");
+        }
+        // The grass's piece was eaten up.
+        Assert.False(GameObject.Find("Art").transform.Find("FoodContainer/Grass/Piece").gameObject.activeSelf);
+        Run("click NextSceneBtn", "wait 3");
+        Assert.Equal("P006", Scene);
+    }
+
+    [Fact]
+    public void TheHorseRearsWhenTappedWalksWhereTheGroundIsTappedAndSleepsWhenIdle()
+    {
+        Open("P004", Paddock);
+        Animator animator = HorseAnimator;
+        animator.Play("aniIdle");
+        Transform horse = animator.transform;
+        bool reared = false;
+        horse.GetComponent<AnimatorEntity>().OnAnimationCompleted += () => reared |= animator.GetCurrentAnimatorStateInfo(0).IsName("aniHigh");
+        Run("click Horse");
+        Assert.True(reared);
+        Run("click P004_01", "wait 1");
+        Assert.Equal(new Vector3(0f, 0.01221f, -3f), horse.position);
+        Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("aniIdle"));
+        Run("wait 10");
+        Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("aniTired"));
+        // The controller's part: aniTired goes back to aniIdle at its end.
+        animator.CrossFadeInFixedTime("aniIdle", 0.1f);
+        Run("wait 5");
+        Assert.Equal(new Vector3(3f, 0f, 5f), horse.position);
+        Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("aniDown_A"));
+    }
+
+    [Fact]
+    public void FoodsGoByStockVideoCoinsOrThePurchase()
+    {
+        Open("P004", Paddock);
+        Func<string, string> count = food => Host.Find("Item_" + food).transform.Find("FoodLab").GetComponent<UILabel>().text;
+        Func<string, ScrollItem.State> state = food => Host.Find("Item_" + food).GetComponent<ScrollItem>().CurState;
+        Assert.Equal("999", count("Grass"));
+        Assert.Equal(ScrollItem.State.Locked, state("Cake_01"));
+        Run("click Cake_01");
+        Assert.NotNull(Host.Find("HorseFood"));
+        Run("click Close", "wait 1");
+        // Apple_01 costs 10 coins a piece: none, then 15.
+        Assert.Equal(ScrollItem.State.Costed, state("Apple_01"));
+        Run("click Apple_01");
+        Assert.NotNull(Host.Find("CoinTipDialog"));
+        Assert.Equal(0, GameProgressData.Instance.GetFood("Apple_01"));
+        Run("click Close");
+        GameProgressData.Instance.ChangeCoins(15);
+        Run("click Apple_01");
+        Assert.Equal(5, GameProgressData.Instance.GetCoins());
+        Assert.Equal("1", count("Apple_01"));
+        Assert.Equal(ScrollItem.State.Normal, state("Apple_01"));
+        // The food pack bought: every locked food is there without end.
+        Services.Billing.MarkPaid(StoreTemplate.Tem("HorseFood").IapId);
+        try
+        {
+            Run("wait 1");
+            Assert.Equal(ScrollItem.State.Normal, state("Cake_01"));
+            Assert.Equal("999", count("Cake_01"));
+        }
+        finally
+        {
+            Services.Billing.MarkPaid(StoreTemplate.Tem("HorseFood").IapId, false);
+        }
+    }
+
+    // The next touch node, once it shows.
+    Transform WaitNode()
+    {
+        Transform manager = Host.Find("TouchNodeManager").transform;
+        for (int i = 0; i < 50 && (manager.childCount == 0 || !manager.GetChild(0).gameObject.activeSelf); i++)
+        {
+            Run("wait 0.1");
+        }
+        return manager.GetChild(0);
+    }
+
+    // Waits for the next touch node and, the seconds given after it shows, taps it (both sides of
+    // a double one) unless it is gone; the grades shown.
+    string TapNode(float after)
+    {
+        Transform node = WaitNode();
+        Run("wait " + after);
+        string grades = "";
+        for (int i = 0; node != null && i < node.childCount; i++)
+        {
+            if (node.GetChild(i).name.StartsWith("TouchIcon"))
+            {
+                Run("press " + node.GetChild(i).name);
+            }
+        }
+        foreach (UILabel label in Host.Find("UI Root").GetComponentsInChildren<UILabel>())
+        {
+            if (label.name == "TouchGradeEffect")
+            {
+                grades += label.text + " ";
+                // The effect's animation would remove it at its end.
+                UnityEngine.Object.DestroyImmediate(label.gameObject);
+            }
+        }
+        return grades;
+    }
+
+    [Fact]
     public void TrainingThreePhasesOfTapsFillTheHeartsAndNextGoesToTheSpa()
     {
         Open("P006");
@@ -363,6 +391,7 @@ public class CareTests : GameTest
         // to the stay state, 4 to aniHappy, and aniHappy ends into the next phase.
         for (int phase = 1; phase <= 3; phase++)
         {
+            Assert.Null(Host.Find("NextSceneBtn"));
             HorseAnimator.Play("aniStandStay");
             Run("wait 0.1");
             for (int i = 0; i < 12 && HorseAnimator.GetInteger("Progress") != 4; i++)
