@@ -197,6 +197,7 @@ public class P004Scene : PMiniGame
 
 		mUsedScrollItemNameList = new List<string>();
 
+		mTargetFingerPosObj = mHorse.defaultEatTF.gameObject;
 		ScreenPointY = Camera.main.WorldToScreenPoint(mTargetFingerPosObj.transform.position);
 
 		Invoke("PlayFeedSound", 0.1f);
