@@ -127,7 +127,6 @@ public abstract class PMiniGame : PBase
         {
             nextButton.SetActive(false); // the scene held it hidden until ShowNextButton
             nextButton.GetComponent<UIButton>().onClick.Add(new EventDelegate(this, "OnClickNextBtn"));
-            nextButton.SetActive(false);
         }
     }
 
