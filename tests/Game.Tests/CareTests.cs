@@ -11,19 +11,13 @@ public class CareTests : GameTest
     // PBase's start puts it already when the scripts wake, not at the origin; content is the rest.
     void Open(string scene, Action content = null)
     {
-        Start();
-        Run("wait 4");
-        Action build = Engine.Scenes[scene];
-        Engine.Scenes[scene] = () =>
+        Start(scene, () =>
         {
             GameObject camera = Engine.CreatePlaceholder("Main Camera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>().transform.position = new Vector3(0f, 0f, -800f);
             if (content != null) content();
-            build();
-        };
-        Application.LoadLevel(scene);
-        Host.Frames(1f);
+        });
     }
 
     Animator HorseAnimator

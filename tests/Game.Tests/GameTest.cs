@@ -26,13 +26,19 @@ public abstract class GameTest : IDisposable
     }
 
     // Boots the game and, where a scene is named, goes there as the engine would load it once the
-    // splash is over (its pending first load would replace the scene otherwise).
-    protected void Start(string scene = null)
+    // splash is over (its pending first load would replace the scene otherwise); content, where
+    // given, builds what the scene's file held before its root is built.
+    protected void Start(string scene = null, Action content = null)
     {
         Host.Boot();
         if (scene != null)
         {
             Host.Frames(4f);
+            if (content != null)
+            {
+                Action build = Engine.Scenes[scene];
+                Engine.Scenes[scene] = () => { content(); build(); };
+            }
             Application.LoadLevel(scene);
             Host.Frames(1f);
         }
