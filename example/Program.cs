@@ -48,30 +48,38 @@ public static class Host
     {
         string[] a = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (a.Length == 0) return true;
+        // The commands that take only a name take the rest of the line, spaces and all.
+        string name = line.Trim().Substring(a[0].Length).Trim();
         float wait = 1f;
         switch (a[0])
         {
             case "quit":
                 return false;
             case "click":
-                Touch(a[1], "OnPress", true);
+                if (Touch(name, "OnPress", true) == null) break;
                 Frames(FrameTime);
-                Touch(a[1], "OnPress", false);
-                Touch(a[1], "OnClick", null);
+                Touch(name, "OnPress", false);
+                Touch(name, "OnClick", null);
                 break;
             case "press":
-                Touch(a[1], "OnPress", true);
+                Touch(name, "OnPress", true);
                 break;
             case "release":
-                Touch(a[1], "OnPress", false);
+                Touch(name, "OnPress", false);
                 break;
             case "drag":
                 Drag(a[1], F(a[2]), F(a[3]), a.Length > 4 ? int.Parse(a[4]) : 10);
                 break;
             case "event":
                 // An animation event of a clip that the missing art held: the engine calls the
-                // named method on the object's scripts.
-                Touch(a[1], a[2], null);
+                // named method on the object's scripts; a pop-up dialog's are no clip's.
+                GameObject target = Find(a[1]);
+                if (target != null && target.GetComponents<PopupBoxBase>().Length > 0)
+                {
+                    Console.WriteLine(a[1] + " is a dialog: no animation event");
+                    break;
+                }
+                Touch(a[1], a[2], null, false);
                 break;
             case "key":
                 Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true));
@@ -85,8 +93,8 @@ public static class Host
             case "tree":
                 foreach (GameObject root in Engine.Roots)
                 {
-                    if (a.Length > 1 && Find(root.transform, a[1]) == null) continue;
-                    Print(a.Length > 1 ? Find(root.transform, a[1]) : root.transform, 0);
+                    if (name != "" && Find(root.transform, name) == null) continue;
+                    Print(name != "" ? Find(root.transform, name) : root.transform, 0);
                 }
                 break;
             case "prefs":
@@ -131,12 +139,37 @@ public static class Host
         return null;
     }
 
-    static GameObject Touch(string name, string message, object value)
+    // Why a touch would not reach the object, as the screen stands; null if it would.
+    static string Refused(GameObject go)
+    {
+        Collider[] colliders = go.GetComponents<Collider>();
+        if (colliders.Length > 0 && Array.TrueForAll(colliders, c => !c.enabled)) return "its colliders are off";
+        if (Find("Event Mask") != null) return "the Event Mask covers the screen";
+        // The dialog shown last, else the sign-in screen, covers the screen but for itself.
+        PopupBoxBase[] dialogs = UnityEngine.Object.FindObjectsOfType<PopupBoxBase>();
+        SignInManager signIn = UnityEngine.Object.FindObjectOfType<SignInManager>();
+        Transform top = dialogs.Length > 0 ? dialogs[dialogs.Length - 1].transform
+            : signIn != null && Find("SignInScene") != null ? signIn.transform : null;
+        if (top == null) return null;
+        for (Transform t = go.transform; t != null; t = t.parent)
+        {
+            if (t == top) return null;
+        }
+        return "the dialog " + top.name + " covers it";
+    }
+
+    static GameObject Touch(string name, string message, object value, bool touch = true)
     {
         GameObject go = Find(name);
         if (go == null)
         {
             Console.WriteLine("no active object named " + name);
+            return null;
+        }
+        string refused = touch ? Refused(go) : null;
+        if (refused != null)
+        {
+            Console.WriteLine(name + " takes no touch: " + refused);
             return null;
         }
         Vector3 p = UICamera.mainCamera.WorldToScreenPoint(go.transform.position);

@@ -1,5 +1,6 @@
-// Stand-in for NGUI's UIButton: on the OnClick message, while enabled, runs its onClick list with
-// UIButton.current set to it; its sprite shows normalSprite, or disabledSprite while disabled.
+// Stand-in for NGUI's UIButton: on the OnClick message, while enabled (its collider on), runs its
+// onClick list with UIButton.current set to it; its sprite shows normalSprite, or disabledSprite
+// while disabled.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -22,17 +23,27 @@ public class UIButton : MonoBehaviour
         set { mNormalSprite = value; ShowSprite(); }
     }
 
+    // As in NGUI, the button is enabled while its collider is; one with no collider keeps a flag.
     public bool isEnabled
     {
-        get { return mIsEnabled && enabled; }
-        set { mIsEnabled = value; ShowSprite(); }
+        get
+        {
+            Collider[] colliders = GetComponents<Collider>();
+            return enabled && (colliders.Length > 0 ? System.Array.Exists(colliders, c => c.enabled) : mIsEnabled);
+        }
+        set
+        {
+            foreach (Collider c in GetComponents<Collider>()) c.enabled = value;
+            mIsEnabled = value;
+            ShowSprite();
+        }
     }
 
     void ShowSprite()
     {
         // The sprite on this object or the first one under it; the plural lookup adds none.
         UISprite[] sprites = GetComponentsInChildren<UISprite>();
-        string name = mIsEnabled || string.IsNullOrEmpty(disabledSprite) ? mNormalSprite : disabledSprite;
+        string name = isEnabled || string.IsNullOrEmpty(disabledSprite) ? mNormalSprite : disabledSprite;
         if (sprites.Length > 0 && !string.IsNullOrEmpty(name)) sprites[0].spriteName = name;
     }
 

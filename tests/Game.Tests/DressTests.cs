@@ -96,10 +96,11 @@ public class DressTests : GameTest
         Run("wait 1", "click Tab_Crown", "click Crown_06");
         Assert.True(Has("MiniStore", "PrincessDress"));
 
-        Run("click Crown_04");
+        Run("click Close", "click Crown_04");
         Assert.NotNull(Host.Find("CoinTipDialog"));
         Assert.False(Has("Crown", "crown_04"));
 
+        Run("click Close");
         GameProgressData.Instance.ChangeCoins(60);
         Run("click Crown_04", "wait 1");
         Assert.Equal(10, GameProgressData.Instance.GetCoins());
@@ -161,9 +162,10 @@ public class DressTests : GameTest
     [Fact]
     public void P005ShowsTheWebCameraBackdropsAnimationsAndParticlesAndTakesAPhoto()
     {
+        PlayerPrefs.SetInt("VIDEO_P005_GetFree", 1); // unlocked by its 15 videos (MapTests)
         Start("P005");
         Run("wait 1");
-        Assert.NotNull(Host.Find("SceneLockPanel"));
+        Assert.Null(Host.Find("SceneLockPanel"));
         Assert.True(Host.Find("CamPlane").GetComponent<CamDeviceController>().webcamTexture.isPlaying);
 
         Run("click Tab_PhotoPlace", "click PhotoPlace_03");
@@ -178,7 +180,7 @@ public class DressTests : GameTest
         Assert.True(Has("Camera", "particle02"));
         Assert.True(Has("Screen_Center", "Store"));
 
-        Run("click CameraBtn");
+        Run("click Close", "click CameraBtn");
         Assert.True(Has("Snapshot", "View"));
     }
 

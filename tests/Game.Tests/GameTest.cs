@@ -52,6 +52,12 @@ public abstract class GameTest : IDisposable
         }
     }
 
+    // The first map visit of a day shows the sign-in over the map: a box opened, then closed.
+    protected void CloseSignIn()
+    {
+        Run("click RewardsBox_0", "wait 3", "click CloseBtn");
+    }
+
     protected string Scene
     {
         get { return Application.loadedLevelName; }

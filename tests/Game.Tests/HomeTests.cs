@@ -45,7 +45,7 @@ public class HomeTests : GameTest
         Assert.Null(Host.Find("InfoDialog"));
         Run("click Store");
         Assert.NotNull(OpenStore("Store"));
-        Run("click TitleVideo", "wait 2");
+        Run("click Close", "click TitleVideo", "wait 2");
         Assert.Equal("TitleVideo", Scene);
         Run("key Escape", "wait 2", "click Play", "wait 2");
         Assert.Equal("Main", Scene);
@@ -139,7 +139,9 @@ public class HomeTests : GameTest
         Assert.Contains("[album] save " + path, Output.ToString());
         Run("click ButtonClose");
         Assert.Null(Host.Find("View"));
-        Run("click Goback", "wait 2", "click but_menu_open", "click but_take_photo");
+        Run("click Goback", "wait 2");
+        CloseSignIn();
+        Run("click but_menu_open", "click but_take_photo");
         Assert.Equal("Main", Scene);
         Assert.NotNull(Host.Find("View"));
     }
@@ -164,6 +166,7 @@ public class HomeTests : GameTest
     public void PopupMenuOnTheMap()
     {
         Start("Main");
+        CloseSignIn();
         Run("click but_menu_open");
         Assert.NotNull(Host.Find("but_home"));
         Run("click but_mic_o");
@@ -174,8 +177,9 @@ public class HomeTests : GameTest
         Run("click but_menu_open", "click but_store", "wait 1");
         Assert.NotNull(OpenStore("Store"));
         Assert.Null(Host.Find("but_home"));
-        Run("click Close", "click but_menu_open", "click but_info", "click but_mgame");
+        Run("click Close", "click but_menu_open", "click but_info");
         Assert.NotNull(Host.Find("InfoDialog"));
+        Run("click ButtonClose", "click but_mgame");
         Assert.Contains("[moregames] show", Output.ToString());
         Run("click but_home", "wait 2");
         Assert.Equal("MainPage", Scene);

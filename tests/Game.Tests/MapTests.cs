@@ -31,6 +31,14 @@ public class MapTests : GameTest
         Assert.Equal("Main", Scene);
     }
 
+    // The first visit's sign-in closed and its tutorial played: the horse's dress-up, and back.
+    void PastFirstVisit()
+    {
+        CloseSignIn();
+        Run("click 002", "wait 3", "key Escape", "wait 3");
+        Assert.Equal("Main", Scene);
+    }
+
     void Revisit()
     {
         Run("key Escape", "wait 3", "click Play", "wait 3");
@@ -50,9 +58,12 @@ public class MapTests : GameTest
         return condition();
     }
 
+    // The art holds each lock panel shown; the map makes it (a placeholder) only to hide it. The
+    // plural lookup makes none.
     static bool LockPanelShown(string building)
     {
-        return Host.Find(building).transform.Find("LockPanel").gameObject.activeSelf;
+        Transform panel = Array.Find(Host.Find(building).GetComponentsInChildren<Transform>(true), t => t.name == "LockPanel");
+        return panel == null || panel.gameObject.activeSelf;
     }
 
     static void Paid(string storeKey, bool paid = true)
@@ -79,7 +90,7 @@ public class MapTests : GameTest
     public void BuildingsLeadToTheirGamesAndTheFirstVisitGuidesTo002()
     {
         ToMap();
-        Run("click RewardsBox_0", "wait 3", "click CloseBtn");
+        CloseSignIn();
         for (int i = 1; i <= 7; i++) Assert.Equal(i == 2, Host.Find("00" + i).GetComponent<BoxCollider>().enabled);
         Assert.True(Host.Find("finger").activeSelf);
         Assert.True(Within(11f, () => Common.IsPlaySoundEffect("Home:001")));
@@ -123,6 +134,14 @@ public class MapTests : GameTest
     public void RaceQuestAsksForAGameWhoseFullHeartBarOpensTheRace()
     {
         ToMap();
+        PastFirstVisit();
+        Run("click 007");
+        int asked = Data.GetRaceNeedScene();
+        Assert.Equal(asked, (int)Host.Find("SceneTipDialog").GetComponent<SceneTipDialog>().nextMiniGame);
+        Run("click YesBtn", "wait 3");
+        Assert.Equal(((PageNumber)asked).ToString(), Scene);
+        // Back on the map the game asked last is left out of the draw, and the horse's is in.
+        Run("key Escape", "wait 3");
         // Draws again (the requirement cleared) until the quest asks for the horse dress-up.
         for (int i = 0; i < 100 && Data.GetRaceNeedScene() != (int)PageNumber.Cooking; i++)
         {
@@ -155,18 +174,20 @@ public class MapTests : GameTest
             for (int i = 0; i < 60; i++)
             {
                 Data.SetRaceNeedScene(0);
-                Run("click 007");
+                Run("click 007", "click NoBtn");
                 drawn.Add(Data.GetRaceNeedScene());
             }
             return drawn.OrderBy(p => p).ToArray();
         };
         ToMap();
+        PastFirstVisit();
         PageNumber[] all = { PageNumber.RoleDress, PageNumber.Cooking, PageNumber.Spa, PageNumber.Design, PageNumber.Dessert };
-        Assert.Equal(all.Where(p => p != PageNumber.Spa).Select(p => (int)p), draws());
+        int last = Data.g_SaveRaceNeedScene;
+        Assert.Equal(all.Where(p => p != PageNumber.Spa).Select(p => (int)p).Where(p => p != last), draws());
         Paid("Spa");
         try
         {
-            int last = Data.GetRaceNeedScene();
+            last = Data.GetRaceNeedScene();
             Run("click 002", "wait 3", "key Escape", "wait 3");
             Assert.Equal(all.Select(p => (int)p).Where(p => p != last), draws());
         }
@@ -184,6 +205,7 @@ public class MapTests : GameTest
         Assert.True(Host.Find("day_0").transform.Find("arrow_No").gameObject.activeSelf);
         Gives(new[] { "click RewardsBox_0", "wait 3" }, 0);
         Assert.False(Host.Find("RewardsBox_1").GetComponent<DragObject>().collider.enabled); // one box a day
+        Gives(new[] { "click RewardsBox_1", "wait 3" });
         Gives(new[] { "click MoreRewardsBtn", "click RewardsBox_1", "wait 3" }, 1);
         Assert.Contains("[video] reward video SignIn: watched", Output.ToString());
         Run("click CloseBtn");
@@ -224,6 +246,7 @@ public class MapTests : GameTest
     public void CoinBagFliesAfterItsIntervalAndPaysCoinsForAVideo()
     {
         ToMap();
+        CloseSignIn();
         Assert.False(Within(50f, () => Host.Find("CoinsPackage") != null));
         Assert.True(Within(15f, () => Host.Find("CoinsPackage") != null));
         Transform bag = Host.Find("CoinsPackage").transform;
@@ -248,6 +271,7 @@ public class MapTests : GameTest
         Data.ChangeCoins(200000);
         Run("wait 2");
         Assert.Equal("99,999", Host.Find("CoinsLab").GetComponent<UILabel>().text);
+        CloseSignIn();
         Run("click CoinsLab");
         Assert.NotNull(Host.Find("Store"));
     }
@@ -261,6 +285,7 @@ public class MapTests : GameTest
         {
             ToMap();
             Assert.False(LockPanelShown("003") || LockPanelShown("005"));
+            CloseSignIn();
             Run("click CoinsLab");
             Assert.Null(Host.Find("Store"));
             Assert.False(Within(75f, () => Host.Find("CoinsPackage") != null));
@@ -271,13 +296,26 @@ public class MapTests : GameTest
         }
     }
 
+    // Issue 13: a touch lands only where the game takes it. On the first visit the sign-in, then
+    // the tutorial, leave only 002; locked P005 takes none behind its lock panel until 15 videos
+    // unlock it.
     [Fact]
-    public void FifteenVideosUnlockThePhotoStudio()
+    public void TouchesLandWhereTheGameTakesThemAndFifteenVideosUnlockThePhotoStudio()
     {
         ToMap();
-        Run("click 005", "wait 6");
+        Run("click 001");
+        CloseSignIn();
+        Run("click 001", "wait 3");
+        Assert.Equal("Main", Scene);
+        Assert.Contains("001 takes no touch: the dialog SignIn covers it", Output.ToString());
+        Assert.Contains("001 takes no touch: its colliders are off", Output.ToString());
+        Run("click 002", "wait 3");
+        Assert.Equal("P002", Scene);
+        Run("key Escape", "wait 3", "click 005", "wait 6");
         Assert.Equal("P005", Scene);
         Assert.NotNull(Host.Find("SceneLockPanel"));
+        Run("click Close", "click CameraBtn"); // the mini store shown over the lock panel closed
+        Assert.Null(Host.Find("View"));
         Run("click getfree");
         for (int i = 1; i <= 15; i++)
         {
@@ -289,6 +327,8 @@ public class MapTests : GameTest
         Assert.Null(Host.Find("SceneLockPanel"));
         Assert.Null(Host.Find("GetFreePanel"));
         Assert.True(Common.IsTakePhotosPurchased());
+        Run("click CameraBtn");
+        Assert.NotNull(Host.Find("View"));
         Run("key Escape", "wait 3");
         Assert.False(LockPanelShown("005"));
     }
