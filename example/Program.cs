@@ -68,7 +68,8 @@ public static class Host
                 Touch(name, "OnPress", false);
                 break;
             case "drag":
-                Drag(a[1], F(a[2]), F(a[3]), a.Length > 4 ? int.Parse(a[4]) : 10);
+                Drag(a[1], F(a[2]), F(a[3]), a.Length > 4 ? int.Parse(a[4]) : 10,
+                    a.Length > 7 ? new Vector3(F(a[5]), F(a[6]), F(a[7])) : Vector3.zero);
                 break;
             case "event":
                 // An animation event of a clip that the missing art held: the engine calls the
@@ -80,6 +81,48 @@ public static class Host
                     break;
                 }
                 Touch(a[1], a[2], null, false);
+                break;
+            case "state":
+                // A state that only the missing animator controller entered: the object's Animator
+                // enters it, and its state behaviours see the change.
+                GameObject animated = Find(a[1]);
+                Animator[] animators = animated != null ? animated.GetComponents<Animator>() : new Animator[0];
+                if (animators.Length > 0) animators[0].Play(a[2]);
+                else Console.WriteLine("no animator on an active object named " + a[1]);
+                break;
+            case "put":
+                // A coin, potion or obstacle of the missing track art: a trigger box DZ ahead of NEAR.
+                GameObject near = Find(a[2]);
+                if (near == null)
+                {
+                    Console.WriteLine("no active object named " + a[2]);
+                    break;
+                }
+                GameObject put = new GameObject(a[1]);
+                put.transform.position = near.transform.position + near.transform.forward * F(a[3]);
+                put.AddComponent<BoxCollider>().isTrigger = true;
+                break;
+            case "pause":
+            case "resume":
+                // The app leaves for the background or comes back: the engine tells every script.
+                foreach (GameObject root in Engine.Roots)
+                {
+                    root.BroadcastMessage("OnApplicationPause", a[0] == "pause", SendMessageOptions.DontRequireReceiver);
+                }
+                break;
+            case "show":
+                GameObject shown = Find(name);
+                if (shown == null)
+                {
+                    Console.WriteLine("no active object named " + name);
+                    break;
+                }
+                // The plural forms never add a component to a placeholder.
+                string text = name + " position=" + shown.transform.position;
+                foreach (UIAnchor anchor in shown.GetComponents<UIAnchor>()) text += " pixelOffset=" + anchor.pixelOffset;
+                foreach (UIProgressBar bar in shown.GetComponents<UIProgressBar>()) text += " value=" + bar.value.ToString("0.###", CultureInfo.InvariantCulture);
+                foreach (Animator animator in shown.GetComponents<Animator>()) text += " state=" + animator.GetCurrentAnimatorStateInfo(0);
+                Console.WriteLine(text);
                 break;
             case "key":
                 Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true));
@@ -158,7 +201,8 @@ public static class Host
         return "the dialog " + top.name + " covers it";
     }
 
-    static GameObject Touch(string name, string message, object value, bool touch = true)
+    // A touch starts at the object's pivot, or that world offset from it.
+    static GameObject Touch(string name, string message, object value, bool touch = true, Vector3 offset = default)
     {
         GameObject go = Find(name);
         if (go == null)
@@ -172,7 +216,7 @@ public static class Host
             Console.WriteLine(name + " takes no touch: " + refused);
             return null;
         }
-        Vector3 p = UICamera.mainCamera.WorldToScreenPoint(go.transform.position);
+        Vector3 p = UICamera.mainCamera.WorldToScreenPoint(go.transform.position + offset);
         if (message == "OnPress" && (bool)value)
         {
             UICamera.currentTouch = new UICamera.MouseOrTouch();
@@ -183,9 +227,9 @@ public static class Host
         return go;
     }
 
-    static void Drag(string name, float dx, float dy, int steps)
+    static void Drag(string name, float dx, float dy, int steps, Vector3 offset)
     {
-        GameObject go = Touch(name, "OnPress", true);
+        GameObject go = Touch(name, "OnPress", true, true, offset);
         if (go == null) return;
         Vector2 delta = new Vector2(dx / steps, dy / steps);
         for (int i = 0; i < steps; i++)

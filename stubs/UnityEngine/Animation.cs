@@ -187,6 +187,9 @@ namespace UnityEngine
 
         // The state's name as a number; 0 for no state.
         public int shortNameHash { get { return mName == null ? 0 : mName.GetHashCode(); } }
+
+        // The state's name, for the start's show command.
+        public override string ToString() { return mName ?? ""; }
     }
 
     public class Animator : Behaviour

@@ -1,7 +1,8 @@
 // Stand-in for Unity's Camera: the projection math of a perspective or orthographic camera that
 // looks down its transform's forward axis onto the Screen.width x Screen.height screen. Nothing
 // is drawn. Camera.main is the first active camera tagged MainCamera; where there is none, a
-// placeholder "Main Camera" is made for it.
+// placeholder "Main Camera" is made for it, where a new scene's camera stands: (0, 1, -10),
+// looking along +z.
 using System;
 
 namespace UnityEngine
@@ -34,6 +35,7 @@ namespace UnityEngine
                 }
                 GameObject go = Engine.CreatePlaceholder("Main Camera");
                 go.tag = "MainCamera";
+                go.transform.position = new Vector3(0f, 1f, -10f);
                 return go.AddComponent<Camera>();
             }
         }

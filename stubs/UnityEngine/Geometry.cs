@@ -38,7 +38,8 @@ namespace UnityEngine
                 float h = i == 0 ? hi.x : (i == 1 ? hi.y : hi.z);
                 if (System.Math.Abs(d) < 1e-8f)
                 {
-                    if (o < l || o > h)
+                    // A NaN origin lies in no box.
+                    if (!(o >= l && o <= h))
                     {
                         return -1f;
                     }

@@ -254,7 +254,11 @@ namespace UnityEngine
     {
         public static WebCamDevice[] devices
         {
-            get { return new WebCamDevice[] { new WebCamDevice { name = "Front Camera", isFrontFacing = true } }; }
+            get
+            {
+                return new WebCamDevice[] { new WebCamDevice { name = "Front Camera", isFrontFacing = true },
+                    new WebCamDevice { name = "Back Camera", isFrontFacing = false } };
+            }
         }
 
         public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS)

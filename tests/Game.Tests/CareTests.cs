@@ -5,21 +5,6 @@ using Xunit;
 
 public class CareTests : GameTest
 {
-    // After the splash (whose timer would load the first page over the scene), as the engine
-    // loads a scene by name: first what its scene file holds and the placeholders cannot give,
-    // then its root. The scene's camera (which on the stand-in is also the UI's) stands where
-    // PBase's start puts it already when the scripts wake, not at the origin; content is the rest.
-    void Open(string scene, Action content = null)
-    {
-        Start(scene, () =>
-        {
-            GameObject camera = Engine.CreatePlaceholder("Main Camera");
-            camera.tag = "MainCamera";
-            camera.AddComponent<Camera>().transform.position = new Vector3(0f, 0f, -800f);
-            if (content != null) content();
-        });
-    }
-
     Animator HorseAnimator
     {
         get { return Host.Find("Horse").GetComponent<Animator>(); }
@@ -129,7 +114,7 @@ public class CareTests : GameTest
         Services.Billing.MarkPaid(StoreTemplate.Tem("Spa").IapId);
         try
         {
-            Open("P003", Spa);
+            Start("P003", Spa);
             Run("wait 2");
             P003Horse horse = Host.Find("Horse").GetComponent<P003Horse>();
             Assert.Equal(6, horse.mTreeBranchNumber);
@@ -203,7 +188,7 @@ public class CareTests : GameTest
     [Fact]
     public void TheLockedSpaOffersItsStoreAndOpensAfterItsVideos()
     {
-        Open("P003");
+        Start("P003");
         Run("wait 2");
         Assert.NotNull(Host.Find("SceneLockPanel"));
         Assert.NotNull(Host.Find("Spa"));
@@ -215,7 +200,7 @@ public class CareTests : GameTest
         Run("click get", "wait 1");
         Assert.Null(Host.Find("SceneLockPanel"));
         Engine.Reset();
-        Open("P003");
+        Start("P003");
         Run("wait 2");
         Assert.Null(Host.Find("SceneLockPanel"));
     }
@@ -250,7 +235,7 @@ public class CareTests : GameTest
     [Fact]
     public void FeedingTakesTheStockTheHorseWalksAndEatsAndFullHeartsLeadToTraining()
     {
-        Open("P004", Paddock);
+        Start("P004", Paddock);
         // The animator controller's default state.
         HorseAnimator.Play("aniIdle");
         Transform horse = Host.Find("Horse").transform;
@@ -281,7 +266,7 @@ public class CareTests : GameTest
     [Fact]
     public void TheHorseRearsWhenTappedWalksWhereTheGroundIsTappedAndSleepsWhenIdle()
     {
-        Open("P004", Paddock);
+        Start("P004", Paddock);
         Animator animator = HorseAnimator;
         animator.Play("aniIdle");
         Transform horse = animator.transform;
@@ -304,7 +289,7 @@ public class CareTests : GameTest
     [Fact]
     public void FoodsGoByStockVideoCoinsOrThePurchase()
     {
-        Open("P004", Paddock);
+        Start("P004", Paddock);
         Func<string, string> count = food => Host.Find("Item_" + food).transform.Find("FoodLab").GetComponent<UILabel>().text;
         Func<string, ScrollItem.State> state = food => Host.Find("Item_" + food).GetComponent<ScrollItem>().CurState;
         Assert.Equal("999", count("Grass"));
@@ -377,7 +362,7 @@ public class CareTests : GameTest
     [Fact]
     public void TrainingThreePhasesOfTapsFillTheHeartsAndNextGoesToTheSpa()
     {
-        Open("P006");
+        Start("P006");
         Run("click Training_0", "click YesBtn");
         Assert.Equal(1, HorseAnimator.GetInteger("TrainingType"));
         Assert.Equal(1, HorseAnimator.GetInteger("Progress"));
@@ -386,18 +371,15 @@ public class CareTests : GameTest
         for (int phase = 1; phase <= 3; phase++)
         {
             Assert.Null(Host.Find("NextSceneBtn"));
-            HorseAnimator.Play("aniStandStay");
-            Run("wait 0.1");
+            Run("state Horse aniStandStay");
             for (int i = 0; i < 12 && HorseAnimator.GetInteger("Progress") != 4; i++)
             {
                 Assert.Matches("^((Perfect|Good) )+$", TapNode(2f));
             }
             Assert.Equal(4, HorseAnimator.GetInteger("Progress"));
-            HorseAnimator.Play("aniHappy");
-            Run("wait 0.1");
+            Run("state Horse aniHappy");
         }
-        HorseAnimator.Play("aniIdle");
-        Run("wait 2");
+        Run("state Horse aniIdle", "wait 1");
         Assert.Equal(4, HorseAnimator.GetInteger("TrainingType"));
         Assert.Equal(1f, Host.Find("HeartProgressBar").GetComponent<UIProgressBar>().value, 3);
         Run("click NextSceneBtn", "wait 3");
@@ -407,7 +389,7 @@ public class CareTests : GameTest
     [Fact]
     public void TrainingGradesByTheHaloAndMissesFailThePhaseAndTheSnapshotPauses()
     {
-        Open("P006");
+        Start("P006");
         Run("click Training_1", "click YesBtn");
         HorseAnimator.Play("aniStandStay");
         // Tapped as soon as it shows, the halo is still wide: Good; as it closes: Perfect.

@@ -141,17 +141,12 @@ public class DressTests : GameTest
         Assert.True(Has("HorseCoat", "Horsecoat_02"));
         Assert.Equal("Horsecoat_02", GameProgressData.Instance.QueryDress("horse", "HorseCoat"));
         Run("wait 1");
-        // The start touches an object at its pivot; NGUI would pass on a touch on the head, so the
-        // test sets the touch there and sends the messages itself.
-        GameObject horse = Host.Find("Horse");
-        Vector3 head = Camera.main.WorldToScreenPoint(horse.transform.position + new Vector3(0f, 2.7f, 1.32f));
-        UICamera.currentTouch = new UICamera.MouseOrTouch { pos = new Vector2(head.x, head.y) };
-        horse.SendMessage("OnPress", true);
-        horse.SendMessage("OnDrag", new Vector2(5f, 0f));
-        AnimatorEntity animator = horse.GetComponent<AnimatorEntity>();
-        Assert.True(animator.IsPlaying("aniHeart_A"));
-        Run("wait 3");
-        horse.SendMessage("OnPress", false);
+        // A stroke on the head, 2.7 above the horse's pivot: the hearts begin, loop once and end.
+        AnimatorEntity animator = Host.Find("Horse").GetComponent<AnimatorEntity>();
+        string played = "";
+        animator.OnAnimationCompleted += () => played += animator.IsPlaying("aniHeart_A") ? "A" : animator.IsPlaying("aniHeart") ? "+" : "";
+        Run("drag Horse 5 0 1 0 2.7 0", "wait 1");
+        Assert.Equal("A+", played);
         Assert.True(animator.IsPlaying("aniHeart_B"));
 
         ClickAll("Horsecoat_01", "Horsecoat_03", "Tab_Head", "Horsehead_01", "Horsehead_02", "Horsehead_03", "Tab_Leg", "Horseleg_01", "Horseleg_02");

@@ -1,6 +1,7 @@
 // The race (P007): the countdown starts the runner, the swipes steer it, what it runs into
 // counts. The countdown's end is an animation event of its clip and the coins and obstacles are
-// the track's art; on the stand-in the tests give both (the engine's and the scene's part).
+// the track's art; the start's event and put commands give both, and the tests place the ones
+// that must stand closer than a command's second.
 using UnityEngine;
 using Xunit;
 
@@ -17,7 +18,8 @@ public class RaceTests : GameTest
         Run("event Countdown OnFinish", "wait 1");
     }
 
-    // Puts a track object (a trigger box, as the track's art held them) in the runner's lane ahead.
+    // Puts a track object (a trigger box, as the track's art held them) in the runner's lane ahead,
+    // at once.
     GameObject PutAhead(string name, float distance = 10f)
     {
         GameObject go = Engine.CreatePlaceholder(name, Host.Find("Art").transform);
@@ -42,14 +44,12 @@ public class RaceTests : GameTest
         Assert.True(Runner.GetSplineMotion().speed > 20f);
         Assert.True(Energy.GetCurEnergyValue() > energy - 5f);
 
-        GameObject coin = PutAhead("Coin");
-        Run("wait 1");
+        Run("put Coin Runner_0 10");
         Assert.Equal(1, GameProgressData.Instance.GetCoins());
-        Assert.False(coin.activeSelf);
+        Assert.Null(Host.Find("Coin"));
 
         energy = Energy.GetCurEnergyValue();
-        PutAhead("JumpObstacle");
-        Run("wait 1");
+        Run("put JumpObstacle Runner_0 10");
         Assert.True(Runner.GetSplineMotion().speed < 20f);
         Assert.True(Energy.GetCurEnergyValue() < energy - 10f);
     }
