@@ -5,7 +5,8 @@ using UnityEngine;
 /// (Art/Track) once the countdown (UI Root/Countdown) finishes; the swipes on UI Root/RaceController
 /// steer the player's runner (runner 0), whose coins go to the player's coins and whose power and
 /// obstacles fill or drain UI Root/EnergyProgressBar. UI Root/PauseBtn opens PausePanel, with
-/// ResumeBtn and MainSceneBtn (back to the map).
+/// ResumeBtn and MainSceneBtn (back to the map). An empty energy bar ends the race: the runners
+/// stop and PausePanel shows with MainSceneBtn only.
 /// </summary>
 public class P007Scene : PMiniGame
 {
@@ -49,6 +50,7 @@ public class P007Scene : PMiniGame
         smoothCamera.Init();
 
         mEnergyProgressBar = WJUtils.FindComponent<EnergyProgressBar>(uiRoot, "EnergyProgressBar");
+        mEnergyProgressBar.energyFinish += OnEnergyFinish;
         WJUtils.FindComponent<CountdownAnimationReceiver>(uiRoot, "Countdown").onCountdownFinish += OnCountdownFinish;
         WJUtils.FindComponent<RaceController>(uiRoot, "RaceController").onController += OnController;
 
@@ -100,6 +102,13 @@ public class P007Scene : PMiniGame
     {
         SetRunnersPaused(true);
         mPausePanel.SetActive(true);
+    }
+
+    // The energy ran out: the race is over, and the way on is back to the map.
+    protected void OnEnergyFinish()
+    {
+        OnClickPause();
+        WJUtils.FindGameObjectByNameInAllChildren(mPausePanel, "ResumeBtn").SetActive(false);
     }
 
     protected void OnClickResume()

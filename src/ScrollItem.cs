@@ -114,10 +114,6 @@ public class ScrollItem : MonoBehaviour
 
     protected State WorkOutState(string selectedKey)
     {
-        if (!IsConditionMet(Template.LevelCondition))
-        {
-            return State.LevelLimit;
-        }
         bool own = GameProgressData.Instance.IsPurchasedByCoin(key) || WJUtils.IsGetFreeUnlocked(GetFreeKey);
         bool bought = Common.IsInAppPurchased()
             || WJUtils.IsInAppPurchased(StoreTemplate.Tem(Template.LockType).IapId, StoreTemplate.Tem("GetAll").IapId);
@@ -137,20 +133,6 @@ public class ScrollItem : MonoBehaviour
             return State.Selected;
         }
         return own && PlayerPrefs.GetInt("IsNewSign_" + key, 1) == 1 ? State.New : State.Normal;
-    }
-
-    // A LevelCondition names a scene that must be unlocked first.
-    protected bool IsConditionMet(string condition)
-    {
-        if (condition == "P003")
-        {
-            return Common.IsSpaPurchased();
-        }
-        if (condition == "P005")
-        {
-            return Common.IsTakePhotosPurchased();
-        }
-        return true;
     }
 
     protected void ShowState()

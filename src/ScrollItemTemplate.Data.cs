@@ -14,7 +14,7 @@
 //   n > 3, n % 3 == 2    locked to the group's purchase, free by video (IsLocked, CanGetFree);
 //   n > 3, n % 3 == 0    locked to the group's purchase (IsLocked).
 // Foods are used up, so each food but Grass carries a coin price of 10 a piece (Costed 10) besides.
-// Horse tattoos (Type "Tattoo") have LevelCondition "P003": they wait for the spa to be unlocked.
+// No entry has a LevelCondition.
 using System.Collections.Generic;
 using System.Text;
 
@@ -79,7 +79,7 @@ public partial class ScrollItemTemplate
         {
             tem.Costed = 10;
         }
-        tem.LevelCondition = type == "Tattoo" ? "P003" : string.Empty;
+        tem.LevelCondition = string.Empty;
         msData.Add(key, tem);
     }
 

@@ -24,11 +24,12 @@ namespace Services
             return productId != null && sPaid.Contains(productId);
         }
 
-        // The store answers unpaid: the callback gets tag -1 (failure) and the product id.
+        // The store answers unpaid (tag -1, failure) unless a test marked the product paid; then
+        // it answers with the caller's tag. The callback gets the product id.
         public static void Purchase(int tag, string productId, Action<int, string> callback)
         {
-            Console.WriteLine("[billing] purchase " + productId + ": not paid");
-            if (callback != null) callback(-1, productId);
+            Console.WriteLine("[billing] purchase " + productId + (IsPaid(productId) ? ": paid" : ": not paid"));
+            if (callback != null) callback(IsPaid(productId) ? tag : -1, productId);
         }
 
         // Restores what the store holds as paid: "R" when there is something, else "F".

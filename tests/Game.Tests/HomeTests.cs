@@ -77,6 +77,32 @@ public class HomeTests : GameTest
         Assert.True(Shown("Store", "GetAll", "Price"));
     }
 
+    // Issue 15: a product paid at the store (a test's MarkPaid) is answered paid: GetAll gives its
+    // 2000 coins once and shows purchased, and the store closes itself.
+    [Fact]
+    public void APaidGetAllGivesItsCoinsOnceAndShowsPurchased()
+    {
+        string iap = StoreTemplate.Tem("GetAll").IapId;
+        Start("MainPage");
+        Run("click Store");
+        Services.Billing.MarkPaid(iap);
+        try
+        {
+            Run("click GetAll");
+            Assert.Contains("[billing] purchase " + iap + ": paid", Output.ToString());
+            Assert.Equal(2000, GameProgressData.Instance.GetCoins());
+            Assert.True(Shown("Store", "GetAll", "Purchased") && !Shown("Store", "GetAll", "Price"));
+            Run("click GetAll");
+            Assert.Equal(2000, GameProgressData.Instance.GetCoins());
+            Run("wait 1");
+            Assert.Null(OpenStore("Store"));
+        }
+        finally
+        {
+            Services.Billing.MarkPaid(iap, false);
+        }
+    }
+
     [Fact]
     public void PaidProductsAreFollowedByStoreLockPanelsAndMenus()
     {

@@ -108,4 +108,23 @@ public class RaceTests : GameTest
         Run("click PauseBtn", "click MainSceneBtn", "wait 3");
         Assert.Equal("Main", Scene);
     }
+
+    // Issue 15: obstacles drain the energy; when it is empty the race ends, and only the way back
+    // to the map is offered.
+    [Fact]
+    public void EmptyEnergyEndsTheRaceWithTheWayBackToTheMap()
+    {
+        StartRace();
+        for (int i = 0; i < 15 && Host.Find("PausePanel") == null; i++)
+        {
+            Run("put SurfaceObstacle Runner_0 10");
+        }
+        Assert.Equal(0f, Energy.GetCurEnergyValue());
+        float z = Runner.transform.position.z;
+        Run("wait 1");
+        Assert.Equal(z, Runner.transform.position.z);
+        Assert.Null(Host.Find("ResumeBtn"));
+        Run("click MainSceneBtn", "wait 3");
+        Assert.Equal("Main", Scene);
+    }
 }

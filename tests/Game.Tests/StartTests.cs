@@ -16,6 +16,18 @@ public class StartTests : GameTest
         Assert.Null(Host.Find("LoadingScene"));
     }
 
+    // Issue 15: the title video's Skip button, labelled from the strings table, goes on to the
+    // home page.
+    [Fact]
+    public void SkipLeavesTheTitleVideoForMainPage()
+    {
+        Start();
+        Run("wait 5");
+        Assert.Equal("Skip", Host.Find("Skip").GetComponent<UILabel>().text);
+        Run("click Skip", "wait 3");
+        Assert.Equal("MainPage", Scene);
+    }
+
     [Fact]
     public void AfterTheMapWasVisitedTheSplashLeadsToMainPage()
     {
