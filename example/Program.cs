@@ -80,7 +80,7 @@ public static class Host
                     Console.WriteLine(a[1] + " is a dialog: no animation event");
                     break;
                 }
-                Touch(a[1], a[2], null, false);
+                Touch(a[1], a[2], null);
                 break;
             case "state":
                 // A state that only the missing animator controller entered: the object's Animator
@@ -201,8 +201,9 @@ public static class Host
         return "the dialog " + top.name + " covers it";
     }
 
-    // A touch starts at the object's pivot, or that world offset from it.
-    static GameObject Touch(string name, string message, object value, bool touch = true, Vector3 offset = default)
+    // A touch starts at the object's pivot, or that world offset from it, where the screen lets
+    // it; its release and click go to the object it started on.
+    static GameObject Touch(string name, string message, object value, Vector3 offset = default)
     {
         GameObject go = Find(name);
         if (go == null)
@@ -210,15 +211,15 @@ public static class Host
             Console.WriteLine("no active object named " + name);
             return null;
         }
-        string refused = touch ? Refused(go) : null;
-        if (refused != null)
-        {
-            Console.WriteLine(name + " takes no touch: " + refused);
-            return null;
-        }
         Vector3 p = UICamera.mainCamera.WorldToScreenPoint(go.transform.position + offset);
         if (message == "OnPress" && (bool)value)
         {
+            string refused = Refused(go);
+            if (refused != null)
+            {
+                Console.WriteLine(name + " takes no touch: " + refused);
+                return null;
+            }
             UICamera.currentTouch = new UICamera.MouseOrTouch();
             UICamera.currentTouch.pos = new Vector2(p.x, p.y);
         }
@@ -229,7 +230,7 @@ public static class Host
 
     static void Drag(string name, float dx, float dy, int steps, Vector3 offset)
     {
-        GameObject go = Touch(name, "OnPress", true, true, offset);
+        GameObject go = Touch(name, "OnPress", true, offset);
         if (go == null) return;
         Vector2 delta = new Vector2(dx / steps, dy / steps);
         for (int i = 0; i < steps; i++)
