@@ -35,9 +35,8 @@ public class RandomRewards
 	public int[] RandomByNumber(int count)
 	{
 		int[] randoms = null;
-		// Returns null unless count is strictly less than the number of entries, so a pool needs
-		// at least count+1 rewards.
-		if(count < list.Count)
+		// Returns null when count is more than the number of entries.
+		if(count <= list.Count)
 		{
 			randoms = new int[count];
 			
@@ -143,8 +142,8 @@ public class RewardsContainer : MonoBehaviour
 				
 		}
 
-		// Four coin, three food and one dress reward fill the eight boxes; each pool needs more
-		// entries than it draws, or the result is null.
+		// Four coin, three food and one dress reward fill the eight boxes; each pool needs at
+		// least as many entries as it draws, or the result is null.
 		int[] Coins = CoinRange.RandomByNumber (4);
 		int[] Foodes = FoodRange.RandomByNumber (3);
 		int[] Dreses = DressRange.RandomByNumber (1);

@@ -167,8 +167,8 @@ public class SignInManager : MonoBehaviour {
 	{
 		Common.PlaySoundEffect("Common:button");
         FinishBtnClicked = true;
-		// Collect-all after ads only opens the boxes visually: CloseAni grants nothing while
-		// needRewards is false.
+		// Collect-all after ads only opens the boxes visually: CloseAni grants nothing for a box
+		// opened while needRewards is false.
 		needRewards = false;
 		finish = true;
 		moreRewardsBtn.gameObject.SetActive(false);
@@ -179,6 +179,7 @@ public class SignInManager : MonoBehaviour {
 	{
 		Common.PlaySoundEffect("Common:button");
 		allRewardsBtn.gameObject.SetActive(false);
+		AllRewardsBtnClicked = true;
 		StartCoroutine(OpenAllBox());
     }
 
@@ -219,7 +220,7 @@ public class SignInManager : MonoBehaviour {
         WJUtils.FindGameObjectByNameInAllChildren(this.gameObject, "Title_Gift").GetComponentInChildren<UILabel>().text = StringsTemplate.Tem("SignTitle").text;
         closeBtn.gameObject.SetActive(false);
         bool b=false;
-        if (!GameUtils.IsAdsRemoved())
+        if (GameUtils.IsAdsRemoved())
         {
             b = Common.IsAdsRemoved();
         }
@@ -319,6 +320,8 @@ public class SignInManager : MonoBehaviour {
 
     IEnumerator CloseAni(SkeletonAnimation ani, DragObject sender)
     {
+        // Whether the box pays is decided when it is opened, before a collect-all that follows.
+        bool reward = needRewards;
         yield return new WaitForSeconds(1.2f);
         ani.gameObject.SetActive(false);
         // The reward is shown only after the 1.2 s open animation; horse keys use icon slot 1,
@@ -332,7 +335,7 @@ public class SignInManager : MonoBehaviour {
         myUiSprite.spriteName = isCoin ? "Icon_Gold" : ScrollItemTemplate.Tem(theKey).Icon;
         myUiSprite.color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         OpenedCount ++;
-        if (needRewards == true)
+        if (reward == true)
         {
             SignRewardsTemplate temp = SignRewardsTemplate.Tem(theKey);
             switch (temp.Type)
@@ -397,9 +400,9 @@ public class SignInManager : MonoBehaviour {
             yield return isOpened?null:new WaitForSeconds(0.5f);
         }
         // The 4 s wait lets the last open animation and coin flights finish before the screen
-        // closes.
+        // closes, unless the player closed it meanwhile.
         yield return new WaitForSeconds(4f);
-		CloseSignInBtn ();
+		if (mSignScene.activeSelf) CloseSignInBtn ();
 	}
 
     private void SetAsh(bool isAshState)
@@ -420,7 +423,7 @@ public class SignInManager : MonoBehaviour {
             if (!b)
             {
                 dragArr[i].transform.Find("RewardMask").GetComponent<UISprite>().color = new Color(0, 0, 0, isAshState ? 0.4f : 0.005f);
-                dragArr[i].collider.enabled = !isAshState;
+                dragArr[i].collider.enabled = !isAshState && !AllRewardsBtnClicked;
             }
         }
     }

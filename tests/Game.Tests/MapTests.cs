@@ -220,6 +220,10 @@ public class MapTests : GameTest
         Assert.True(SignInManager.IsSignClosed);
         Assert.True(Host.Find("day_1").transform.Find("arrow_No").gameObject.activeSelf);
         Assert.Equal(Day(0, 2), Data.GetSignInfo());
+        // A pool that holds just as many rewards as are drawn (one dress) gives them all.
+        RandomRewards dresses = new RandomRewards(137, 0);
+        dresses.AddReward(137, 1);
+        Assert.Equal(new[] { 137 }, dresses.RandomByNumber(1));
     }
 
     [Fact]
@@ -234,10 +238,8 @@ public class MapTests : GameTest
         Data.SaveSignInfo(Day(2, 3));
         Revisit();
         Assert.Equal(Day(0, 1), Data.GetSignInfo());
-        Gives(new[] { "click RewardsBox_0", "wait 3" }, 0);
-        int coins = Data.GetCoins();
-        Run("click FinishBtn", "wait 10");
-        Assert.Equal(coins, Data.GetCoins());
+        // The box opened just before the collect-all still pays; those the collect-all opens don't.
+        Gives(new[] { "click RewardsBox_0", "click FinishBtn", "wait 10" }, 0);
         Assert.False(SignInManager.IsSignClosed);
         Assert.True(Host.Find("finger").activeSelf);
     }
@@ -285,7 +287,9 @@ public class MapTests : GameTest
         {
             ToMap();
             Assert.False(LockPanelShown("003") || LockPanelShown("005"));
-            CloseSignIn();
+            Assert.Null(Host.Find("MoreRewardsBtn")); // no ads: all eight boxes, no videos
+            Gives(new[] { "click AllRewardsBtn", "wait 10" }, 0, 1, 2, 3, 4, 5, 6, 7);
+            Assert.False(SignInManager.IsSignClosed);
             Run("click CoinsLab");
             Assert.Null(Host.Find("Store"));
             Assert.False(Within(75f, () => Host.Find("CoinsPackage") != null));
