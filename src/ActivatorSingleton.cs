@@ -9,9 +9,9 @@ public class ActivatorSingleton<T> : MonoBehaviour where T : ActivatorSingleton<
         {
             if (sInstance == null)
             {
-                // Creates T with new instead of AddComponent, so it is not attached to any
-                // GameObject.
-                sInstance = System.Activator.CreateInstance<T>();
+                // Adds T to a new GameObject: a component made with new has no GameObject and
+                // compares equal to null.
+                sInstance = new GameObject().AddComponent<T>();
             }
             return sInstance;
         }

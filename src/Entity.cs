@@ -67,9 +67,10 @@ public class Entity : MonoBehaviour
         {
             if (mIsCompleted)
             {
-                // After firing, wait until the clip wraps back to zero or runs past its length
-                // before rearming, so one pass raises the events only once.
-                if (ani.time == 0 || ani.time > ani.length)
+                // After firing, wait until the playing clip wraps back to zero or runs past its
+                // length before rearming, so one pass raises the events only once; a clip that
+                // stopped and rewound is not rearmed.
+                if (animation.IsPlaying(mCurrentAnimationName) && (ani.time == 0 || ani.time > ani.length))
                 {
                     ani.time = 0;
                     mIsCompleted = false;

@@ -49,9 +49,8 @@ public class FingerTip : MonoBehaviour {
                     mTipFinger.skeleton.A = 1f;
                 }
             }
-            // Advances by the fixed step rather than the frame time, so the timing follows frame
-            // count and not real seconds.
-            currentTime += Time.fixedDeltaTime;
+            // Advances by the frame time, so the timing follows real seconds.
+            currentTime += Time.deltaTime;
         }
     }
 }

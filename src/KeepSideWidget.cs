@@ -58,10 +58,10 @@ public class KeepSideWidget : MonoBehaviour
     public void FadeIn(float duration = 0.3f, Ease ease = Ease.InOutSine, EventKeepSideWidget callback = null)
     {
         var widget = gameObject.GetComponent<UIWidget>();
-        // Kills tweens whose target is the widget; the tweens started below are not given that
-        // target.
+        // Kills tweens whose id is the widget, as the tweens started below are given that id.
         DOTween.Kill(widget);
         DOTween.To(() => widget.alpha, (a) => widget.alpha = a, 1, duration)
+            .SetId(widget)
             .SetEase(ease)
             .OnComplete(() => {
                 if (callback != null) callback(this);
@@ -73,6 +73,7 @@ public class KeepSideWidget : MonoBehaviour
         var widget = gameObject.GetComponent<UIWidget>();
         DOTween.Kill(widget);
         DOTween.To(() => widget.alpha, (a) => widget.alpha = a, 0, duration)
+            .SetId(widget)
             .SetEase(ease)
             .OnComplete(() =>
             {

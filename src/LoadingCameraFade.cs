@@ -21,11 +21,10 @@ public class LoadingCameraFade : LoadingFade {
 
 	void OnRenderImage(RenderTexture source, RenderTexture destination)
 	{
-		// Once fully faded in, the material pass is skipped and the image is copied through
-		// unchanged.
+		// Once fully faded in, the image stays covered by the fully faded material while loading.
 		if (this.mLoading)
 		{
-			Graphics.Blit(source, destination);
+			Graphics.Blit(source, destination, this.mMat);
 			return;
 		}
 
@@ -55,7 +54,7 @@ public class LoadingCameraFade : LoadingFade {
 
 		TweenParms parms = new TweenParms().Prop("color", new Color(1F,1F,1F,1F))
 			.OnComplete(delegate() {
-				// Set only when the fade completes, which starts the plain copy in OnRenderImage.
+				// Set only when the fade completes, while the screen is fully covered.
 				this.mLoading = true;
 				if (callback != null)
 				{

@@ -39,8 +39,8 @@ public class MainPageRandomIdle : MonoBehaviour {
                 OnTriggerSelf();
                 if (OnTrigger != null) OnTrigger();
             }
-            // Uses the fixed step per frame, so the real interval depends on the frame rate.
-            currentTime += Time.fixedDeltaTime;
+            // Uses the frame time, so the interval is in real seconds at any frame rate.
+            currentTime += Time.deltaTime;
         }
 	}
 

@@ -229,8 +229,8 @@ public abstract class PBase : MonoBehaviour
         bool condition = false;
         if ((int)mAdPos == 0)
         {
-            condition = (curAnchorOffsetY < -Common.GetAdsRealSize().y + 1 && Common.IsAdsReallyVisible()) ||
-            (curAnchorOffsetY > -1 && !Common.IsAdsReallyVisible());
+            condition = (curAnchorOffsetY > -Common.GetAdsRealSize().y + 1 && Common.IsAdsReallyVisible()) ||
+            (curAnchorOffsetY < -1 && !Common.IsAdsReallyVisible());
         }
         else
         {

@@ -57,8 +57,8 @@ public class PlayerCoins : MonoBehaviour
 
 	void Update()
 	{
-		// The shown value is read back from the label text after removing the group commas.
-		var oldCoins = int.Parse(coinsLab.text.Replace(",", string.Empty));
+		// The shown value is read back from the label text, grouped as the locale's {0:N0} groups it.
+		var oldCoins = int.Parse(coinsLab.text.Replace(",", string.Empty), System.Globalization.NumberStyles.AllowThousands);
 		var curCoins = GameProgressData.Instance.GetCoins();
 
 		// At the 99999 cap the label no longer changes, so no new tween starts.

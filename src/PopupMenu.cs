@@ -19,8 +19,7 @@ public class PopupMenu : MonoBehaviour
     {
 		Store.OnStorePurchasedCallback += OnStoreCallback;
 
-		// Subscribed to the current menu but never unsubscribed, so this object must not outlive
-		// that menu.
+		// Subscribed to the current menu; OnDestroy unsubscribes, as that menu may outlive this object.
 		LBPopupMenu.Current.OnCloseMenu += OnClosePopupMenu;
 		LBPopupMenu.Current.OnOpenMenu += OnOpenPopupMenu;
 
@@ -38,6 +37,10 @@ public class PopupMenu : MonoBehaviour
 	void OnDestroy()
 	{
 		Store.OnStorePurchasedCallback -= OnStoreCallback;
+		if (LBPopupMenu.Current != null) {
+			LBPopupMenu.Current.OnCloseMenu -= OnClosePopupMenu;
+			LBPopupMenu.Current.OnOpenMenu -= OnOpenPopupMenu;
+		}
 	}
 
 	void CreateMaskSprite()

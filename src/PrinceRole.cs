@@ -153,7 +153,12 @@ public class PrinceRole : MonoBehaviour {
         // The object is named after the key, which keeps it findable by role key.
         go.name = key;
 
-        return go.AddComponent<T>();
+        // Kept inactive until the key is set, so Awake loads the dresses of this key.
+        go.SetActive(false);
+        T role = go.AddComponent<T>();
+        role.mRoleKey = key;
+        go.SetActive(true);
+        return role;
     }
 
     /// <summary>
@@ -416,11 +421,12 @@ public class PrinceRole : MonoBehaviour {
 
             E_DressUpType enum_i = ConversionDressUpToEnum(itemKey);
 
-            // Loading bypasses PutonDress, so loaded items do not update mCurrentDresses or the
+            // Loading bypasses PutonDress, so loaded items update mCurrentDresses but not the
             // saved progress.
             RemoveDress(enum_i);
 
             LoadNewDress(enum_i, item.Value.ToString(), false);
+            mCurrentDresses[enum_i] = item.Value.ToString();
         }
     }
 

@@ -37,9 +37,8 @@ public class RandomIdleController : MonoBehaviour {
                     Common.PlaySoundEffect(soundKey);
                     if (OnTrigger != null) OnTrigger();
                 }
-                // Advances by the fixed step each frame, not the real frame time, so at 60 fps
-                // with a 0.02 step 10 s of interval elapse in about 8.3 real seconds.
-                currentTime += Time.fixedDeltaTime;
+                // Advances by the frame time, so intervalTime is in real seconds at any frame rate.
+                currentTime += Time.deltaTime;
             }
 	}
 }

@@ -550,7 +550,7 @@ public class SoundTemplate
 
 			tem = new SoundTemplate();
 			tem.key = "Particles:perfume";
-			tem.MutexSoundID = "Particles:perfume ";
+			tem.MutexSoundID = "Particles:perfume";
 			tem.MutexAndStopSoundID = string.Empty;
 			tem.Name = "Particles_perfume";
 			tem.Delay = 0f;

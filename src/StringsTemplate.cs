@@ -823,7 +823,7 @@ tTemplate = new StringsTemplate();
 
                             tTemplate = new StringsTemplate();
                             tTemplate.key = "SceneTipContent_P006";
-                            tTemplate.text = "It seems that she needs to take a bath first!";
+                            tTemplate.text = "Let's train her a little first to warm her up!";
                             msData.Add(tTemplate.key , tTemplate);
 
                             tTemplate = new StringsTemplate();

@@ -72,12 +72,12 @@ public class WJAction : MonoBehaviour
 	{
 		Transform trans = go.transform;
 		HOTween.Kill(trans);
-		// Hiding ends at a tenth of this scale, and the completion callback does not restore it.
+		// Hiding ends at a tenth of this scale, and the completion callback restores this scale.
 		Vector3 OrigScale = new Vector3(trans.localScale.x, trans.localScale.y, trans.localScale.z);
 		if (type == DialogAnimationType.Scale)
 		{
 			SequenceParms sParms = new SequenceParms();
-			sParms.OnComplete(OnActionHideDialogComplete, go, onCompleteCallback);
+			sParms.OnComplete(OnActionHideDialogComplete, go, onCompleteCallback, OrigScale);
 			Sequence s = new Sequence(sParms);
 			// Grows to 1.3 times, then shrinks to 0.1 times, over 0.4 s in total.
 			s.Append(HOTween.To(trans, 0.2f, "localScale", OrigScale * 1.3f));
@@ -87,7 +87,7 @@ public class WJAction : MonoBehaviour
 		else if (type == DialogAnimationType.ScaleEaseBack)
 		{
 			TweenParms parms = new TweenParms();
-			parms.OnComplete(OnActionHideDialogComplete, go, onCompleteCallback);
+			parms.OnComplete(OnActionHideDialogComplete, go, onCompleteCallback, OrigScale);
 			parms.Ease(EaseType.EaseInBack);
 			parms.Prop("localScale", OrigScale * 0.1f);
 			HOTween.To(trans, 0.4f, parms);
@@ -114,6 +114,7 @@ public class WJAction : MonoBehaviour
 		GameObject go = (GameObject)((object[])e.parms)[0];
 		// Deactivates first, so the callback sees the object already inactive.
 		go.SetActive(false);
+		go.transform.localScale = (Vector3)((object[])e.parms)[2];
 		if (((object[])e.parms).Length > 1 && ((object[])e.parms)[1] != null)
 			((OnActionDialogCompleteDelegate)((object[])e.parms)[1])(go);
 	}

@@ -75,10 +75,9 @@ public class AniEventReceiver : MonoBehaviour
             }
             else
             {
-                // Every particle system under BehaviourTarget is restarted at full opacity, not
-                // only the ones in the new instance, which undoes the transparent colour set by
-                // AER_StopEffect.
-                ParticleSystem[] pses = BehaviourTarget.GetComponentsInChildren<ParticleSystem>();
+                // Only the new instance's particle systems start, at full opacity; ones that
+                // AER_StopEffect made transparent stay so until they are destroyed.
+                ParticleSystem[] pses = go.GetComponentsInChildren<ParticleSystem>();
                 for (int i = 0; i < pses.Length; ++i)
                 {
                     pses[i].startColor = Color.white;
@@ -250,15 +249,17 @@ public class AnimatorEntity : MonoBehaviour
                         mLayerStateIsInTranslated[i] = false;
                         isCompleted = true;
                     }
-                    else if (currentAnimatorStateInfo.IsName(mLastStateName[i]))
+                    else if (currentAnimatorStateInfo.IsName(mLastStateName[i]) && !mLastAnimatorStateInfo[i].IsName(mLastStateName[i]))
                     {
                         // Completion needs normalizedTime above aniOverProgress times loopCount;
                         // with the defaults 1 and 1 the state must pass one full cycle, and with
                         // 0.9 and 2 it fires once normalizedTime passes 1.8. The threshold is
-                        // shared by all layers and set by the last PlayAnimation call.
+                        // shared by all layers and set by the last PlayAnimation call. The state
+                        // kept here marks it reported, until PlayAnimation plays it again.
                         if (currentAnimatorStateInfo.normalizedTime > mAniOverProgress * mLoopCount)
                         {
                             isCompleted = true;
+                            mLastAnimatorStateInfo[i] = currentAnimatorStateInfo;
                         }
                     }
                 }
@@ -358,10 +359,10 @@ public class AnimatorEntity : MonoBehaviour
             mLastStateName[layerIndex] = name;
             mAniOverProgress = aniOverProgress;
             mLoopCount = loopCount;
-            // Turning tracking on lets Update report completion; it stays on after the first
-            // completion, so one that reaches the threshold again is reported again.
+            // Turning tracking on lets Update report completion, once for each play of the state.
             mOpenStateTest = true;
             mLayerStateIsInTranslated[layerIndex] = false;
+            mLastAnimatorStateInfo[layerIndex] = new AnimatorStateInfo();
             return true;
         }
         return false;

@@ -12,7 +12,8 @@ public class WJAutoInactive : MonoBehaviour
 
 	void OnEnable()
 	{
-		// This restarts on every enable.
+		// This restarts on every enable: a hide still pending from an earlier enable is cancelled.
+		CancelInvoke("DoInactiveSelf");
 		Invoke("DoInactiveSelf", Delay);
 	}
 

@@ -54,4 +54,60 @@ public class CoreTests : GameTest
         Assert.NotEqual(-1, Common.PlaySoundEffect("P005:002"));
         Assert.Equal(-1, Common.PlaySoundEffect("NoSuchKey"));
     }
+
+    [Fact]
+    public void ADialogHiddenThenShownAgainEndsAtItsSize()
+    {
+        GameObject dialog = new GameObject("Dialog");
+        WJAction.ActionHideDialog(dialog, WJAction.DialogAnimationType.Scale);
+        Run("wait 1");
+        WJAction.ActionShowDialog(dialog, WJAction.DialogAnimationType.Scale);
+        Run("wait 1");
+        Assert.Equal(Vector3.one, dialog.transform.localScale);
+    }
+
+    [Fact]
+    public void AnAutoInactiveObjectReenabledWaitsItsWholeDelayAgain()
+    {
+        GameObject tip = new GameObject("Tip");
+        tip.AddComponent<WJAutoInactive>();
+        Run("wait 1");
+        tip.SetActive(false);
+        tip.SetActive(true);
+        Run("wait 1");
+        Assert.True(tip.activeSelf);
+        Run("wait 1");
+        Assert.False(tip.activeSelf);
+    }
+
+    // A played state or clip reports its completion once, not again on every later frame.
+    [Fact]
+    public void AnAnimationReportsItsCompletionOnce()
+    {
+        GameObject horse = new GameObject("Horse");
+        horse.AddComponent<Animator>();
+        AnimatorEntity animator = horse.AddComponent<AnimatorEntity>();
+        Entity entity = horse.AddComponent<Animation>().gameObject.AddComponent<Entity>();
+        int states = 0, clips = 0;
+        animator.OnAnimationCompleted += () => states++;
+        entity.OnAnimationCompleted += () => clips++;
+        animator.PlayAnimation("aniHappy");
+        entity.PlayAnimation("aniHappy", 0.1f);
+        Run("wait 3");
+        Assert.Equal(1, states);
+        Assert.Equal(1, clips);
+    }
+
+    [Fact]
+    public void APlayedAnimationEffectLeavesAStoppedOneHidden()
+    {
+        Resources.Load<GameObject>("Particles/AnimationEffects/Spark").AddComponent<ParticleSystem>();
+        AniEventReceiver receiver = new GameObject("Rider").AddComponent<AniEventReceiver>();
+        receiver.AER_PlayEffect("Spark");
+        receiver.AER_StopEffect();
+        receiver.AER_PlayEffect("Spark");
+        ParticleSystem[] effects = receiver.GetComponentsInChildren<ParticleSystem>();
+        Assert.Equal(0f, effects[0].startColor.a);
+        Assert.Equal(1f, effects[1].startColor.a);
+    }
 }

@@ -2,6 +2,7 @@
 // the scene unlock by videos in P005.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -274,6 +275,26 @@ public class MapTests : GameTest
         CloseSignIn();
         Run("click CoinsLab");
         Assert.NotNull(Host.Find("Store"));
+    }
+
+    [Fact]
+    public void CoinLabelFollowsTheCoinsWhereTheLocaleGroupsWithDots()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Data.ChangeCoins(1234);
+            ToMap();
+            Assert.Equal("1.234", Host.Find("CoinsLab").GetComponent<UILabel>().text);
+            Data.ChangeCoins(100);
+            Run("wait 2");
+            Assert.Equal("1.334", Host.Find("CoinsLab").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
