@@ -112,8 +112,8 @@ public class P003GigtBubble : MonoBehaviour
                 onBubbleExplode();
             }
 
-            // The icon flies to the back button only when a callback exists; otherwise the bubble
-            // goes straight back into the pool.
+            // The icon flies to the back button only when a callback exists; otherwise it is
+            // hidden and the bubble goes straight back into the pool.
             FlyToGobackButton(onBubbleExplode != null);
         }
         else
@@ -178,9 +178,9 @@ public class P003GigtBubble : MonoBehaviour
     {
         float temp = Random.Range(0.8f, 1.4f);
         // Duration is the scale gap divided by 0.5, for example going from 1.0 to 1.4 takes 0.8 s.
-        // It is measured against the root's lossyScale but applied to BubbleBack, and the tween
+        // It is measured against BubbleBack's own scale, which the tween changes, and the tween
         // restarts itself forever until killed.
-        ScaleTween = BubbleBack.transform.DOScale(temp, Mathf.Abs(transform.lossyScale.x - temp) / 0.5f);
+        ScaleTween = BubbleBack.transform.DOScale(temp, Mathf.Abs(BubbleBack.transform.localScale.x - temp) / 0.5f);
         ScaleTween.SetEase(Ease.Linear);
 
         ScaleTween.OnComplete(TurnScale);
@@ -202,6 +202,7 @@ public class P003GigtBubble : MonoBehaviour
     {
         if (!needFly)
         {
+            GiftIcon.alpha = 0;
             KillAllTween();
             BubbleQueue.Enqueue(this);
         }

@@ -176,16 +176,17 @@ public class P003Horse : MonoBehaviour {
     public void EnablePartCollider(string partName)
     {
         var mh = WJUtils.FindGameObjectByNameInAllChildren(gameObject, partName).GetComponentInChildren<SkinnedMeshRenderer>();
-        // Every part bakes into the same shared mesh, so baking one part changes the collider
-        // shape of any other part that uses it.
-        mh.BakeMesh(backMesh);
+        // Each part bakes into a mesh of its own, so baking one part leaves the collider shape of
+        // any other part as it was.
+        Mesh partMesh = new Mesh();
+        mh.BakeMesh(partMesh);
         GameObject tarObj = new GameObject(partName + "_Collider");
         tarObj.transform.parent = mh.transform;
         tarObj.transform.localPosition = Vector3.zero;
         tarObj.transform.localRotation = Quaternion.identity;
         tarObj.transform.localScale = new Vector3(1, 1, 1);
         var mc = tarObj.AddComponent<MeshCollider>();
-        mc.sharedMesh = backMesh;
+        mc.sharedMesh = partMesh;
     }
 
     public void RemovePartCollider(string partName)
@@ -197,11 +198,12 @@ public class P003Horse : MonoBehaviour {
     public void UpdatePartColliderMesh(string partName)
     {
         var mh = WJUtils.FindGameObjectByNameInAllChildren(gameObject, partName).GetComponentInChildren<SkinnedMeshRenderer>();
-        mh.BakeMesh(backMesh);
+        Mesh partMesh = new Mesh();
+        mh.BakeMesh(partMesh);
 
         // Needs a collider made earlier by EnablePartCollider under this renderer.
         var mc = mh.transform.GetComponentInChildren<MeshCollider>();
-        mc.sharedMesh = backMesh;
+        mc.sharedMesh = partMesh;
         mc.enabled = true;
     }
 

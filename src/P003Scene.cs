@@ -757,21 +757,14 @@ public class P003Scene : PMiniGame
                 // for the y axis.
                 Vector2 crossPoint = hits[i].textureCoord * mHorseDust.width;
                 // The first hit of a stroke only records its point; a swept segment needs a
-                // previous point, and lastUV is never reset here, so a new stroke starts from the
-                // last point of the previous one.
+                // previous point. lastUV is reset when the finger lifts and when the horse turns,
+                // so a new stroke does not start from the last point of the previous one.
                 if (lastUV != Vector2.zero)
                 {
-                    Vector2 v = crossPoint - lastUV;
-                    Vector2 absV = new Vector2(Mathf.Abs(v.x), Mathf.Abs(v.y));
-                    // k is the ratio of the horizontal to the vertical stroke extent; when both
-                    // are zero k is NaN, and when only y is zero k is infinite, which carries into
-                    // the bounding box below.
-                    float k = absV.x / absV.y;
-                    // Splits BrushBlock into x and y padding with x/y = k and x² + y² =
-                    // BrushBlock². For example, BrushBlock 20 and a stroke of 30 by 40 pixels give
-                    // k 0.75, y 16 and x 12.
-                    float y = Mathf.Sqrt(Mathf.Pow(BrushBlock, 2) / (Mathf.Pow(k, 2) + 1));
-                    float x = k * y;
+                    // Every pixel within BrushBlock of the segment lies within BrushBlock of its
+                    // box on both axes, whatever the stroke's direction.
+                    float y = BrushBlock;
+                    float x = BrushBlock;
                     // The bounding box is the stroke segment padded by that x and y, and only
                     // pixels inside it are tested against the brush radius below.
                     int xMin = (int)(Mathf.Min(crossPoint.x, lastUV.x) - x);
@@ -831,6 +824,7 @@ public class P003Scene : PMiniGame
                 if (!IsDustTurned && (pointCount / (mHorseDust.width * mHorseDust.height)) >= AreaRate.x)
                 {
                     IsDustTurned = true;
+                    lastUV = Vector2.zero;
                     TurnHorse(true);
                     sender.GoBack(true);
                 }
@@ -850,6 +844,7 @@ public class P003Scene : PMiniGame
     protected bool OnDustTouchEnd(DragObject sender)
     {
         hasBeingDragOut = false;
+        lastUV = Vector2.zero;
         return false;
     }
 

@@ -1,5 +1,6 @@
 // The care mini-games: the spa (P003), feeding the horse (P004) and the training (P006).
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -135,9 +136,10 @@ public class CareTests : GameTest
                 Stroke("DustBrush", -1f, 1.1f + 0.1f * (i % 9));
             }
             // Its other side was turned to the brush at AreaRate.x (0.3), the step ends at
-            // AreaRate.y (0.6) brushed pixels, each brushing taking 0.3 of a pixel's dirt.
+            // AreaRate.y (0.6) brushed pixels, each brushing taking 0.3 of a pixel's dirt (the
+            // fourth on a pixel its last 0.1).
             Assert.Equal(235f, horse.transform.localEulerAngles.y, 1);
-            Assert.InRange(Cleared(skin), 0.6f * 0.3f - 0.01f, 0.6f * 0.3f + 0.05f);
+            Assert.InRange(Cleared(skin), 0.6f * 0.25f, 0.6f * 0.3f + 0.05f);
 
             Run("wait 2");
             Transform foam = Host.Find("BubbleRoot").transform;
@@ -147,6 +149,16 @@ public class CareTests : GameTest
             }
             Assert.InRange(foam.childCount, 150, 400);
             TapGiftBubble();
+            // A bubble without a gift bursts and leaves no icon behind.
+            P003GigtBubble empty = null;
+            for (int i = 0; i < 20 && empty == null; i++)
+            {
+                Run("wait 1");
+                empty = Array.Find(Host.Find("GiftBubblePanel").GetComponentsInChildren<P003GigtBubble>(), b => b.GetComponent<UILabel>().text == "" && b.transform.localPosition.y < 1300f && b.transform.Find("BubbleBack").GetComponent<UISprite>().alpha == 1f);
+            }
+            empty.transform.Find("BubbleBack").name = "EmptyBubbleBack";
+            Run("press EmptyBubbleBack", "release EmptyBubbleBack");
+            Assert.Equal(0f, empty.transform.Find("GiftIcon").GetComponent<UISprite>().alpha);
 
             Run("wait 2");
             Transform splash = GameObject.Find("Art").transform.Find("ParticleContainer/water");
@@ -203,6 +215,37 @@ public class CareTests : GameTest
         Start("P003");
         Run("wait 2");
         Assert.Null(Host.Find("SceneLockPanel"));
+    }
+
+    [Fact]
+    public void TheDustBrushClearsWhereEachStrokeGoesAndNotBetweenTwo()
+    {
+        Services.Billing.MarkPaid(StoreTemplate.Tem("Spa").IapId);
+        try
+        {
+            Start("P003", Spa);
+            Run("wait 2");
+            P003Horse horse = Host.Find("Horse").GetComponent<P003Horse>();
+            for (int i = 0; i < 5 && horse.mTreeBranchNumber > 0; i++)
+            {
+                Stroke("TreeBrush", -1f, 1.5f);
+                Run("wait 2");
+            }
+            Texture2D dirt = (Texture2D)horse.transform.Find("Horse").GetComponent<SkinnedMeshRenderer>().materials[1].GetTexture("_Water");
+            // The dirt's middle row is the horse's middle, 1.5 high.
+            Func<int> middle = () => Enumerable.Range(0, dirt.width).Count(x => dirt.GetPixel(x, dirt.height / 2).a < 1f);
+            // A low stroke, then a high one: the middle between them stays dirty.
+            Stroke("DustBrush", -1f, 1.1f);
+            Stroke("DustBrush", -1f, 1.9f);
+            Assert.Equal(0, middle());
+            // A level stroke clears the middle.
+            Stroke("DustBrush", -1f, 1.5f);
+            Assert.InRange(middle(), 50, dirt.width);
+        }
+        finally
+        {
+            Services.Billing.MarkPaid(StoreTemplate.Tem("Spa").IapId, false);
+        }
     }
 
     // P004's scene: the foods the horse eats (one piece each) and the ground's collider, in Art
