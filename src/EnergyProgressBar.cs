@@ -2,8 +2,8 @@ using UnityEngine;
 using DG.Tweening;
 
 /// <summary>
-/// Energy is stored only as the bar's 0..1 value scaled by fullEnergyValue; there is no separate
-/// energy field.
+/// Energy is the bar's 0..1 value scaled by fullEnergyValue; mWillProgressValue is where the bar
+/// is going, the bar's value itself when no change is tweening.
 /// </summary>
 public class EnergyProgressBar : MonoBehaviour
 {
@@ -17,6 +17,7 @@ public class EnergyProgressBar : MonoBehaviour
     protected float mWillProgressValue;
 
     protected bool mCanReduceProgress;
+    protected bool mReduceProgressEnable;   // drain as last set by SetReduceProgressEnable
     public float energyReduceSpeed = 1.0f;
     public float fullEnergyValue = 100.0f;
 
@@ -27,7 +28,7 @@ public class EnergyProgressBar : MonoBehaviour
 
         mProgressBar = gameObject.GetComponent<UIProgressBar>();
         mProgressBar.value = 1.0f;
-        mWillProgressValue = 0.0f;
+        mWillProgressValue = 1.0f;
     }
 
     // Use this for initialization
@@ -74,8 +75,8 @@ public class EnergyProgressBar : MonoBehaviour
         }
 
         mWillProgressValue = newValue;
-        // Drain pauses during the 0.2 s tween and resumes in OnComplete, which also re-enables
-        // drain even if it had been off.
+        // Drain pauses during the 0.2 s tween and resumes in OnComplete, unless it was switched
+        // off (the race paused) meanwhile.
         mCanReduceProgress = false;
 
         // The bar itself is the tween id, so a new change replaces any tween still running.
@@ -84,7 +85,7 @@ public class EnergyProgressBar : MonoBehaviour
         tween.SetEase(Ease.OutExpo);
         tween.OnComplete(delegate()
                          {
-                            mCanReduceProgress = true;
+                            mCanReduceProgress = mReduceProgressEnable;
                             if (null != changeFinish)
                             { changeFinish(); }
                          });
@@ -99,11 +100,12 @@ public class EnergyProgressBar : MonoBehaviour
 
     public void ChangeEnergy(float increaseEnergy)
     {
-        var curEnergyValue = GetCurEnergyValue() + increaseEnergy;
+        // From where the bar is going, so a change still tweening is not cut short.
+        var curEnergyValue = mWillProgressValue * fullEnergyValue + increaseEnergy;
         float value = curEnergyValue / fullEnergyValue;
         value = Mathf.Clamp(value, 0.0f, 1.0f);
         // An unchanged value returns early, so changeFinish does not fire.
-        if (mProgressBar.value == value)
+        if (mWillProgressValue == value)
         { return; }
 
         ChangeValueTo(value);
@@ -119,11 +121,13 @@ public class EnergyProgressBar : MonoBehaviour
         newValue /= fullEnergyValue;
         newValue = Mathf.Clamp(newValue, 0.0f, 1.0f);
         mProgressBar.value = newValue;
+        mWillProgressValue = newValue;
     }
 
     public void SetReduceProgressEnable(bool enable)
     {
         mCanReduceProgress = enable;
+        mReduceProgressEnable = enable;
 
         if (mCanReduceProgress)
         {

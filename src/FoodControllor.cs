@@ -99,8 +99,9 @@ public class FoodControllor : MonoBehaviour {
     public void CreateFood(string foodKey, Vector3 pos, bool needToMove = false)
     {
         // Stopping earlier coroutines first keeps an unfinished eat animation from hiding pieces
-        // of the food being reset.
+        // of the food being reset; a lemon stopped while falling is held still again.
         this.StopAllCoroutines();
+        if (rig != null) { rig.velocity = Vector3.zero; rig.useGravity = false; }
         NeedToMove = needToMove;
         ReSetFood(pos);
     }

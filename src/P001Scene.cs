@@ -123,6 +123,7 @@ public class P001Scene : PMiniGame
             // touch end restarts both.
             mDressFingerTip.EnableTip = false;
             mSoundTimer.IsStart = false;
+            CancelInvoke("ReStartSoundInterval");
         });
 
         m_scrollContainer.OnItemTouchEnd += ((sender) =>

@@ -155,6 +155,7 @@ public class P002Scene : PMiniGame
 
             //ECN-685
             mSoundTimer.IsStart = false;
+            CancelInvoke("ReStartSoundInterval");
         };
 
         m_scrollContainer.OnItemTouchEnd += delegate(ScrollItem sender)

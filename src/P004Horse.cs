@@ -410,9 +410,9 @@ public class P004Horse : HorseRole
 		{
 			float targetRotationY = Quaternion.LookRotation(FoodTF.position - this.transform.position).eulerAngles.y;
 			Vector3 targetEulerAngles = new Vector3(0,targetRotationY,0);
-			// Duration scales with the yaw difference at 120 degrees per second; e.g. 60 degrees
-			// takes 0.5 s.
-			float directionRotate = Mathf.Abs(targetRotationY - this.transform.eulerAngles.y) / 120;
+			// Duration scales with the turn, the short way round, at 120 degrees per second; e.g.
+			// 60 degrees takes 0.5 s.
+			float directionRotate = Quaternion.Angle(this.transform.rotation, Quaternion.Euler(targetEulerAngles)) / 120;
 			Tween myTweenRotate = this.transform.DORotate(targetEulerAngles,directionRotate);
 			myTweenRotate.SetEase(Ease.OutSine);
 			myTweenRotate.OnComplete(()=>{

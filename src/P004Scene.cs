@@ -327,6 +327,9 @@ public class P004Scene : PMiniGame
 		if (isEnable)
 		{
 			mFingerTip.SetActive(false);
+			// A hint still running is put back where it started, so a finger caught mid-move is
+			// not taken for the start.
+			if (DOTween.Kill(mFingerTip) > 0) mFingerTip.transform.position = mFingerOriginPos;
 			mFingerOriginPos = mFingerTip.transform.position;
 			// The hint target is projected from the world into the UI camera, and z is kept so the
 			// finger stays on the UI plane.
@@ -341,15 +344,15 @@ public class P004Scene : PMiniGame
 			Sequence Sq = DOTween.Sequence();
 			Sq.AppendInterval(intervaltime);
 			Sq.AppendCallback(() => { mFingerTip.SetActive(true); });
-			Sq.Append(mFingerTip.transform.DOMove(mTargetWorldPos, 2.5f)).SetEase(Ease.InOutSine);
+			Sq.Append(mFingerTip.transform.DOMove(mTargetWorldPos, 2.5f).SetEase(Ease.InOutSine));
 			Sq.AppendCallback(() => { mFingerTip.SetActive(false); mFingerTip.transform.position = mFingerOriginPos; });
 			Sq.AppendInterval(0.3f);
 			Sq.AppendCallback(() => { mFingerTip.SetActive(true); });
-			Sq.Append(mFingerTip.transform.DOMove(mTargetWorldPos, 2.5f)).SetEase(Ease.InOutSine);
+			Sq.Append(mFingerTip.transform.DOMove(mTargetWorldPos, 2.5f).SetEase(Ease.InOutSine));
 			Sq.AppendCallback(() => { mFingerTip.SetActive(false); mFingerTip.transform.position = mFingerOriginPos; });
 			Sq.AppendInterval(0.3f);
 			Sq.AppendCallback(() => { mFingerTip.SetActive(true); });
-			Sq.Append(mFingerTip.transform.DOMove(mTargetWorldPos, 2.5f)).SetEase(Ease.InOutSine);
+			Sq.Append(mFingerTip.transform.DOMove(mTargetWorldPos, 2.5f).SetEase(Ease.InOutSine));
 			Sq.AppendCallback(() => { mFingerTip.SetActive(false); mFingerTip.transform.position = mFingerOriginPos; });
 			Sq.AppendInterval(0.3f);
 			// Three passes of the hint loop for ever until turned off, which restores the finger's
@@ -400,6 +403,7 @@ public class P004Scene : PMiniGame
 	{
 		SetFingerTipEnable(false, 5f);
 		mSoundTimer.IsStart = false;
+		CancelInvoke("ReStartSoundInterval");
 	}
 
 	protected void OnTouchEndItem(ScrollItem sender)

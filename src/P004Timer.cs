@@ -36,8 +36,9 @@ public class P004Timer : MonoBehaviour
                 // frame.
                 if (OnTimeUp != null)
                 {
-                    OnTimeUp();
+                    // Stopped before the call, so a callback may start it again.
                     IsStart = false;
+                    OnTimeUp();
                 }
             }
         }

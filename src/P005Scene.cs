@@ -432,7 +432,8 @@ public class P005Scene : PMiniGame
         {
             Common.PlaySoundEffect("P005:002", 0.2f, false, 1f);
             // Each particle effect is created on first use under the gyro camera, then reused by
-            // reactivating it.
+            // reactivating it. Only the chosen one plays: the one chosen before is stopped.
+            foreach (ParticleSystem other in mBgParticleDic.Values) { other.Stop(); other.gameObject.SetActive(false); }
             if (!mBgParticleDic.ContainsKey(itemKeyStr))
             {
                 ParticleSystem goParticle = Common.ShowParticles("Particles/P005/particle" + parseStr[1], mGyroController.gameObject);

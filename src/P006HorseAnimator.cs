@@ -66,10 +66,11 @@ public class P006HorseAnimator : MonoBehaviour
 			{
                 onAniCallBack(E_P006HorseAniType.eEnableTouchNodeManager);
 				mAnimator.SetInteger("Progress", 2);
-                // Layer 1 is faded in over 0.2s during the loop stay state. On exit it is set back
-                // to 0 at once.
+                // Layer 1 is faded in over 0.2s during the loop stay state. On exit the fade is
+                // stopped and the weight set back to 0 at once.
                 DG.Tweening.Tween tween = DOTween.To(() => { return mAnimator.GetLayerWeight(1); }, value => { mAnimator.SetLayerWeight(1, value); }, 1, 0.2f);
                 tween.SetEase(Ease.OutExpo);
+                tween.SetId(mAnimator);
                 
 			}
 		}
@@ -107,6 +108,7 @@ public class P006HorseAnimator : MonoBehaviour
 			}
 			else if(stateInfo.IsName("aniLoopStay"))
 			{
+				DOTween.Kill(mAnimator);
 				mAnimator.SetLayerWeight(1, 0);
 			}
 		}

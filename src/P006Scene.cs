@@ -80,7 +80,9 @@ public class P006Scene : PMiniGame
     protected override void OnNotifySnapshotClose()
     {
         base.OnNotifySnapshotClose();
-        // This undoes OnTrainingSnapshotFinish, which froze the animator and the tap nodes.
+        // This undoes OnTrainingSnapshotFinish, which froze the animator and the tap nodes, and
+        // calls it off where the snapshot is closed before it ran.
+        CancelInvoke("OnTrainingSnapshotFinish");
         mHorseAnimator.mAnimator.speed = 1;
         mTouchNodeManager.Resume();
     }

@@ -449,9 +449,8 @@ public class RunnerEntity : MonoBehaviour
 				if (particleSys != null)
 				{
 					particleSys.Play();     
-					// This destroys only the ParticleSystem component after 3 seconds; the spawned
-					// GameObject stays under the bone.
-					Destroy(particleSys, 3);
+					// The spawned particle object is removed from the bone after 3 seconds.
+					Destroy(particleSys.gameObject, 3);
 				}
 			}
 		}

@@ -130,11 +130,11 @@ public class TouchNodeManager : MonoBehaviour
     protected void DelaySpawnTouchNodeDispose()
     {
         float delay = Random.Range(spawnTouchNodeIntervalRange.x, spawnTouchNodeIntervalRange.y);
-        // Integer Random.Range excludes the upper bound, so the roll is 0..99; with "<=" a
-        // single-node chance of 80 actually covers 81 of the 100 values.
+        // Integer Random.Range excludes the upper bound, so the roll is 0..99 and a single-node
+        // chance of 80 covers 80 of the 100 values.
         int probability = Random.Range(0, 100);
         E_TouchNode type = E_TouchNode.eSingleNode;
-        if (probability <= spawnSingleProbability)
+        if (probability < spawnSingleProbability)
         {
             type = E_TouchNode.eSingleNode;
         }
@@ -173,7 +173,9 @@ public class TouchNodeManager : MonoBehaviour
         
         if (mTouchNodeManagerEnable)
         {
-            DelaySpawnTouchNodeDispose();
+            // A node still up from before chains the next spawn when it goes.
+            if (GetComponentsInChildren<SingleTouchNode>().Length + GetComponentsInChildren<DoubleTouchNode>().Length == 0)
+            { DelaySpawnTouchNodeDispose(); }
         }
         else
         {

@@ -128,6 +128,9 @@ public class TrayContainer : MonoBehaviour {
         {
             mFingerTip.SetActive(false);
             Vector3 targetpos = Vector3.zero;
+            // A hint still running is put back where it started, so a finger caught mid-move is
+            // not taken for the start.
+            if (DOTween.Kill(mFingerTip) > 0) mFingerTip.transform.position = mFingerOriginPos;
             mFingerOriginPos = mFingerTip.transform.position;
             // The target is in the scene camera's world but the finger lives under the NGUI
             // camera, so it goes through screen space and keeps the finger's own z.
@@ -147,9 +150,8 @@ public class TrayContainer : MonoBehaviour {
                 // returns to where the finger was at that moment.
                 mFingerOriginPos = mFingerTip.transform.position;
             });
-            // This SetEase is called on the sequence that Append returns, so the easing applies to
-            // the whole sequence rather than to this one move.
-            seq.Append(mFingerTip.transform.DOMove(targetpos, 2.5f)).SetEase(Ease.InOutSine);
+            // Each move is eased on its own; the sequence's waits and pauses keep their time.
+            seq.Append(mFingerTip.transform.DOMove(targetpos, 2.5f).SetEase(Ease.InOutSine));
             seq.AppendCallback(() =>
             {
                 mFingerTip.SetActive(false);
@@ -160,7 +162,7 @@ public class TrayContainer : MonoBehaviour {
             {
                 mFingerTip.SetActive(true);
             });
-            seq.Append(mFingerTip.transform.DOMove(targetpos, 2.5f)).SetEase(Ease.InOutSine);
+            seq.Append(mFingerTip.transform.DOMove(targetpos, 2.5f).SetEase(Ease.InOutSine));
             seq.AppendCallback(() =>
             {
                 mFingerTip.SetActive(false);
@@ -171,7 +173,7 @@ public class TrayContainer : MonoBehaviour {
             {
                 mFingerTip.SetActive(true);
             });
-            seq.Append(mFingerTip.transform.DOMove(targetpos, 2.5f)).SetEase(Ease.InOutSine);
+            seq.Append(mFingerTip.transform.DOMove(targetpos, 2.5f).SetEase(Ease.InOutSine));
             seq.AppendCallback(() =>
             {
                 mFingerTip.SetActive(false);

@@ -264,6 +264,23 @@ public class CareTests : GameTest
     }
 
     [Fact]
+    public void ALemonPutDownAgainWhileTheLastOneFallsStaysWhereItIsPut()
+    {
+        Start("P004", Paddock);
+        HorseAnimator.Play("aniIdle");
+        Transform lemon = GameObject.Find("Art").transform.Find("FoodContainer/Lemon");
+        // Held 2 s in the mouth, then knocked off: it falls while the horse stands idle again.
+        lemon.GetComponent<FoodControllor>().disappearOrMoveDuration = new[] { 2f, 2f };
+        GameProgressData.Instance.ChangeFood("Lemon", 2);
+        Run("wait 1");
+        DropFood("Lemon", new Vector3(2f, -0.5f, 0f));
+        Run("wait 1.7");
+        DropFood("Lemon", new Vector3(2f, -0.5f, 0f));
+        Assert.Equal(0, GameProgressData.Instance.GetFood("Lemon"));
+        Assert.InRange(lemon.position.y, -0.1f, 0.1f);
+    }
+
+    [Fact]
     public void TheHorseRearsWhenTappedWalksWhereTheGroundIsTappedAndSleepsWhenIdle()
     {
         Start("P004", Paddock);
@@ -387,6 +404,30 @@ public class CareTests : GameTest
     }
 
     [Fact]
+    public void APhaseEndingOnOneSideOfADoubleNodeLeavesOneNodeAtATime()
+    {
+        Start("P006");
+        Run("click Training_0", "click YesBtn");
+        TouchNodeManager manager = Host.Find("TouchNodeManager").GetComponent<TouchNodeManager>();
+        // The level's dice, fixed: five singles, then doubles.
+        manager.spawnSingleProbability = 100;
+        Run("state Horse aniStandStay");
+        for (int i = 0; i < 4; i++) TapNode(1f);
+        manager.spawnSingleProbability = 0;
+        TapNode(1f);
+        // The sixth right tap, on one side, ends the phase; the next starts with the other side up.
+        WaitNode();
+        Run("press TouchIcon_0", "state Horse aniHappy", "state Horse aniStandStay");
+        int most = 0;
+        for (int i = 0; i < 60; i++)
+        {
+            Run("wait 0.1");
+            most = Math.Max(most, manager.GetComponentsInChildren<DoubleTouchNode>().Length);
+        }
+        Assert.Equal(1, most);
+    }
+
+    [Fact]
     public void TrainingGradesByTheHaloAndMissesFailThePhaseAndTheSnapshotPauses()
     {
         Start("P006");
@@ -419,5 +460,11 @@ public class CareTests : GameTest
         Run("click ButtonClose", "wait 0.5");
         Assert.Equal(1f, HorseAnimator.speed);
         Assert.NotEqual(scale, halo.localScale);
+        // Closed before the pause that comes 0.3 s after the snapshot (no command is that quick):
+        // the pause is called off.
+        Host.Find("P006").SendMessage("DoSnapshot");
+        Host.Frames(0.1f);
+        Run("click ButtonClose", "wait 0.5");
+        Assert.Equal(1f, HorseAnimator.speed);
     }
 }

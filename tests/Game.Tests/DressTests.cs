@@ -174,8 +174,12 @@ public class DressTests : GameTest
         Run("click Tab_PhotoParticle", "click PhotoParticle_02", "click PhotoParticle_06");
         Assert.True(Has("Camera", "particle02"));
         Assert.True(Has("Screen_Center", "Store"));
+        // Another effect chosen: the one chosen before stops.
+        Run("click Close", "click PhotoParticle_03");
+        Assert.True(Has("Camera", "particle03"));
+        Assert.False(Has("Camera", "particle02"));
 
-        Run("click Close", "click CameraBtn");
+        Run("click CameraBtn");
         Assert.True(Has("Snapshot", "View"));
     }
 

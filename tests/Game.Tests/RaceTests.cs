@@ -94,6 +94,17 @@ public class RaceTests : GameTest
     }
 
     [Fact]
+    public void TwoObstaclesHitWithinTheBarsTweenTakeTheirEnergyBoth()
+    {
+        StartRace();
+        float energy = Energy.GetCurEnergyValue();
+        PutAhead("SurfaceObstacle", 10f);
+        PutAhead("SurfaceObstacle", 10.5f);
+        Run("wait 1");
+        Assert.True(Energy.GetCurEnergyValue() < energy - 19f);
+    }
+
+    [Fact]
     public void PauseStopsTheRaceResumeGoesOnMainSceneLeadsToTheMap()
     {
         StartRace();
