@@ -21,10 +21,11 @@ public class LoadingCameraFade : LoadingFade {
 
 	void OnRenderImage(RenderTexture source, RenderTexture destination)
 	{
-		// Once fully faded in, the image stays covered by the fully faded material while loading.
+		// Once fully faded in, the material pass is skipped and the image is copied through
+		// unchanged.
 		if (this.mLoading)
 		{
-			Graphics.Blit(source, destination, this.mMat);
+			Graphics.Blit(source, destination);
 			return;
 		}
 
@@ -54,7 +55,7 @@ public class LoadingCameraFade : LoadingFade {
 
 		TweenParms parms = new TweenParms().Prop("color", new Color(1F,1F,1F,1F))
 			.OnComplete(delegate() {
-				// Set only when the fade completes, while the screen is fully covered.
+				// Set only when the fade completes, which starts the plain copy in OnRenderImage.
 				this.mLoading = true;
 				if (callback != null)
 				{
