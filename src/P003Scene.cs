@@ -506,12 +506,12 @@ public class P003Scene : PMiniGame
             DOTween.Kill(sender, false);
             DG.Tweening.Sequence seq = DOTween.Sequence();
             seq.AppendInterval(intervaltime);
-            // SetEase here applies to the whole sequence, because Append returns the sequence.
-            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerRight, tempTime)).SetEase(Ease.InOutSine);
-            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerLeft, tempTime)).SetEase(Ease.InOutSine);
-            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerRight, tempTime)).SetEase(Ease.InOutSine);
-            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerLeft, tempTime)).SetEase(Ease.InOutSine);
-            seq.Append(sender.transform.DOLocalRotateQuaternion(Quaternion.Euler(mFingerOriginRo), tempTime)).SetEase(Ease.InOutSine);
+            // Each swing is eased on its own; the sequence's pause keeps its time.
+            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerRight, tempTime).SetEase(Ease.InOutSine));
+            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerLeft, tempTime).SetEase(Ease.InOutSine));
+            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerRight, tempTime).SetEase(Ease.InOutSine));
+            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerLeft, tempTime).SetEase(Ease.InOutSine));
+            seq.Append(sender.transform.DOLocalRotateQuaternion(Quaternion.Euler(mFingerOriginRo), tempTime).SetEase(Ease.InOutSine));
             // The sequence loops forever: a 2 s pause, then two swings of ±20° and back to rest.
             seq.SetLoops(-1);
             seq.SetId(sender);
