@@ -149,12 +149,12 @@ public class CareTests : GameTest
             }
             Assert.InRange(foam.childCount, 150, 400);
             TapGiftBubble();
-            // A bubble without a gift bursts and leaves no icon behind.
+            // A bubble without a gift (risen clear of the tools below) bursts and leaves no icon behind.
             P003GigtBubble empty = null;
             for (int i = 0; i < 20 && empty == null; i++)
             {
                 Run("wait 1");
-                empty = Array.Find(Host.Find("GiftBubblePanel").GetComponentsInChildren<P003GigtBubble>(), b => b.GetComponent<UILabel>().text == "" && b.transform.localPosition.y < 1300f && b.transform.Find("BubbleBack").GetComponent<UISprite>().alpha == 1f);
+                empty = Array.Find(Host.Find("GiftBubblePanel").GetComponentsInChildren<P003GigtBubble>(), b => b.GetComponent<UILabel>().text == "" && b.transform.localPosition.y > 200f && b.transform.localPosition.y < 1300f && b.transform.Find("BubbleBack").GetComponent<UISprite>().alpha == 1f);
             }
             empty.transform.Find("BubbleBack").name = "EmptyBubbleBack";
             Run("press EmptyBubbleBack", "release EmptyBubbleBack");
