@@ -761,16 +761,14 @@ public class P003Scene : PMiniGame
                 // so a new stroke does not start from the last point of the previous one.
                 if (lastUV != Vector2.zero)
                 {
-                    // Every pixel within BrushBlock of the segment lies within BrushBlock of its
-                    // box on both axes, whatever the stroke's direction.
-                    float y = BrushBlock;
-                    float x = BrushBlock;
-                    // The bounding box is the stroke segment padded by that x and y, and only
-                    // pixels inside it are tested against the brush radius below.
-                    int xMin = (int)(Mathf.Min(crossPoint.x, lastUV.x) - x);
-                    int xMax = (int)(Mathf.Max(crossPoint.x, lastUV.x) + x);
-                    int yMin = (int)(Mathf.Min(crossPoint.y, lastUV.y) - y);
-                    int yMax = (int)(Mathf.Max(crossPoint.y, lastUV.y) + y);
+                    // The bounding box is the stroke segment padded by BrushBlock on both axes,
+                    // which holds every pixel within BrushBlock of the segment whatever the
+                    // stroke's direction; only pixels inside it are tested against the brush
+                    // radius below.
+                    int xMin = (int)(Mathf.Min(crossPoint.x, lastUV.x) - BrushBlock);
+                    int xMax = (int)(Mathf.Max(crossPoint.x, lastUV.x) + BrushBlock);
+                    int yMin = (int)(Mathf.Min(crossPoint.y, lastUV.y) - BrushBlock);
+                    int yMax = (int)(Mathf.Max(crossPoint.y, lastUV.y) + BrushBlock);
                     int p = 0;
                     // Subtracting this colour lowers every channel, alpha included, by 0.3 per
                     // pass, so a pixel needs several passes before its alpha reaches the 0.001
