@@ -75,28 +75,37 @@ public class CareTests : GameTest
         return gone / (dirt.width * dirt.height);
     }
 
-    // Taps a gift bubble still rising (waiting for one): its coins or its food are added.
-    void TapGiftBubble()
+    // A bubble still rising on the screen, with a gift or without (waiting for one).
+    P003GigtBubble RisingBubble(bool gift)
     {
-        P003GigtBubble gift = null;
-        for (int i = 0; i < 60 && gift == null; i++)
+        P003GigtBubble bubble = null;
+        for (int i = 0; i < 60 && bubble == null; i++)
         {
             Run("wait 1");
-            foreach (P003GigtBubble b in Host.Find("GiftBubblePanel").GetComponentsInChildren<P003GigtBubble>())
-            {
-                if (b.GetComponent<UILabel>().text != "" && b.transform.localPosition.y < 1300f && b.transform.Find("BubbleBack").GetComponent<UISprite>().alpha == 1f)
-                {
-                    gift = b;
-                }
-            }
+            bubble = Array.Find(Host.Find("GiftBubblePanel").GetComponentsInChildren<P003GigtBubble>(), b => (b.GetComponent<UILabel>().text != "") == gift
+                && UICamera.mainCamera.WorldToScreenPoint(b.transform.position).y < Screen.height && b.transform.Find("BubbleBack").GetComponent<UISprite>().alpha == 1f);
         }
+        return bubble;
+    }
+
+    // Taps the bubble: its back is named for the tap, so that the start's press reaches this one.
+    void Tap(P003GigtBubble bubble)
+    {
+        Transform back = bubble.transform.Find("BubbleBack");
+        back.name = "TappedBubbleBack";
+        Run("press TappedBubbleBack", "release TappedBubbleBack");
+        back.name = "BubbleBack";
+    }
+
+    // Taps a gift bubble still rising: its coins or its food are added.
+    void TapGiftBubble()
+    {
+        P003GigtBubble gift = RisingBubble(true);
         string icon = gift.transform.Find("GiftIcon").GetComponent<UISprite>().spriteName;
         int number = int.Parse(gift.GetComponent<UILabel>().text);
         string food = icon.Substring("Icon_".Length);
         int coins = GameProgressData.Instance.GetCoins(), foods = GameProgressData.Instance.GetFood(food);
-        // Named, so that the start's press reaches this one.
-        gift.transform.Find("BubbleBack").name = "GiftBubbleBack";
-        Run("press GiftBubbleBack", "release GiftBubbleBack");
+        Tap(gift);
         if (icon == "Icon_Gold")
         {
             Assert.InRange(number, 2, 10);
@@ -149,15 +158,9 @@ public class CareTests : GameTest
             }
             Assert.InRange(foam.childCount, 150, 400);
             TapGiftBubble();
-            // A bubble without a gift (risen clear of the tools below) bursts and leaves no icon behind.
-            P003GigtBubble empty = null;
-            for (int i = 0; i < 20 && empty == null; i++)
-            {
-                Run("wait 1");
-                empty = Array.Find(Host.Find("GiftBubblePanel").GetComponentsInChildren<P003GigtBubble>(), b => b.GetComponent<UILabel>().text == "" && b.transform.localPosition.y > 200f && b.transform.localPosition.y < 1300f && b.transform.Find("BubbleBack").GetComponent<UISprite>().alpha == 1f);
-            }
-            empty.transform.Find("BubbleBack").name = "EmptyBubbleBack";
-            Run("press EmptyBubbleBack", "release EmptyBubbleBack");
+            // A bubble without a gift bursts and leaves no icon behind.
+            P003GigtBubble empty = RisingBubble(false);
+            Tap(empty);
             Assert.Equal(0f, empty.transform.Find("GiftIcon").GetComponent<UISprite>().alpha);
 
             Run("wait 2");
