@@ -327,8 +327,9 @@ public class P004Scene : PMiniGame
 		if (isEnable)
 		{
 			mFingerTip.SetActive(false);
-			// A hint still running is put back where it started, so a finger caught mid-move is
-			// not taken for the start.
+			// Killing by id before building stops two looping hint sequences running together; a
+			// hint still running is put back where it started, so a finger caught mid-move is not
+			// taken for the start.
 			if (DOTween.Kill(mFingerTip) > 0) mFingerTip.transform.position = mFingerOriginPos;
 			mFingerOriginPos = mFingerTip.transform.position;
 			// The hint target is projected from the world into the UI camera, and z is kept so the
@@ -338,8 +339,6 @@ public class P004Scene : PMiniGame
 
 			mTargetWorldPos.z = mFingerOriginPos.z;
 
-			// Killing by id before building stops two looping hint sequences running together.
-			DOTween.Kill(mFingerTip);
 			//设置缓动
 			Sequence Sq = DOTween.Sequence();
 			Sq.AppendInterval(intervaltime);

@@ -128,8 +128,9 @@ public class TrayContainer : MonoBehaviour {
         {
             mFingerTip.SetActive(false);
             Vector3 targetpos = Vector3.zero;
-            // A hint still running is put back where it started, so a finger caught mid-move is
-            // not taken for the start.
+            // Earlier sequences carry the id mFingerTip, so killing them first keeps two loops
+            // from running at once; a hint still running is put back where it started, so a
+            // finger caught mid-move is not taken for the start.
             if (DOTween.Kill(mFingerTip) > 0) mFingerTip.transform.position = mFingerOriginPos;
             mFingerOriginPos = mFingerTip.transform.position;
             // The target is in the scene camera's world but the finger lives under the NGUI
@@ -138,9 +139,6 @@ public class TrayContainer : MonoBehaviour {
             targetpos = UICamera.mainCamera.ScreenToWorldPoint(targetpos);
             targetpos.z = mFingerOriginPos.z;
 
-            // Earlier sequences carry the id mFingerTip, so killing them first keeps two loops
-            // from running at once.
-            DOTween.Kill(mFingerTip);
             Sequence seq = DOTween.Sequence();
             seq.AppendInterval(intervaltime);
             seq.AppendCallback(() =>
