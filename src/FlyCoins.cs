@@ -76,7 +76,7 @@ public class FlyCoins : MonoBehaviour {
 	{
 		UISprite coinSprite = spriteTF.GetComponent<UISprite> ();
 
-		Tween myTween = DOTween.To( () => {return (Color)coinSprite.color;}, color => coinSprite.color = color, Color.clear, 0.3f);
+		Tween myTween = DOTween.To( () => {return coinSprite.color;}, color => coinSprite.color = color, Color.clear, 0.3f);
 		myTween.SetEase(Ease.OutSine);
 
 		myTween.OnComplete(() => {
