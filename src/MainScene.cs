@@ -176,14 +176,14 @@ public class MainScene : PMiniGame
 
 		GameObject princessGo = WJUtils.FindGameObjectByNameInAllChildren(artGo, "princess");
 		GameObject horseGo = WJUtils.FindGameObjectByNameInAllChildren(artGo, "Horse");
-		TORVILOR.SpringSkeleton[] its1 = princessGo.GetComponentsInChildren<TORVILOR.SpringSkeleton> ();
-		TORVILOR.SpringSkeleton[] its2 = horseGo.GetComponentsInChildren<TORVILOR.SpringSkeleton> ();
+		TORVILOR.SpringSkeleton[] princessSprings = princessGo.GetComponentsInChildren<TORVILOR.SpringSkeleton> ();
+		TORVILOR.SpringSkeleton[] horseSprings = horseGo.GetComponentsInChildren<TORVILOR.SpringSkeleton> ();
 		// A DynamicRatio of zero is set on every spring skeleton of the princess and the horse.
-		for (int i = 0; i < its1.Length; ++i) {
-			its1[i].DynamicRatio = 0;
+		for (int i = 0; i < princessSprings.Length; ++i) {
+			princessSprings[i].DynamicRatio = 0;
 		}
-		for (int i = 0; i < its2.Length; ++i) {
-			its2[i].DynamicRatio = 0;
+		for (int i = 0; i < horseSprings.Length; ++i) {
+			horseSprings[i].DynamicRatio = 0;
 		}
 	}
 	
