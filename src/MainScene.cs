@@ -289,12 +289,12 @@ public class MainScene : PMiniGame
 			{
 				// The int overload of Random.Range excludes the upper bound, so Count reaches every entry.
 				int index = Random.Range(0, mRandomSceneList.Count);
-				int num = mRandomSceneList[index];
-				Singleton<GameProgressData>.Instance.SetRaceNeedScene(num);
-				Singleton<GameProgressData>.Instance.g_SaveRaceNeedScene = num;
+				int needScene = mRandomSceneList[index];
+				Singleton<GameProgressData>.Instance.SetRaceNeedScene(needScene);
+				Singleton<GameProgressData>.Instance.g_SaveRaceNeedScene = needScene;
 				sa.AnimationName = "aniIdle";
 				
-				PageNumber pageNum = (PageNumber)num;
+				PageNumber pageNum = (PageNumber)needScene;
 				SceneTipDialog.ShowDialog(this, pageNum);
 			}
 			else if(raceNeedScene == 1)
