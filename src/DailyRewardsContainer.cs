@@ -144,20 +144,20 @@ public class RewardsContainer : MonoBehaviour
 
 		// Four coin, three food and one dress reward fill the eight boxes; each pool needs at
 		// least as many entries as it draws, or the result is null.
-		int[] Coins = CoinRange.RandomByNumber (4);
-		int[] Foodes = FoodRange.RandomByNumber (3);
-		int[] Dreses = DressRange.RandomByNumber (1);
+		int[] coinIds = CoinRange.RandomByNumber (4);
+		int[] foodIds = FoodRange.RandomByNumber (3);
+		int[] dressIds = DressRange.RandomByNumber (1);
 
 		int[] tags = new int[8];
 		int index = 0;
-		for (int i = 0; i < Coins.Length; ++i) {
-			tags[index++] = Coins[i];
+		for (int i = 0; i < coinIds.Length; ++i) {
+			tags[index++] = coinIds[i];
 		}
-		for (int i = 0; i < Foodes.Length; ++i) {
-			tags[index++] = Foodes[i];
+		for (int i = 0; i < foodIds.Length; ++i) {
+			tags[index++] = foodIds[i];
 		}
-		for (int i = 0; i < Dreses.Length; ++i) {
-			tags[index++] = Dreses[i];
+		for (int i = 0; i < dressIds.Length; ++i) {
+			tags[index++] = dressIds[i];
 		}
 		//索引随机
 
