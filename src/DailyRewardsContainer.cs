@@ -168,13 +168,13 @@ public class RewardsContainer : MonoBehaviour
 
 		for (int i = 0; i < 8; ++i) {
 
-			DragObject d = WJUtils.FindGameObjectByNameInAllChildren(gameObject, "RewardsBox_" + i).AddComponent<DragObject>();
+			DragObject box = WJUtils.FindGameObjectByNameInAllChildren(gameObject, "RewardsBox_" + i).AddComponent<DragObject>();
 			// Shuffled indexes place the rewards in random box order.
-			d.Tag = tags[indexs[i]];
-			mTagList.Add(d.Tag);
-			d.CanDragMove = false;
-			d.NoTouchEffect = true;
-			d.OnClick += OnClick;
+			box.Tag = tags[indexs[i]];
+			mTagList.Add(box.Tag);
+			box.CanDragMove = false;
+			box.NoTouchEffect = true;
+			box.OnClick += OnClick;
 		}
 		
 	}
