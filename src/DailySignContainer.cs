@@ -56,30 +56,30 @@ public class SignDaysContaiter : MonoBehaviour
 		int signTimes = mSignInfo.mSignTimes;
 
 		for (int i = 0; i < 4; ++i) {
-			Transform SignLabTF = transform.FindChild("day_" + i);
+			Transform dayTF = transform.FindChild("day_" + i);
 			// Days up to and including the count show as open; the day equal to the count gets the
 			// arrow when fewer than four have been signed.
 			if(i <= signTimes)
 			{
-				SignLabTF.FindChild("Signed_No").gameObject.SetActive(false);
-				WJUtils.FindGameObjectByNameInAllChildren(SignLabTF.gameObject, "arrow_No").SetActive(false);
+				dayTF.FindChild("Signed_No").gameObject.SetActive(false);
+				WJUtils.FindGameObjectByNameInAllChildren(dayTF.gameObject, "arrow_No").SetActive(false);
 
 				if(signTimes < 4)
 				{
 					if(i == signTimes)
 					{
-						WJUtils.FindGameObjectByNameInAllChildren(SignLabTF.gameObject, "signLogo").SetActive(false);
-						WJUtils.FindGameObjectByNameInAllChildren(SignLabTF.gameObject, "arrow_No").SetActive(true);
-						WJUtils.FindGameObjectByNameInAllChildren(SignLabTF.gameObject, "arrow_Yes").SetActive(false);
+						WJUtils.FindGameObjectByNameInAllChildren(dayTF.gameObject, "signLogo").SetActive(false);
+						WJUtils.FindGameObjectByNameInAllChildren(dayTF.gameObject, "arrow_No").SetActive(true);
+						WJUtils.FindGameObjectByNameInAllChildren(dayTF.gameObject, "arrow_Yes").SetActive(false);
 					}
 				}
 			}
 			else
 			{
-				SignLabTF.FindChild("Signed_Yes").gameObject.SetActive(false);
-				WJUtils.FindGameObjectByNameInAllChildren(SignLabTF.gameObject, "arrow_Yes").SetActive(false);
+				dayTF.FindChild("Signed_Yes").gameObject.SetActive(false);
+				WJUtils.FindGameObjectByNameInAllChildren(dayTF.gameObject, "arrow_Yes").SetActive(false);
 			}
-			SignLabTF.FindChild("dayLab").GetComponent<UILabel>().text =  StringsTemplate.Tem("SignDays_0" + (i + 1)).text;
+			dayTF.FindChild("dayLab").GetComponent<UILabel>().text =  StringsTemplate.Tem("SignDays_0" + (i + 1)).text;
 		}
 
 		WJUtils.FindGameObjectByNameInAllChildren (gameObject, "AllBoxLab").GetComponent<UILabel> ().text = StringsTemplate.Tem ("SignOpenAllNotice").text;
