@@ -15,7 +15,7 @@ public class SignInManager : MonoBehaviour {
 	/// Despite its name, this is true while the sign-in scene is still shown, and false when there
 	/// is no instance or scene.
 	/// </summary>
-	public static bool IsSignClosed {get{bool b = false;if(Instance!=null&&Instance.mSignScene!=null){b = Instance.mSignScene.activeSelf;}return b;}}
+	public static bool IsSignClosed {get{bool isShown = false;if(Instance!=null&&Instance.mSignScene!=null){isShown = Instance.mSignScene.activeSelf;}return isShown;}}
 	
 	private static SignInManager _signInManager;
 	private RewardsContainer mRewardsContainer;
