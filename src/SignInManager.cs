@@ -411,16 +411,16 @@ public class SignInManager : MonoBehaviour {
         DragObject[] dragArr = mRewardsContainer.GetComponentsInChildren<DragObject>();
         for (int i = 0; i < dragArr.Length; i++)
         {
-            bool b = true;
+            bool opened = true;
             for (int j = 0; j < mRewardsContainer.mTagList.Count; j++)
             {
                 if (mRewardsContainer.mTagList[j] == dragArr[i].Tag)
                 {
-                    b = false ;
+                    opened = false ;
                 }
             }
             // Only boxes still unopened are masked; opened ones keep their revealed look.
-            if (!b)
+            if (!opened)
             {
                 dragArr[i].transform.Find("RewardMask").GetComponent<UISprite>().color = new Color(0, 0, 0, isAshState ? 0.4f : 0.005f);
                 dragArr[i].collider.enabled = !isAshState && !AllRewardsBtnClicked;
