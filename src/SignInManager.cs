@@ -326,39 +326,39 @@ public class SignInManager : MonoBehaviour {
         ani.gameObject.SetActive(false);
         // The reward is shown only after the 1.2 s open animation; horse keys use icon slot 1,
         // others slot 0.
-        string theKey = mRewardsContainer.IdKeyDic[sender.Tag];
+        string rewardKey = mRewardsContainer.IdKeyDic[sender.Tag];
 
-        UISprite myUiSprite = sender.transform.FindChild("RewardIcon_" + (theKey.StartsWith("Horse") ? 1 : 0)).GetComponent<UISprite>();
-        bool isCoin = theKey.StartsWith("Coin");
+        UISprite rewardIcon = sender.transform.FindChild("RewardIcon_" + (rewardKey.StartsWith("Horse") ? 1 : 0)).GetComponent<UISprite>();
+        bool isCoin = rewardKey.StartsWith("Coin");
         if(isCoin)
-            sender.transform.FindChild("RewardLab").GetComponent<UILabel>().text = string.Format("{0:N0}", SignRewardsTemplate.Tem(theKey).Number);
-        myUiSprite.spriteName = isCoin ? "Icon_Gold" : ScrollItemTemplate.Tem(theKey).Icon;
-        myUiSprite.color = new UnityEngine.Color(1f, 1f, 1f, 1f);
+            sender.transform.FindChild("RewardLab").GetComponent<UILabel>().text = string.Format("{0:N0}", SignRewardsTemplate.Tem(rewardKey).Number);
+        rewardIcon.spriteName = isCoin ? "Icon_Gold" : ScrollItemTemplate.Tem(rewardKey).Icon;
+        rewardIcon.color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         OpenedCount ++;
         if (reward == true)
         {
-            SignRewardsTemplate temp = SignRewardsTemplate.Tem(theKey);
-            switch (temp.Type)
+            SignRewardsTemplate rewardTem = SignRewardsTemplate.Tem(rewardKey);
+            switch (rewardTem.Type)
             {
                 case "Coin":
                     // The box counts as still playing until the coins land, which keeps the close
                     // button hidden meanwhile.
-                    FlyCoins.CreateCoins(sender.transform.position, PlayerCoins.Instance.coinsIconTF.position, temp.Number, Vector3.one, PlayerCoins.Instance.gameObject, delegate()
+                    FlyCoins.CreateCoins(sender.transform.position, PlayerCoins.Instance.coinsIconTF.position, rewardTem.Number, Vector3.one, PlayerCoins.Instance.gameObject, delegate()
                     {
                         if (IsPlayingOpenBoxDic.ContainsKey(sender.Tag))
                             IsPlayingOpenBoxDic[sender.Tag] = false;
                     });
                     break;
                 case "Food":
-                    Singleton<GameProgressData>.Instance.ChangeFood(temp.key, temp.Number);
+                    Singleton<GameProgressData>.Instance.ChangeFood(rewardTem.key, rewardTem.Number);
                     if (IsPlayingOpenBoxDic.ContainsKey(sender.Tag))
                         IsPlayingOpenBoxDic[sender.Tag] = false;
                     break;
                 case "Dress":
                     // An outfit already owned is paid out as its coin value instead.
-                    if (Singleton<GameProgressData>.Instance.IsPurchasedByCoin(temp.key))
+                    if (Singleton<GameProgressData>.Instance.IsPurchasedByCoin(rewardTem.key))
                     {
-                        FlyCoins.CreateCoins(sender.transform.position, PlayerCoins.Instance.coinsIconTF.position, temp.CoinValue, Vector3.one, PlayerCoins.Instance.gameObject, delegate()
+                        FlyCoins.CreateCoins(sender.transform.position, PlayerCoins.Instance.coinsIconTF.position, rewardTem.CoinValue, Vector3.one, PlayerCoins.Instance.gameObject, delegate()
                         {
                             if (IsPlayingOpenBoxDic.ContainsKey(sender.Tag))
                                 IsPlayingOpenBoxDic[sender.Tag] = false;
@@ -366,7 +366,7 @@ public class SignInManager : MonoBehaviour {
                     }
                     else
                     {
-                        Singleton<GameProgressData>.Instance.PurchasedByCoin(temp.key);
+                        Singleton<GameProgressData>.Instance.PurchasedByCoin(rewardTem.key);
                         if (IsPlayingOpenBoxDic.ContainsKey(sender.Tag))
                             IsPlayingOpenBoxDic[sender.Tag] = false;
                     }
