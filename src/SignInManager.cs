@@ -12,10 +12,9 @@ public class SignInManager : MonoBehaviour {
 	public delegate void OnCloseSignIn();
 	private OnCloseSignIn onCloseSignIn;
 	/// <summary>
-	/// Despite its name, this is true while the sign-in scene is still shown, and false when there
-	/// is no instance or scene.
+	/// True while the sign-in scene is still shown; false when there is no instance or scene.
 	/// </summary>
-	public static bool IsSignClosed {get{bool isShown = false;if(Instance!=null&&Instance.mSignScene!=null){isShown = Instance.mSignScene.activeSelf;}return isShown;}}
+	public static bool IsSignShown {get{bool isShown = false;if(Instance!=null&&Instance.mSignScene!=null){isShown = Instance.mSignScene.activeSelf;}return isShown;}}
 	
 	private static SignInManager _signInManager;
 	private RewardsContainer mRewardsContainer;

@@ -202,7 +202,7 @@ public class MapTests : GameTest
     public void SignInGivesTheChosenBoxesOnceADayAndCountsOnTheNextDay()
     {
         ToMap();
-        Assert.True(SignInManager.IsSignClosed); // true while the sign-in scene is shown
+        Assert.True(SignInManager.IsSignShown);
         Assert.True(Host.Find("day_0").transform.Find("arrow_No").gameObject.activeSelf);
         Gives(new[] { "click RewardsBox_0", "wait 3" }, 0);
         Assert.False(Host.Find("RewardsBox_1").GetComponent<DragObject>().collider.enabled); // one box a day
@@ -210,7 +210,7 @@ public class MapTests : GameTest
         Gives(new[] { "click MoreRewardsBtn", "click RewardsBox_1", "wait 3" }, 1);
         Assert.Contains("[video] reward video SignIn: watched", Output.ToString());
         Run("click CloseBtn");
-        Assert.False(SignInManager.IsSignClosed);
+        Assert.False(SignInManager.IsSignShown);
         Assert.Equal(Day(0, 1), Data.GetSignInfo());
         Revisit();
         Assert.Null(Host.Find("SignIn"));
@@ -218,7 +218,7 @@ public class MapTests : GameTest
         Data.SaveSignInfo(Day(1, 1));
         NewRun();
         ToMap();
-        Assert.True(SignInManager.IsSignClosed);
+        Assert.True(SignInManager.IsSignShown);
         Assert.True(Host.Find("day_1").transform.Find("arrow_No").gameObject.activeSelf);
         Assert.Equal(Day(0, 2), Data.GetSignInfo());
         // A pool that holds just as many rewards as are drawn (one dress) gives them all.
@@ -234,14 +234,14 @@ public class MapTests : GameTest
         ToMap();
         Assert.Null(Host.Find("MoreRewardsBtn"));
         Gives(new[] { "click AllRewardsBtn", "wait 10" }, 0, 1, 2, 3, 4, 5, 6, 7);
-        Assert.False(SignInManager.IsSignClosed);
+        Assert.False(SignInManager.IsSignShown);
         Assert.Equal(Day(0, 0), Data.GetSignInfo());
         Data.SaveSignInfo(Day(2, 3));
         Revisit();
         Assert.Equal(Day(0, 1), Data.GetSignInfo());
         // The box opened just before the collect-all still pays; those the collect-all opens don't.
         Gives(new[] { "click RewardsBox_0", "click FinishBtn", "wait 10" }, 0);
-        Assert.False(SignInManager.IsSignClosed);
+        Assert.False(SignInManager.IsSignShown);
         Assert.True(Host.Find("finger").activeSelf);
     }
 
@@ -310,7 +310,7 @@ public class MapTests : GameTest
             Assert.False(LockPanelShown("003") || LockPanelShown("005"));
             Assert.Null(Host.Find("MoreRewardsBtn")); // no ads: all eight boxes, no videos
             Gives(new[] { "click AllRewardsBtn", "wait 10" }, 0, 1, 2, 3, 4, 5, 6, 7);
-            Assert.False(SignInManager.IsSignClosed);
+            Assert.False(SignInManager.IsSignShown);
             Run("click CoinsLab");
             Assert.Null(Host.Find("Store"));
             Assert.False(Within(75f, () => Host.Find("CoinsPackage") != null));
