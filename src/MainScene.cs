@@ -176,14 +176,14 @@ public class MainScene : PMiniGame
 
 		GameObject princessGo = WJUtils.FindGameObjectByNameInAllChildren(artGo, "princess");
 		GameObject horseGo = WJUtils.FindGameObjectByNameInAllChildren(artGo, "Horse");
-		TORVILOR.SpringSkeleton[] its1 = princessGo.GetComponentsInChildren<TORVILOR.SpringSkeleton> ();
-		TORVILOR.SpringSkeleton[] its2 = horseGo.GetComponentsInChildren<TORVILOR.SpringSkeleton> ();
+		TORVILOR.SpringSkeleton[] princessSprings = princessGo.GetComponentsInChildren<TORVILOR.SpringSkeleton> ();
+		TORVILOR.SpringSkeleton[] horseSprings = horseGo.GetComponentsInChildren<TORVILOR.SpringSkeleton> ();
 		// A DynamicRatio of zero is set on every spring skeleton of the princess and the horse.
-		for (int i = 0; i < its1.Length; ++i) {
-			its1[i].DynamicRatio = 0;
+		for (int i = 0; i < princessSprings.Length; ++i) {
+			princessSprings[i].DynamicRatio = 0;
 		}
-		for (int i = 0; i < its2.Length; ++i) {
-			its2[i].DynamicRatio = 0;
+		for (int i = 0; i < horseSprings.Length; ++i) {
+			horseSprings[i].DynamicRatio = 0;
 		}
 	}
 	
@@ -289,12 +289,12 @@ public class MainScene : PMiniGame
 			{
 				// The int overload of Random.Range excludes the upper bound, so Count reaches every entry.
 				int index = Random.Range(0, mRandomSceneList.Count);
-				int num = mRandomSceneList[index];
-				Singleton<GameProgressData>.Instance.SetRaceNeedScene(num);
-				Singleton<GameProgressData>.Instance.g_SaveRaceNeedScene = num;
+				int needScene = mRandomSceneList[index];
+				Singleton<GameProgressData>.Instance.SetRaceNeedScene(needScene);
+				Singleton<GameProgressData>.Instance.g_SaveRaceNeedScene = needScene;
 				sa.AnimationName = "aniIdle";
 				
-				PageNumber pageNum = (PageNumber)num;
+				PageNumber pageNum = (PageNumber)needScene;
 				SceneTipDialog.ShowDialog(this, pageNum);
 			}
 			else if(raceNeedScene == 1)

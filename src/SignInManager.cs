@@ -12,10 +12,9 @@ public class SignInManager : MonoBehaviour {
 	public delegate void OnCloseSignIn();
 	private OnCloseSignIn onCloseSignIn;
 	/// <summary>
-	/// Despite its name, this is true while the sign-in scene is still shown, and false when there
-	/// is no instance or scene.
+	/// True while the sign-in scene is still shown; false when there is no instance or scene.
 	/// </summary>
-	public static bool IsSignClosed {get{bool b = false;if(Instance!=null&&Instance.mSignScene!=null){b = Instance.mSignScene.activeSelf;}return b;}}
+	public static bool IsSignShown {get{bool isShown = false;if(Instance!=null&&Instance.mSignScene!=null){isShown = Instance.mSignScene.activeSelf;}return isShown;}}
 	
 	private static SignInManager _signInManager;
 	private RewardsContainer mRewardsContainer;
@@ -326,39 +325,39 @@ public class SignInManager : MonoBehaviour {
         ani.gameObject.SetActive(false);
         // The reward is shown only after the 1.2 s open animation; horse keys use icon slot 1,
         // others slot 0.
-        string theKey = mRewardsContainer.IdKeyDic[sender.Tag];
+        string rewardKey = mRewardsContainer.IdKeyDic[sender.Tag];
 
-        UISprite myUiSprite = sender.transform.FindChild("RewardIcon_" + (theKey.StartsWith("Horse") ? 1 : 0)).GetComponent<UISprite>();
-        bool isCoin = theKey.StartsWith("Coin");
+        UISprite rewardIcon = sender.transform.FindChild("RewardIcon_" + (rewardKey.StartsWith("Horse") ? 1 : 0)).GetComponent<UISprite>();
+        bool isCoin = rewardKey.StartsWith("Coin");
         if(isCoin)
-            sender.transform.FindChild("RewardLab").GetComponent<UILabel>().text = string.Format("{0:N0}", SignRewardsTemplate.Tem(theKey).Number);
-        myUiSprite.spriteName = isCoin ? "Icon_Gold" : ScrollItemTemplate.Tem(theKey).Icon;
-        myUiSprite.color = new UnityEngine.Color(1f, 1f, 1f, 1f);
+            sender.transform.FindChild("RewardLab").GetComponent<UILabel>().text = string.Format("{0:N0}", SignRewardsTemplate.Tem(rewardKey).Number);
+        rewardIcon.spriteName = isCoin ? "Icon_Gold" : ScrollItemTemplate.Tem(rewardKey).Icon;
+        rewardIcon.color = new UnityEngine.Color(1f, 1f, 1f, 1f);
         OpenedCount ++;
         if (reward == true)
         {
-            SignRewardsTemplate temp = SignRewardsTemplate.Tem(theKey);
-            switch (temp.Type)
+            SignRewardsTemplate rewardTem = SignRewardsTemplate.Tem(rewardKey);
+            switch (rewardTem.Type)
             {
                 case "Coin":
                     // The box counts as still playing until the coins land, which keeps the close
                     // button hidden meanwhile.
-                    FlyCoins.CreateCoins(sender.transform.position, PlayerCoins.Instance.coinsIconTF.position, temp.Number, Vector3.one, PlayerCoins.Instance.gameObject, delegate()
+                    FlyCoins.CreateCoins(sender.transform.position, PlayerCoins.Instance.coinsIconTF.position, rewardTem.Number, Vector3.one, PlayerCoins.Instance.gameObject, delegate()
                     {
                         if (IsPlayingOpenBoxDic.ContainsKey(sender.Tag))
                             IsPlayingOpenBoxDic[sender.Tag] = false;
                     });
                     break;
                 case "Food":
-                    Singleton<GameProgressData>.Instance.ChangeFood(temp.key, temp.Number);
+                    Singleton<GameProgressData>.Instance.ChangeFood(rewardTem.key, rewardTem.Number);
                     if (IsPlayingOpenBoxDic.ContainsKey(sender.Tag))
                         IsPlayingOpenBoxDic[sender.Tag] = false;
                     break;
                 case "Dress":
                     // An outfit already owned is paid out as its coin value instead.
-                    if (Singleton<GameProgressData>.Instance.IsPurchasedByCoin(temp.key))
+                    if (Singleton<GameProgressData>.Instance.IsPurchasedByCoin(rewardTem.key))
                     {
-                        FlyCoins.CreateCoins(sender.transform.position, PlayerCoins.Instance.coinsIconTF.position, temp.CoinValue, Vector3.one, PlayerCoins.Instance.gameObject, delegate()
+                        FlyCoins.CreateCoins(sender.transform.position, PlayerCoins.Instance.coinsIconTF.position, rewardTem.CoinValue, Vector3.one, PlayerCoins.Instance.gameObject, delegate()
                         {
                             if (IsPlayingOpenBoxDic.ContainsKey(sender.Tag))
                                 IsPlayingOpenBoxDic[sender.Tag] = false;
@@ -366,7 +365,7 @@ public class SignInManager : MonoBehaviour {
                     }
                     else
                     {
-                        Singleton<GameProgressData>.Instance.PurchasedByCoin(temp.key);
+                        Singleton<GameProgressData>.Instance.PurchasedByCoin(rewardTem.key);
                         if (IsPlayingOpenBoxDic.ContainsKey(sender.Tag))
                             IsPlayingOpenBoxDic[sender.Tag] = false;
                     }
@@ -411,16 +410,16 @@ public class SignInManager : MonoBehaviour {
         DragObject[] dragArr = mRewardsContainer.GetComponentsInChildren<DragObject>();
         for (int i = 0; i < dragArr.Length; i++)
         {
-            bool b = true;
+            bool opened = true;
             for (int j = 0; j < mRewardsContainer.mTagList.Count; j++)
             {
                 if (mRewardsContainer.mTagList[j] == dragArr[i].Tag)
                 {
-                    b = false ;
+                    opened = false ;
                 }
             }
             // Only boxes still unopened are masked; opened ones keep their revealed look.
-            if (!b)
+            if (!opened)
             {
                 dragArr[i].transform.Find("RewardMask").GetComponent<UISprite>().color = new Color(0, 0, 0, isAshState ? 0.4f : 0.005f);
                 dragArr[i].collider.enabled = !isAshState && !AllRewardsBtnClicked;
