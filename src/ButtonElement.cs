@@ -7,19 +7,19 @@ public class ButtonElement : KeepSideWidget
 
 	public static ButtonElement Create(string prefabName, GameObject parent, ED_Void onclick)
 	{
-		var go = WJUtils.InstantiatePrefab(prefabName, parent, true).AddComponent<ButtonElement>();
-		go.OnClick = onclick;
-		return go;
+		var button = WJUtils.InstantiatePrefab(prefabName, parent, true).AddComponent<ButtonElement>();
+		button.OnClick = onclick;
+		return button;
 	}
 
 	public static ButtonElement Create(string prefabName, UIAnchor.Side side, ED_Void onclick)
 	{
-		var go = WJUtils.InstantiatePrefab(prefabName).AddComponent<ButtonElement>();
-		go.OnClick = onclick;
+		var button = WJUtils.InstantiatePrefab(prefabName).AddComponent<ButtonElement>();
+		button.OnClick = onclick;
 		// Placing the button is done only by this overload; the parent overload leaves the button
 		// where the prefab puts it.
-		go.PlaceToSide(side, false);
-		return go;
+		button.PlaceToSide(side, false);
+		return button;
 	}
 
 	public bool CanTouch
