@@ -487,8 +487,8 @@ public class Common
 	{
 		// Draws 0.00 to 0.99 in steps of 0.01, so probability 0.1 plays when the draw is at most
 		// 0.10, about 11% of the time.
-		float temp = UnityEngine.Random.Range(0, 100) / 100.0f;
-		if (temp > probability)
+		float roll = UnityEngine.Random.Range(0, 100) / 100.0f;
+		if (roll > probability)
 		{
 			return -1;
 		}
