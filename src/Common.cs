@@ -177,8 +177,7 @@ public class Common
 	/// <returns>The ads real size ngui.</returns>
 	public static Vector2 GetAdsRealSizeNgui()
 	{
-		Vector2 ar = WJUtils.Pixel2Ngui(Common.GetAdsRealSize());
-		return ar;
+		return WJUtils.Pixel2Ngui(Common.GetAdsRealSize());
 	}
 
 	public static bool IsAdsRemoved()
