@@ -206,7 +206,7 @@ public class Common
 		if (bVisible)
 		{
 			Common.AdsPosition adsPos = Common.GetAdsLastPos();
-			Vector2 adVec2 = Common.GetAdsRealSizeNgui();
+			Vector2 adSizeNgui = Common.GetAdsRealSizeNgui();
 			if(goMask == null)
 			{
 				goMask = NGUITools.AddChild(goUiRoot, Resources.Load("UI/Base/Prefabs/AdsMask") as GameObject);
@@ -219,7 +219,7 @@ public class Common
 			UISprite us = goMask.GetComponent<UISprite>();
 			// Height eases 40% of the way toward the banner height on each call instead of
 			// jumping, e.g. 100 with a 50 banner gives 80.
-			us.SetDimensions(1536 , (int)(us.height * 0.6f + 0.4f* adVec2.y));
+			us.SetDimensions(1536 , (int)(us.height * 0.6f + 0.4f* adSizeNgui.y));
 			if (adsPos == AdsPosition.Bottom)
 			{
 				ua.side = UIAnchor.Side.Bottom;
@@ -234,10 +234,10 @@ public class Common
 			goMask.SetActive(true);
 			ua.enabled = true;
 			
-			Vector2 adVec = Common.GetAdsRealSize();
+			Vector2 adSizePixels = Common.GetAdsRealSize();
 			// Offset is in pixels, not NGUI units: negative moves down for a top banner, positive
 			// moves up for a bottom one.
-			yOffset = -adVec.y;
+			yOffset = -adSizePixels.y;
 			if (adsPos == AdsPosition.Bottom)
 			{
 				yOffset = -yOffset;
