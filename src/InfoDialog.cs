@@ -20,8 +20,8 @@ public class InfoDialog : PopupBoxBase
 
 		// The Facebook button's icon comes from the strings table, so changing that table changes
 		// the icon.
-		GameObject obj = WJUtils.FindGameObjectByNameInAllChildren (gameObject, "ButtonFacebook");
-		UISprite spr = WJUtils.FindGameObjectByName (obj, "ItemIcon").GetComponent<UISprite> ();
+		GameObject facebookButton = WJUtils.FindGameObjectByNameInAllChildren (gameObject, "ButtonFacebook");
+		UISprite spr = WJUtils.FindGameObjectByName (facebookButton, "ItemIcon").GetComponent<UISprite> ();
 		spr.spriteName = StringsTemplate.Tem ("FacebookItemIcon").text;
 	}
 
