@@ -9,16 +9,16 @@ public class MakeUpElement
     public Texture2D saveTexture;
     public bool isSaved;
 
-    public MakeUpElement(GameObject oj, Texture2D texture)
+    public MakeUpElement(GameObject go, Texture2D texture)
     {
-        target = oj;
+        target = go;
         saveTexture = texture;
         isSaved = false;
     }
 
-    public MakeUpElement(GameObject oj)
+    public MakeUpElement(GameObject go)
     {
-        this.target = oj;
+        this.target = go;
         // Only the width and height of the main texture are used here; its pixels are not read.
         Texture t = (target.renderer.material.GetTexture("_MainTex"));
         this.saveTexture = new Texture2D(t.width, t.height);
