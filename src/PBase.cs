@@ -213,11 +213,11 @@ public abstract class PBase : MonoBehaviour
     /// </summary>
     protected void AdsUpdate()
     {
-        string[] s = new string[3]; 
-        s[0] = "Screen_Bottom";
-        s[1] = "Screen_BottomRight";
-        s[2] = "Screen_BottomLeft";
-        Common.SetUIAnchorOffsetByAds(s);
+        string[] anchorGoPaths = new string[3]; 
+        anchorGoPaths[0] = "Screen_Bottom";
+        anchorGoPaths[1] = "Screen_BottomRight";
+        anchorGoPaths[2] = "Screen_BottomLeft";
+        Common.SetUIAnchorOffsetByAds(anchorGoPaths);
     }
 
     protected void OnCheckAdTimer()
