@@ -226,21 +226,21 @@ public abstract class PBase : MonoBehaviour
         // not returned to within 1 pixel of zero while hidden; a 1-pixel tolerance absorbs float
         // drift.
         float curAnchorOffsetY = mAdsReferenceAnchor.pixelOffset.y;
-        bool condition = false;
+        bool isOffsetOff = false;
         if ((int)mAdPos == 0)
         {
-            condition = (curAnchorOffsetY > -Common.GetAdsRealSize().y + 1 && Common.IsAdsReallyVisible()) ||
+            isOffsetOff = (curAnchorOffsetY > -Common.GetAdsRealSize().y + 1 && Common.IsAdsReallyVisible()) ||
             (curAnchorOffsetY < -1 && !Common.IsAdsReallyVisible());
         }
         else
         {
-            condition = (curAnchorOffsetY < Common.GetAdsRealSize().y - 1 && Common.IsAdsReallyVisible()) ||
+            isOffsetOff = (curAnchorOffsetY < Common.GetAdsRealSize().y - 1 && Common.IsAdsReallyVisible()) ||
             (curAnchorOffsetY > 1 && !Common.IsAdsReallyVisible());
         }
 
         // Starts the fast anchor update only once, and stops it as soon as the offset matches the
         // ad state.
-        if (condition)
+        if (isOffsetOff)
         {
             if (!IsInvoking("AdsUpdate"))
             {
