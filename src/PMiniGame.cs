@@ -121,8 +121,8 @@ public abstract class PMiniGame : PBase
 
     protected void AutoInitRightTopButton()
     {
-        GameObject ui = GameObject.Find("UI Root");
-        nextButton = WJUtils.FindGameObjectByNameInAllChildren(ui, "NextSceneBtn");
+        GameObject uiRoot = GameObject.Find("UI Root");
+        nextButton = WJUtils.FindGameObjectByNameInAllChildren(uiRoot, "NextSceneBtn");
         if (nextButton != null)
         {
             nextButton.SetActive(false); // the scene held it hidden until ShowNextButton
