@@ -184,14 +184,14 @@ public class PrinceRole : MonoBehaviour {
     {
         // The new role is placed under the old object's parent, so a go without a parent cannot be
         // replaced.
-        T umr = Create<T>(key, go.transform.parent.gameObject);
+        T role = Create<T>(key, go.transform.parent.gameObject);
         // Local position, scale and rotation are copied before the old object is destroyed.
-        umr.transform.localPosition = go.transform.localPosition;
-        umr.transform.localScale = go.transform.localScale;
-        umr.transform.localRotation = go.transform.localRotation;
+        role.transform.localPosition = go.transform.localPosition;
+        role.transform.localScale = go.transform.localScale;
+        role.transform.localRotation = go.transform.localRotation;
         GameObject.Destroy(go);
 
-        return umr;
+        return role;
     }
 
     //---------------------------------------------------------------------------
