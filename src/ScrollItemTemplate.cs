@@ -39,16 +39,16 @@ public partial class ScrollItemTemplate {
 
 	public static List<ScrollItemTemplate> Lis(params object[] keys) {
 		Dic();
-		string str = string.Empty;
-		foreach (object obj in keys) {
+		string prefix = string.Empty;
+		foreach (object part in keys) {
 			// Both sides end in ":" so only whole key parts match; keys (1, 2) give "1:2:", which
 			// matches "1:2" and "1:2:7" but not "1:20". With no keys every entry matches, and a
 			// null key throws.
-			str = str + obj.ToString() + ":";
+			prefix = prefix + part.ToString() + ":";
 		}
 		List<ScrollItemTemplate> scrollItemTemplateList = new List<ScrollItemTemplate>();
 		foreach (KeyValuePair<string, ScrollItemTemplate> keyValuePair in msData) {
-			if ((keyValuePair.Key.ToString() + ":").StartsWith(str))
+			if ((keyValuePair.Key.ToString() + ":").StartsWith(prefix))
 				scrollItemTemplateList.Add(keyValuePair.Value);
 		}
 		return scrollItemTemplateList;
