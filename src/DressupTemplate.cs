@@ -69,7 +69,7 @@ public class DressupTemplate
 		// This call matters for its side effect: it fills msData the first time. The loop below
 		// reads msData directly, not the returned reference. Without the call, a Lis made before
 		// any Dic or Tem would scan an empty table and return an empty list.
-		Dictionary<string ,DressupTemplate> t =DressupTemplate.Dic();
+		DressupTemplate.Dic();
 		string k =string.Empty;
 		// Each part is written with a colon after it, so Lis("Hair","01") builds "Hair:01:". A
 		// null element throws NullReferenceException on ToString. A null array, as from
@@ -768,7 +768,7 @@ public class DressupTemplate
 	{
 		// Fills the table on first use. The lookup below reads msData directly, so this call must
 		// come first.
-		Dictionary<string ,DressupTemplate> t =DressupTemplate.Dic();
+		DressupTemplate.Dic();
 		// keys[0] is read with no length check, so Tem() with no arguments throws
 		// IndexOutOfRangeException. A null first part throws NullReferenceException on ToString.
 		StringBuilder k =new StringBuilder(keys[0].ToString());
