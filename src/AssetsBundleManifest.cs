@@ -15,20 +15,20 @@ public class AssetsBundleManifest
     }
     public string ToJson ()
     {
-        string str = "[";
+        string json = "[";
         if (ResHashValues.Count > 0) {
             foreach (var pair in ResHashValues) {
-                str += ("{\"path\":\"" + pair.Key + "\",");
+                json += ("{\"path\":\"" + pair.Key + "\",");
                 // Size is written as a quoted string, which Serialize reads back with long.Parse.
-                str += ("\"size\":\"" + pair.Value.size + "\",");
-                str += ("\"hash\":\"" + pair.Value.hash + "\"},");
+                json += ("\"size\":\"" + pair.Value.size + "\",");
+                json += ("\"hash\":\"" + pair.Value.hash + "\"},");
             }
             // Drops the trailing comma after the last entry; skipped when empty so the result is
             // "[]".
-            str = str.Remove (str.Length - 1);
+            json = json.Remove (json.Length - 1);
         }
-        str += "]";
-        return str;
+        json += "]";
+        return json;
     }
     public void Serialize (string json)
     {
