@@ -32,14 +32,14 @@ public class ScrollCheckBox : DirtyObject
                 {
                     // This includes this box and any nested boxes below the parent, but not
                     // inactive ones, since the default search skips them.
-                    var arr = QueryCheckBoxsInParent();
-                    if (null != arr)
+                    var checkBoxes = QueryCheckBoxsInParent();
+                    if (null != checkBoxes)
                     {
-                        for (int i = 0; i < arr.Length; ++i)
+                        for (int i = 0; i < checkBoxes.Length; ++i)
                         {
-                            if (arr[i] != this)
+                            if (checkBoxes[i] != this)
                             {
-                                arr[i].IsSelected = false;
+                                checkBoxes[i].IsSelected = false;
                             }
                         }
                     }
