@@ -152,9 +152,7 @@ public abstract class PBase : MonoBehaviour
 
     protected void AutoInitTopAnchor()
     {
-        // Casting to int 0 here and in OnCheckAdTimer relies on the enum's first value being the
-        // top position.
-        mAdsReferenceAnchor = GameObject.Find((int)mAdPos == 0 ? "UI Root/Screen_Top" : "UI Root/Screen_Bottom").GetComponent<UIAnchor>();
+        mAdsReferenceAnchor = GameObject.Find(mAdPos == Common.AdsPosition.Top ? "UI Root/Screen_Top" : "UI Root/Screen_Bottom").GetComponent<UIAnchor>();
     }
 
     protected void AutoInitEventMask()
@@ -227,7 +225,7 @@ public abstract class PBase : MonoBehaviour
         // drift.
         float curAnchorOffsetY = mAdsReferenceAnchor.pixelOffset.y;
         bool isOffsetOff = false;
-        if ((int)mAdPos == 0)
+        if (mAdPos == Common.AdsPosition.Top)
         {
             isOffsetOff = (curAnchorOffsetY > -Common.GetAdsRealSize().y + 1 && Common.IsAdsReallyVisible()) ||
             (curAnchorOffsetY < -1 && !Common.IsAdsReallyVisible());
