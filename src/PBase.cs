@@ -152,9 +152,7 @@ public abstract class PBase : MonoBehaviour
 
     protected void AutoInitTopAnchor()
     {
-        // Casting to int 0 here and in OnCheckAdTimer relies on the enum's first value being the
-        // top position.
-        mAdsReferenceAnchor = GameObject.Find((int)mAdPos == 0 ? "UI Root/Screen_Top" : "UI Root/Screen_Bottom").GetComponent<UIAnchor>();
+        mAdsReferenceAnchor = GameObject.Find(mAdPos == Common.AdsPosition.Top ? "UI Root/Screen_Top" : "UI Root/Screen_Bottom").GetComponent<UIAnchor>();
     }
 
     protected void AutoInitEventMask()
@@ -213,11 +211,11 @@ public abstract class PBase : MonoBehaviour
     /// </summary>
     protected void AdsUpdate()
     {
-        string[] s = new string[3]; 
-        s[0] = "Screen_Bottom";
-        s[1] = "Screen_BottomRight";
-        s[2] = "Screen_BottomLeft";
-        Common.SetUIAnchorOffsetByAds(s);
+        string[] anchorGoPaths = new string[3]; 
+        anchorGoPaths[0] = "Screen_Bottom";
+        anchorGoPaths[1] = "Screen_BottomRight";
+        anchorGoPaths[2] = "Screen_BottomLeft";
+        Common.SetUIAnchorOffsetByAds(anchorGoPaths);
     }
 
     protected void OnCheckAdTimer()
@@ -226,21 +224,21 @@ public abstract class PBase : MonoBehaviour
         // not returned to within 1 pixel of zero while hidden; a 1-pixel tolerance absorbs float
         // drift.
         float curAnchorOffsetY = mAdsReferenceAnchor.pixelOffset.y;
-        bool condition = false;
-        if ((int)mAdPos == 0)
+        bool isOffsetOff = false;
+        if (mAdPos == Common.AdsPosition.Top)
         {
-            condition = (curAnchorOffsetY > -Common.GetAdsRealSize().y + 1 && Common.IsAdsReallyVisible()) ||
+            isOffsetOff = (curAnchorOffsetY > -Common.GetAdsRealSize().y + 1 && Common.IsAdsReallyVisible()) ||
             (curAnchorOffsetY < -1 && !Common.IsAdsReallyVisible());
         }
         else
         {
-            condition = (curAnchorOffsetY < Common.GetAdsRealSize().y - 1 && Common.IsAdsReallyVisible()) ||
+            isOffsetOff = (curAnchorOffsetY < Common.GetAdsRealSize().y - 1 && Common.IsAdsReallyVisible()) ||
             (curAnchorOffsetY > 1 && !Common.IsAdsReallyVisible());
         }
 
         // Starts the fast anchor update only once, and stops it as soon as the offset matches the
         // ad state.
-        if (condition)
+        if (isOffsetOff)
         {
             if (!IsInvoking("AdsUpdate"))
             {
