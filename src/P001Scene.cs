@@ -88,8 +88,7 @@ public class P001Scene : PMiniGame
 
     protected override void OnClickNextBtn()
     {
-        PageNumber next = PageNumber.P005;
-        GotoScene((next).ToString(), "LoadingScene");
+        GotoScene(PageNumber.P005.ToString(), "LoadingScene");
         OnExit();
     }
 

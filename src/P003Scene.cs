@@ -115,8 +115,7 @@ public class P003Scene : PMiniGame
 
     protected override void OnClickNextBtn()
     {
-        PageNumber nextPage = PageNumber.P001;
-        GotoScene(nextPage.ToString(), "LoadingScene");
+        GotoScene(PageNumber.P001.ToString(), "LoadingScene");
         OnExit();
     }
 

@@ -88,9 +88,7 @@ public class P004Scene : PMiniGame
 	}
 	protected override void OnClickNextBtn()
 	{
-		PageNumber NextPage = PageNumber.P006;
-
-		GotoScene(NextPage.ToString(), "LoadingScene");
+		GotoScene(PageNumber.P006.ToString(), "LoadingScene");
 
 		OnExit();
 	}

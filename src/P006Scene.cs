@@ -56,8 +56,7 @@ public class P006Scene : PMiniGame
 
 	protected override void OnClickNextBtn()
 	{
-		PageNumber pageNumber = PageNumber.P003;
-		GotoScene(pageNumber.ToString(), "LoadingScene");
+		GotoScene(PageNumber.P003.ToString(), "LoadingScene");
 		OnExit();
 	}
 
