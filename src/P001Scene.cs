@@ -211,7 +211,7 @@ public class P001Scene : PMiniGame
             P004Timer.StartToTick(mSoundTimer, PlaySoundInterval, 20);
         });
 
-        tween = mRole.gameObject.transform.DOMoveX(-0.3f, 0.5f).SetDelay(0.4f).SetEase(Ease.OutCubic);
+        mRole.gameObject.transform.DOMoveX(-0.3f, 0.5f).SetDelay(0.4f).SetEase(Ease.OutCubic);
     }
 
     protected void OnSelectedItem(ScrollItem sender)
@@ -423,8 +423,8 @@ public class P001Scene : PMiniGame
         // A random idle only starts from the plain idle, never during a dress-up animation.
         if (mRole.OldAnimatorEntity.IsPlaying("aniDressUpIdle"))
         {
-            string amimationClip = idleAnimationArr[WJUtils.RandomInt(idleAnimationArr.Length)];
-            mRole.OldAnimatorEntity.PlayAnimation(amimationClip, 0.1f);
+            string animationClip = idleAnimationArr[WJUtils.RandomInt(idleAnimationArr.Length)];
+            mRole.OldAnimatorEntity.PlayAnimation(animationClip, 0.1f);
             mRole.OldAnimatorEntity.OnAnimationCompleted += GoBackNormalIdle;
         }
     }
