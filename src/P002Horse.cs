@@ -21,7 +21,7 @@ public class P002Horse : HorseRole
 
 	protected string[] RandomIdleArr =  new string[]{ "aniIdle01", "aniSide" };
 
-	protected Vector3 toucPos;
+	protected Vector3 touchPos;
 
 	protected bool AtLessOnce = false;
 	protected bool touchOrRatate = false;
@@ -60,24 +60,24 @@ public class P002Horse : HorseRole
 	{
 		// Two trigger boxes, one for the body and one higher up for the head; only the head area
 		// starts hearts.
-		BoxCollider b = gameObject.AddComponent<BoxCollider>();
-		b.size = new Vector3(1.5f, 1.5f, 2.5f);
-		b.center = new Vector3(0, 1.6f, 0.15f);
-		b.isTrigger = true;
+		BoxCollider boxCollider = gameObject.AddComponent<BoxCollider>();
+		boxCollider.size = new Vector3(1.5f, 1.5f, 2.5f);
+		boxCollider.center = new Vector3(0, 1.6f, 0.15f);
+		boxCollider.isTrigger = true;
 
-		b = gameObject.AddComponent<BoxCollider>();
-		b.size = new Vector3(1.2f, 1f, 1.5f);
-		b.center = new Vector3(0, 2.7f, 1.32f);
-		b.isTrigger = true;
+		boxCollider = gameObject.AddComponent<BoxCollider>();
+		boxCollider.size = new Vector3(1.2f, 1f, 1.5f);
+		boxCollider.center = new Vector3(0, 2.7f, 1.32f);
+		boxCollider.isTrigger = true;
 
-		DragObject d = gameObject.AddComponent<DragObject>();
-		d.NoTouchEffect = true;
-		d.CanDragMove = false;
+		DragObject dragObject = gameObject.AddComponent<DragObject>();
+		dragObject.NoTouchEffect = true;
+		dragObject.CanDragMove = false;
 
-		d.OnTouchBegin += OnTouchSelfBegin;
-		d.OnTouchEnd += OnTouchSelfEnd;
-		d.OnMoving += OnMoveSelf;
-		d.OnClick += OnClickSelf;
+		dragObject.OnTouchBegin += OnTouchSelfBegin;
+		dragObject.OnTouchEnd += OnTouchSelfEnd;
+		dragObject.OnMoving += OnMoveSelf;
+		dragObject.OnClick += OnClickSelf;
 
 		this.mRoleAngle = transform.localRotation.eulerAngles.y;
 		this.mOrginAngle = this.mRoleAngle;
@@ -102,13 +102,13 @@ public class P002Horse : HorseRole
 	{
 		Ray ray = Camera.main.ScreenPointToRay(UICamera.currentTouch.pos);
 		RaycastHit[] hits = Physics.RaycastAll(ray);
-		int tempI;
-		for (tempI = 0; tempI < hits.Length; tempI++)
+		int i;
+		for (i = 0; i < hits.Length; i++)
 		{
 			// Keeps the hit point on this horse; later it decides between head touch and turning.
-			if (hits[tempI].transform.Equals(sender.transform))
+			if (hits[i].transform.Equals(sender.transform))
 			{
-				toucPos = hits[tempI].point;
+				touchPos = hits[i].point;
 			}
 		}
 		mIsMoved = false;
@@ -118,7 +118,7 @@ public class P002Horse : HorseRole
 	private bool OnMoveSelf(DragObject sender, Vector2 delta)
 	{
 		// Touches more than 2.1 above the pivot count as the head, and do not rotate.
-		if (toucPos.y > this.transform.position.y+2.1f) {
+		if (touchPos.y > this.transform.position.y+2.1f) {
 			touchOrRatate = true;
 			// TouchEnd lets the heart sequence start only once per touch.
 			if (OldAnimatorEntity.IsPlaying ("aniIdle") && TouchEnd == true) {

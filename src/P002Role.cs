@@ -58,18 +58,18 @@ public class P002Role : PrinceRole
 
 	protected void InitTouchEvent()
 	{
-		BoxCollider b = gameObject.AddComponent<BoxCollider>();
-		b.size = new Vector3(1.0f, 2.3f, 1.0f);
-		b.center = new Vector3(0, 1.2f, 0);
-		b.isTrigger = true;
+		BoxCollider boxCollider = gameObject.AddComponent<BoxCollider>();
+		boxCollider.size = new Vector3(1.0f, 2.3f, 1.0f);
+		boxCollider.center = new Vector3(0, 1.2f, 0);
+		boxCollider.isTrigger = true;
 		
-		DragObject d = gameObject.AddComponent<DragObject>();
-		d.NoTouchEffect = true;
-		d.CanDragMove = false;
+		DragObject dragObject = gameObject.AddComponent<DragObject>();
+		dragObject.NoTouchEffect = true;
+		dragObject.CanDragMove = false;
 		
-		d.OnTouchBegin += OnTouchSelfBegin;
-		d.OnTouchEnd += OnTouchSelfEnd;
-		d.OnMoving += OnMoveSelf;
+		dragObject.OnTouchBegin += OnTouchSelfBegin;
+		dragObject.OnTouchEnd += OnTouchSelfEnd;
+		dragObject.OnMoving += OnMoveSelf;
 		
 		this.mRoleAngle = transform.localRotation.eulerAngles.y;
 		this.mOrginAngle = this.mRoleAngle;
@@ -131,7 +131,7 @@ public class P002Role : PrinceRole
 	// 检查指定的Animation是否正在播放
 	public bool IsPlaying(string name, int layerIndex = 0)
 	{		
-		bool flag = false;
+		bool isPlaying = false;
 		if (mAnimator != null)
 		{
 			// During a blend, the target state also counts as playing.
@@ -141,7 +141,7 @@ public class P002Role : PrinceRole
 				AnimatorStateInfo current = mAnimator.GetCurrentAnimatorStateInfo(layerIndex);
 				if (current.IsName(name) || next.IsName(name))
 				{
-					flag = true;
+					isPlaying = true;
 				}
 			}
 			else
@@ -149,11 +149,11 @@ public class P002Role : PrinceRole
 				AnimatorStateInfo current = mAnimator.GetCurrentAnimatorStateInfo(layerIndex);
 				if (current.IsName(name))
 				{
-					flag = true;
+					isPlaying = true;
 				}
 			}
 		}		
-		return flag;
+		return isPlaying;
 	}
 	
 	public bool SetAnimatorByParam(string name, int value, bool canOverplay = true)
