@@ -38,8 +38,8 @@ public class P003Bubble: MonoBehaviour
             // The collider is disabled first so that another contact during the 0.5 s shrink
             // cannot start the sequence again.
             GetComponent<Collider>().enabled = false;
-            Tween test = this.transform.DOScale(Vector3.zero, 0.5f);
-            test.OnComplete(delegate()
+            Tween shrink = this.transform.DOScale(Vector3.zero, 0.5f);
+            shrink.OnComplete(delegate()
             {
                 if (OnCollision != null)
                 {

@@ -36,10 +36,10 @@ public class P003GigtBubble : MonoBehaviour
         BubbleBack = transform.FindChild("BubbleBack").GetComponent<UISprite>();
         GiftCountLab = GetComponentInChildren<UILabel>();
 
-        DragObject obj_Touch = BubbleBack.gameObject.AddComponent<DragObject>();
-        obj_Touch.CanDragMove = false;
-        obj_Touch.NoTouchEffect = true;
-        obj_Touch.OnTouchBegin += Explode;
+        DragObject dragObject = BubbleBack.gameObject.AddComponent<DragObject>();
+        dragObject.CanDragMove = false;
+        dragObject.NoTouchEffect = true;
+        dragObject.OnTouchBegin += Explode;
 
         GiftIcon = transform.FindChild("GiftIcon").GetComponent<UISprite>();
         Boom = transform.FindChild("Bubble_02").GetComponent<ParticleSystem>();
@@ -54,8 +54,8 @@ public class P003GigtBubble : MonoBehaviour
         // earlier parent.
         if (BubbleQueue.Count == 0)
         {
-            GameObject temp = WJUtils.InstantiatePrefab("Entities/Items/Prefab/GiftBubble", parent ?? GameObject.Find("Screen_Bottom"), true);
-            bubble = temp.AddComponent<P003GigtBubble>();
+            GameObject bubbleObject = WJUtils.InstantiatePrefab("Entities/Items/Prefab/GiftBubble", parent ?? GameObject.Find("Screen_Bottom"), true);
+            bubble = bubbleObject.AddComponent<P003GigtBubble>();
         }
         else
         {
@@ -176,11 +176,11 @@ public class P003GigtBubble : MonoBehaviour
 
     protected void TurnScale()
     {
-        float temp = Random.Range(0.8f, 1.4f);
+        float targetScale = Random.Range(0.8f, 1.4f);
         // Duration is the scale gap divided by 0.5, for example going from 1.0 to 1.4 takes 0.8 s.
         // It is measured against BubbleBack's own scale, which the tween changes, and the tween
         // restarts itself forever until killed.
-        ScaleTween = BubbleBack.transform.DOScale(temp, Mathf.Abs(BubbleBack.transform.localScale.x - temp) / 0.5f);
+        ScaleTween = BubbleBack.transform.DOScale(targetScale, Mathf.Abs(BubbleBack.transform.localScale.x - targetScale) / 0.5f);
         ScaleTween.SetEase(Ease.Linear);
 
         ScaleTween.OnComplete(TurnScale);
@@ -190,9 +190,9 @@ public class P003GigtBubble : MonoBehaviour
     {
         // Wanders within ±80 of the spawn x at 50 units per second, for example a 60-unit step
         // takes 1.2 s.
-        float temp = OriginX + Random.Range(-80, 80);
+        float targetX = OriginX + Random.Range(-80, 80);
 
-        MoveXTween = transform.DOLocalMoveX(temp, Mathf.Abs(transform.localPosition.x - temp) / 50);
+        MoveXTween = transform.DOLocalMoveX(targetX, Mathf.Abs(transform.localPosition.x - targetX) / 50);
         MoveXTween.SetEase(Ease.Linear);
 
         MoveXTween.OnComplete(TurnDirection);
@@ -218,7 +218,7 @@ public class P003GigtBubble : MonoBehaviour
                 {
                     Common.PlaySoundEffect("Common:017");
                 }
-                DOTween.To(() => GiftIcon.alpha, (pos) => GiftIcon.alpha = pos, 0, 0.2f).OnComplete(delegate()
+                DOTween.To(() => GiftIcon.alpha, (alpha) => GiftIcon.alpha = alpha, 0, 0.2f).OnComplete(delegate()
                 {
                     KillAllTween();
                     BubbleQueue.Enqueue(this);

@@ -7,7 +7,7 @@ using DG.Tweening;
 /// partial mesh colliders are baked from skinned parts.
 /// </summary>
 public class P003Horse : MonoBehaviour {
-    protected Mesh backMesh = new Mesh();
+    protected Mesh bakedMesh = new Mesh();
     protected bool mIsMoved;
     protected float mRoleAngle;
     protected float mOrginAngle;
@@ -32,8 +32,8 @@ public class P003Horse : MonoBehaviour {
     {
         // Child colliders are turned off so that only the trigger box added below receives touches
         // on the horse.
-        Collider[] list = gameObject.GetComponentsInChildren<Collider>();
-        foreach (var item in list)
+        Collider[] colliders = gameObject.GetComponentsInChildren<Collider>();
+        foreach (var item in colliders)
         {
             item.enabled = false;
         }
@@ -80,16 +80,16 @@ public class P003Horse : MonoBehaviour {
         // At most 8 points per side are searched, indices 0 to 7. Missing names are skipped.
         for (int i = 0; i < 8; i++)
         {
-            GameObject lData = WJUtils.FindGameObjectByNameInAllChildren(gameObject, "LeftTreePos_" + i);
-            if (lData != null)
+            GameObject treePos = WJUtils.FindGameObjectByNameInAllChildren(gameObject, "LeftTreePos_" + i);
+            if (treePos != null)
             {
-                TreeBranchList.Add(lData.transform);
+                TreeBranchList.Add(treePos.transform);
             }
 
-            lData = WJUtils.FindGameObjectByNameInAllChildren(gameObject, "RightTreePos_" + i);
-            if (lData != null)
+            treePos = WJUtils.FindGameObjectByNameInAllChildren(gameObject, "RightTreePos_" + i);
+            if (treePos != null)
             {
-                TreeBranchList.Add(lData.transform);
+                TreeBranchList.Add(treePos.transform);
             }
         }
 
@@ -99,23 +99,23 @@ public class P003Horse : MonoBehaviour {
 
     public void InitDrag()
     {
-        DragObject d_object = gameObject.AddComponent<DragObject>();
-        d_object.NoTouchEffect = true;
-        d_object.CanDragMove = false;
-        d_object.OnTouchBegin += OnTouchSelfBegin;
-        d_object.OnMoving += OnSelfMoving;
-        d_object.OnTouchEnd += OnTouchSelfEnd;
+        DragObject dragObject = gameObject.AddComponent<DragObject>();
+        dragObject.NoTouchEffect = true;
+        dragObject.CanDragMove = false;
+        dragObject.OnTouchBegin += OnTouchSelfBegin;
+        dragObject.OnMoving += OnSelfMoving;
+        dragObject.OnTouchEnd += OnTouchSelfEnd;
 
         mOrginAngle = mRoleAngle = transform.localRotation.eulerAngles.y;
 
         // The background gets the same handlers, so a drag anywhere on the scene turns the horse.
         // This needs an object named "BackGround".
-        d_object = GameObject.Find("BackGround").AddComponent<DragObject>();
-        d_object.NoTouchEffect = true;
-        d_object.CanDragMove = false;
-        d_object.OnTouchBegin += OnTouchSelfBegin;
-        d_object.OnMoving += OnSelfMoving;
-        d_object.OnTouchEnd += OnTouchSelfEnd;
+        dragObject = GameObject.Find("BackGround").AddComponent<DragObject>();
+        dragObject.NoTouchEffect = true;
+        dragObject.CanDragMove = false;
+        dragObject.OnTouchBegin += OnTouchSelfBegin;
+        dragObject.OnMoving += OnSelfMoving;
+        dragObject.OnTouchEnd += OnTouchSelfEnd;
     }
 
     public void RandomTreeBranchPos(int count)
@@ -131,13 +131,13 @@ public class P003Horse : MonoBehaviour {
 
                 // Prefab suffix is 1 or 2 because the upper bound is excluded, giving twig_01 or
                 // twig_02.
-                GameObject tempObject = WJUtils.InstantiatePrefab("Entities/Items/Prefab/twig_0" + Random.Range(1, 3), TreeBranchList[index].gameObject, true);
-                var collider = tempObject.AddComponent<BoxCollider>();
+                GameObject twig = WJUtils.InstantiatePrefab("Entities/Items/Prefab/twig_0" + Random.Range(1, 3), TreeBranchList[index].gameObject, true);
+                var collider = twig.AddComponent<BoxCollider>();
                 collider.size *= 2f;
-                tempObject.name = "TreeBranch";
+                twig.name = "TreeBranch";
                 // The side comes from the point name prefix, so left points must start with "L".
                 bool isLeft = TreeBranchList[index].name.StartsWith("L");
-                tempObject.AddComponent<P003TreeBranch>().IsLeftTreeBranch = isLeft;
+                twig.AddComponent<P003TreeBranch>().IsLeftTreeBranch = isLeft;
                 if (isLeft)
                 {
                     mLeftTreeBranchNumber++;
@@ -180,19 +180,19 @@ public class P003Horse : MonoBehaviour {
         // any other part as it was.
         Mesh partMesh = new Mesh();
         mh.BakeMesh(partMesh);
-        GameObject tarObj = new GameObject(partName + "_Collider");
-        tarObj.transform.parent = mh.transform;
-        tarObj.transform.localPosition = Vector3.zero;
-        tarObj.transform.localRotation = Quaternion.identity;
-        tarObj.transform.localScale = new Vector3(1, 1, 1);
-        var mc = tarObj.AddComponent<MeshCollider>();
+        GameObject colliderObject = new GameObject(partName + "_Collider");
+        colliderObject.transform.parent = mh.transform;
+        colliderObject.transform.localPosition = Vector3.zero;
+        colliderObject.transform.localRotation = Quaternion.identity;
+        colliderObject.transform.localScale = new Vector3(1, 1, 1);
+        var mc = colliderObject.AddComponent<MeshCollider>();
         mc.sharedMesh = partMesh;
     }
 
     public void RemovePartCollider(string partName)
     {
-        GameObject tarObj = WJUtils.FindGameObjectByNameInAllChildren(gameObject, partName + "_Collider");
-        Destroy(tarObj);
+        GameObject colliderObject = WJUtils.FindGameObjectByNameInAllChildren(gameObject, partName + "_Collider");
+        Destroy(colliderObject);
     }
 
     public void UpdatePartColliderMesh(string partName)
@@ -209,15 +209,15 @@ public class P003Horse : MonoBehaviour {
 
     public void RefreshMeshCollider(string name)
     {
-        GameObject obj = WJUtils.FindGameObjectByNameInAllChildren(gameObject, name);
-        MeshCollider mc = obj.GetComponent<MeshCollider>();
+        GameObject part = WJUtils.FindGameObjectByNameInAllChildren(gameObject, name);
+        MeshCollider mc = part.GetComponent<MeshCollider>();
         if (mc == null)
         {
-            mc = obj.AddComponent<MeshCollider>();
+            mc = part.AddComponent<MeshCollider>();
         }
-        SkinnedMeshRenderer mh = obj.GetComponent<SkinnedMeshRenderer>();
-        mh.BakeMesh(backMesh);
-        mc.sharedMesh = backMesh;
+        SkinnedMeshRenderer mh = part.GetComponent<SkinnedMeshRenderer>();
+        mh.BakeMesh(bakedMesh);
+        mc.sharedMesh = bakedMesh;
         mc.enabled = true;
     }
 

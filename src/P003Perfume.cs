@@ -38,7 +38,7 @@ public class P003Perfume : MonoBehaviour {
                 timeProgress.fillAmount = 1;
                 // The tween id is the bar object, so this Kill cancels any earlier countdown.
                 DOTween.Kill(mTimeProgress);
-                Tween t = DOTween.To(() => timeProgress.fillAmount, (value) => timeProgress.fillAmount = value, 0f, 5).SetEase(Ease.Linear).OnComplete(() =>
+                DOTween.To(() => timeProgress.fillAmount, (value) => timeProgress.fillAmount = value, 0f, 5).SetEase(Ease.Linear).OnComplete(() =>
                    {
                        if (OnPerfumeFinish != null)
                        {

@@ -24,20 +24,20 @@ public class P003tips : MonoBehaviour
 			return mTipsEnable;
 		}
 	}
-	bool IsBack = true;
+	bool isFadingOut = true;
 	private float spriteAlpha = 1;
 	private float speed = 0.01f;
 
-	private SpriteRenderer[] renders;
-	private Color col;
+	private SpriteRenderer[] renderers;
+	private Color alphaStep;
 	
 
 	void OnEnable()
 	{
 		// Only alpha is stepped, so each frame changes every sprite's opacity by speed without
 		// touching its tint.
-		col = new Color (0,0,0,speed);
-		renders = transform.GetComponentsInChildren<SpriteRenderer> ();
+		alphaStep = new Color (0,0,0,speed);
+		renderers = transform.GetComponentsInChildren<SpriteRenderer> ();
 	}
 	
 	
@@ -53,33 +53,33 @@ public class P003tips : MonoBehaviour
 	/// </summary>
 	void FadeInAndOut()
 	{
-		if (IsBack) 
+		if (isFadingOut) 
 		{
 			spriteAlpha -= speed;
-			foreach(SpriteRenderer sp in renders)
+			foreach(SpriteRenderer sp in renderers)
 			{
 				// spriteAlpha is a shadow counter; sprite alpha is never read back, so sprites
 				// must start opaque to stay in step. With speed 0.01 a full fade takes about 100
 				// frames.
-				sp.color	-= col;
+				sp.color	-= alphaStep;
 			}
 
 			if(spriteAlpha <= 0)
 			{
-				IsBack = false;
+				isFadingOut = false;
 			}
 		} 
 		else
 		{
 			spriteAlpha += speed;
-			foreach(SpriteRenderer sp in renders)
+			foreach(SpriteRenderer sp in renderers)
 			{
-				sp.color += col;
+				sp.color += alphaStep;
 			}
 			
 			if(spriteAlpha >= 1)
 			{
-				IsBack = true;
+				isFadingOut = true;
 			}
 		}
 	}
