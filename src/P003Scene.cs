@@ -37,13 +37,13 @@ public class P003Scene : PMiniGame
     Transform mHeartOrigin;
     P003tips tips;
 
-    private Tween myTween;
+    private Tween eyesTween;
     [Range(0.1f, 10f)]
     public float BubbleMinScale = 0.5f;
     [Range(0.1f, 10f)]
     public float BubbleMaxScale = 1f;
     private Vector3 ReferWaterPos = Vector3.zero;
-    private float tempAlpha = 1f;
+    private float skinLerp = 1f;
     Vector2 lastUV = Vector2.zero;
 
     string[] foodStringArr = { "Pop_01", "Pop_02", "Pop_03", "Pop_04", "Apple_01", "Apple_02", "Grape", "Lemon", "Cake_01", "Cake_02" };
@@ -58,7 +58,7 @@ public class P003Scene : PMiniGame
     GameObject GiftBubblePanelParent;
     Animation PerfumeAni;
     GameObject mCurrentItem;
-    Vector3 mFingerOriginRo;
+    Vector3 mBrushOriginEuler;
 
     GameObject[] TempBubbles;
 
@@ -120,13 +120,13 @@ public class P003Scene : PMiniGame
     }
 
     #region get/set
-    private float TempAlpha
+    private float SkinLerp
     {
-        get { return tempAlpha; }
+        get { return skinLerp; }
         set
         {
-            tempAlpha = value;
-            mHorseSkinMaterial.SetFloat("_Lerp", tempAlpha);
+            skinLerp = value;
+            mHorseSkinMaterial.SetFloat("_Lerp", skinLerp);
         }
     }
 
@@ -168,10 +168,10 @@ public class P003Scene : PMiniGame
         WJUtils.FindGameObjectByNameInAllChildren(art, "horsetattoo_front").GetComponent<SkinnedMeshRenderer>().materials[0].mainTexture = cleanTexture;
         // Renderer.materials returns an array, so slot 1 only changes once the array is assigned
         // back on the next statement.
-        Material[] tempArray = WJUtils.FindGameObjectByNameInAllChildren(mHorse.gameObject, "Horse").GetComponent<SkinnedMeshRenderer>().materials;
-        tempArray[1] = Resources.Load<Material>("Entities/Character/Materials/Horse_Dirty");
+        Material[] horseMaterials = WJUtils.FindGameObjectByNameInAllChildren(mHorse.gameObject, "Horse").GetComponent<SkinnedMeshRenderer>().materials;
+        horseMaterials[1] = Resources.Load<Material>("Entities/Character/Materials/Horse_Dirty");
 
-        WJUtils.FindGameObjectByNameInAllChildren(mHorse.gameObject, "Horse").GetComponent<SkinnedMeshRenderer>().materials = tempArray;
+        WJUtils.FindGameObjectByNameInAllChildren(mHorse.gameObject, "Horse").GetComponent<SkinnedMeshRenderer>().materials = horseMaterials;
         // Reading materials again gets the renderer's own material instance, so later SetFloat and
         // SetTexture calls change only this horse.
         mHorseSkinMaterial = WJUtils.FindGameObjectByNameInAllChildren(mHorse.gameObject, "Horse").GetComponent<SkinnedMeshRenderer>().materials[1];
@@ -201,9 +201,9 @@ public class P003Scene : PMiniGame
         // index is cast from the state.
         for (int i = 0; i < (int)E_P003State.Count; ++i)
         {
-            GameObject StateRoot = WJUtils.FindGameObjectByNameInAllChildren(UIroot, "TrayContainer_" + i);
-            TrayContainer TC = StateRoot.GetComponent<TrayContainer>();
-            mTrayContainer.Add(TC);
+            GameObject trayRoot = WJUtils.FindGameObjectByNameInAllChildren(UIroot, "TrayContainer_" + i);
+            TrayContainer tray = trayRoot.GetComponent<TrayContainer>();
+            mTrayContainer.Add(tray);
         }
         mBubbleRoot = WJUtils.FindGameObjectByNameInAllChildren(art, "BubbleRoot");
         #region DragObject.Event
@@ -267,12 +267,12 @@ public class P003Scene : PMiniGame
     protected void InitHorseCloth()
     {
         // 装备马尾
-        DefaultDressupTemplate temp = DefaultDressupTemplate.Tem("horse:Horsetail");
-        WJUtils.InstantiatePrefab(temp.ResName, WJUtils.FindGameObjectByNameInAllChildren(mHorse.gameObject, "Horsetail"), true);
-        temp = DefaultDressupTemplate.Tem("horse:Mane");
-        GameObject tempMane = WJUtils.InstantiatePrefab(temp.ResName);
-        Transform[] bons = WJUtils.FindGameObjectByNameInAllChildren(mHorse.gameObject, "Bip001").GetComponentsInChildren<Transform>();
-        GameObject Mane = WJUtils.Skin2Skeleton(tempMane, bons).gameObject;
+        DefaultDressupTemplate template = DefaultDressupTemplate.Tem("horse:Horsetail");
+        WJUtils.InstantiatePrefab(template.ResName, WJUtils.FindGameObjectByNameInAllChildren(mHorse.gameObject, "Horsetail"), true);
+        template = DefaultDressupTemplate.Tem("horse:Mane");
+        GameObject maneModel = WJUtils.InstantiatePrefab(template.ResName);
+        Transform[] bones = WJUtils.FindGameObjectByNameInAllChildren(mHorse.gameObject, "Bip001").GetComponentsInChildren<Transform>();
+        GameObject Mane = WJUtils.Skin2Skeleton(maneModel, bones).gameObject;
         Mane.transform.parent = mHorse.gameObject.transform;
     }
 
@@ -291,8 +291,8 @@ public class P003Scene : PMiniGame
     {
         string bubbleContent = string.Empty;
         P003GigtBubble.OnBubbleExplode onBubbleExplode = null;
-        int content = 0;
-        bool containIcon = false;
+        int giftCount = 0;
+        bool isCoins = false;
         // 30% of spawned bubbles hold a gift. Of those, 10% hold food, so 3% of all bubbles. The
         // rest hold 2 to 10 coins, since the upper bound of Random.Range for int is exclusive.
         bool givegifts = (UnityEngine.Random.Range(0, 10) < 3);
@@ -303,27 +303,27 @@ public class P003Scene : PMiniGame
                 // 生成蛋糕等可食用道具
                 string foodName = foodStringArr[UnityEngine.Random.Range(0, foodStringArr.Length)];
                 bubbleContent = ScrollItemTemplate.Tem(foodName).Icon;
-                content = 1;
+                giftCount = 1;
                 onBubbleExplode = (() =>
                 {
-                    Singleton<GameProgressData>.Instance.ChangeFood(foodName, content);
+                    Singleton<GameProgressData>.Instance.ChangeFood(foodName, giftCount);
                 });
             }
             else
             {
                 // 生成金币
                 bubbleContent = "Icon_Gold";
-                containIcon = true;
-                content = UnityEngine.Random.Range(2, 11);
+                isCoins = true;
+                giftCount = UnityEngine.Random.Range(2, 11);
                 onBubbleExplode = (() =>
                 {
-                    Singleton<GameProgressData>.Instance.ChangeCoins(content);
+                    Singleton<GameProgressData>.Instance.ChangeCoins(giftCount);
                 });
             }
         }
         // Bubbles with no gift are still created; their content is an empty string, 0 and a null
         // callback.
-        P003GigtBubble.CreatGigtBubble(bubbleContent, content, containIcon, onBubbleExplode, GiftBubblePanelParent);
+        P003GigtBubble.CreatGigtBubble(bubbleContent, giftCount, isCoins, onBubbleExplode, GiftBubblePanelParent);
     }
 
     #region
@@ -481,11 +481,11 @@ public class P003Scene : PMiniGame
     {
         // Kill on a tween that was never created only works if the extension tolerates null; here
         // it is first reached from a touch handler.
-        myTween.Kill(false);
+        eyesTween.Kill(false);
         // The duration is in proportion to what is left to close, 0.4 s from fully open, so
         // interrupting OpenEyes doesn't make it slower.
-        myTween = DOTween.To(() => EyesLayerWeight, (pos) => { EyesLayerWeight = pos; }, 1, (1 - EyesLayerWeight) * 0.4f);
-        myTween.SetEase(Ease.OutSine);
+        eyesTween = DOTween.To(() => EyesLayerWeight, (weight) => { EyesLayerWeight = weight; }, 1, (1 - EyesLayerWeight) * 0.4f);
+        eyesTween.SetEase(Ease.OutSine);
     }
 
     /// <summary>
@@ -494,7 +494,7 @@ public class P003Scene : PMiniGame
     public void SetBrushShakeEnable(GameObject sender, bool isEnable, float intervaltime = 2)
     {
         sender = sender.transform.FindChild("Model").gameObject;
-        mFingerOriginRo = new Vector3(0, 0, 0);
+        mBrushOriginEuler = new Vector3(0, 0, 0);
         if (isEnable)
         {
             Quaternion tempEulerLeft = Quaternion.Euler(new Vector3(0, 0, 20));
@@ -510,7 +510,7 @@ public class P003Scene : PMiniGame
             seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerLeft, tempTime).SetEase(Ease.InOutSine));
             seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerRight, tempTime).SetEase(Ease.InOutSine));
             seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerLeft, tempTime).SetEase(Ease.InOutSine));
-            seq.Append(sender.transform.DOLocalRotateQuaternion(Quaternion.Euler(mFingerOriginRo), tempTime).SetEase(Ease.InOutSine));
+            seq.Append(sender.transform.DOLocalRotateQuaternion(Quaternion.Euler(mBrushOriginEuler), tempTime).SetEase(Ease.InOutSine));
             // The sequence loops forever: a 2 s pause, then two swings of ±20° and back to rest.
             seq.SetLoops(-1);
             seq.SetId(sender);
@@ -518,7 +518,7 @@ public class P003Scene : PMiniGame
         else
         {
             DOTween.Kill(sender, false);
-            sender.transform.localEulerAngles = mFingerOriginRo;
+            sender.transform.localEulerAngles = mBrushOriginEuler;
         }
     }
 
@@ -553,9 +553,9 @@ public class P003Scene : PMiniGame
     /// </summary>
     protected void OpenEyes()
     {
-        myTween.Kill(false);
-        myTween = DOTween.To(() => EyesLayerWeight, (pos) => { EyesLayerWeight = pos; }, 0, EyesLayerWeight * 0.4f);
-        myTween.SetEase(Ease.OutSine);
+        eyesTween.Kill(false);
+        eyesTween = DOTween.To(() => EyesLayerWeight, (weight) => { EyesLayerWeight = weight; }, 0, EyesLayerWeight * 0.4f);
+        eyesTween.SetEase(Ease.OutSine);
     }
 
     /// <summary>
@@ -663,10 +663,10 @@ public class P003Scene : PMiniGame
         {
             if (hits[i].collider.name == "TreeBranch")
             {
-                P003TreeBranch Tree = hits[i].collider.GetComponent<P003TreeBranch>();
+                P003TreeBranch branch = hits[i].collider.GetComponent<P003TreeBranch>();
                 // The left branches must all fall before any right ones count. The last left one
                 // turns the horse and sends the brush back.
-                if (Tree.IsLeftTreeBranch && mHorse.mLeftTreeBranchNumber > 0)
+                if (branch.IsLeftTreeBranch && mHorse.mLeftTreeBranchNumber > 0)
                 {
                     mHorse.mLeftTreeBranchNumber--;
                     if (mHorse.mLeftTreeBranchNumber == 0)
@@ -674,13 +674,13 @@ public class P003Scene : PMiniGame
                         TurnHorse(false);
                         sender.GoBack(true);
                     }
-                    Tree.Fall(1, 360);
+                    branch.Fall(1, 360);
                     Common.PlaySoundEffect("P003:006");
                 }
                 else if (mHorse.mLeftTreeBranchNumber == 0)
                 {
                     mHorse.mRightTreeBranchNumber--;
-                    Tree.Fall(1, 360);
+                    branch.Fall(1, 360);
                     Common.PlaySoundEffect("P003:006");
                 }
                 break;
@@ -768,11 +768,11 @@ public class P003Scene : PMiniGame
                     int xMax = (int)(Mathf.Max(crossPoint.x, lastUV.x) + BrushBlock);
                     int yMin = (int)(Mathf.Min(crossPoint.y, lastUV.y) - BrushBlock);
                     int yMax = (int)(Mathf.Max(crossPoint.y, lastUV.y) + BrushBlock);
-                    int p = 0;
+                    int passCount = 0;
                     // Subtracting this colour lowers every channel, alpha included, by 0.3 per
                     // pass, so a pixel needs several passes before its alpha reaches the 0.001
                     // cut-off.
-                    Color TRANSPARENT = new Color(0, 0, 0, 0.3f);
+                    Color dustStep = new Color(0, 0, 0, 0.3f);
                     for (int x1 = xMin; x1 < xMax; x1++)
                     {
                         for (int y1 = yMin; y1 < yMax; y1++)
@@ -792,9 +792,9 @@ public class P003Scene : PMiniGame
                                         // pointCount counts passes over pixels, not distinct
                                         // pixels, so brushing the same place again still adds to
                                         // the cleared ratio.
-                                        p++;
+                                        passCount++;
                                         pointCount++;
-                                        mHorseDust.SetPixel(x1, y1, c - TRANSPARENT);
+                                        mHorseDust.SetPixel(x1, y1, c - dustStep);
                                     }
                                 }
                                 catch
@@ -805,7 +805,7 @@ public class P003Scene : PMiniGame
                     }
                     // The dust effect and its sound only play when a single move clears more than
                     // 200 pixel passes, so small jitters stay silent.
-                    if (p > 200 && !mTrayContainer[(int)mCurState].mIsFinish)
+                    if (passCount > 200 && !mTrayContainer[(int)mCurState].mIsFinish)
                     {
                         PlayEffect("dust", hits[i].point);
                         Common.PlaySoundEffect("Particles:dust");
@@ -831,8 +831,8 @@ public class P003Scene : PMiniGame
         {
             mTrayContainer[(int)mCurState].mIsFinish = true;
             // Over three seconds the dirty skin layer fades out by tweening _Lerp through the
-            // TempAlpha setter.
-            DOTween.To(() => TempAlpha, (pos) => { TempAlpha = pos; }, 0, 3f);
+            // SkinLerp setter.
+            DOTween.To(() => SkinLerp, (lerp) => { SkinLerp = lerp; }, 0, 3f);
             Finish();
         }
         return false;
@@ -965,7 +965,7 @@ public class P003Scene : PMiniGame
                 go.transform.localScale = Vector3.one;
                 TempBubbles[i] = go;
                 Vector3 scale = Vector3.one * UnityEngine.Random.Range(BubbleMinScale, BubbleMaxScale);
-                Tween tween = go.transform.DOScale(scale, 0.2f);
+                go.transform.DOScale(scale, 0.2f);
                 go.AddComponent<P003Bubble>().IsLeft = (horseRotateY < 180);
                 BubbleCount += scale.y;
             }
@@ -980,7 +980,7 @@ public class P003Scene : PMiniGame
                 go.transform.localPosition = localPos;
                 go.transform.localScale = Vector3.one;
                 Vector3 scale = Vector3.one * UnityEngine.Random.Range(BubbleMinScale, BubbleMaxScale);
-                Tween tween = go.transform.DOScale(scale, 0.2f);
+                go.transform.DOScale(scale, 0.2f);
                 go.AddComponent<P003Bubble>().IsLeft = !(horseRotateY < 180);
                 BubbleCount += scale.y;
             }
@@ -1067,9 +1067,9 @@ public class P003Scene : PMiniGame
         }
         // Alpha is an estimate of the foam that is left, taking every remaining bubble at the
         // minimum scale. It is 0 while no bubble has been rinsed and 1 once all are gone.
-        float mAlpha = (BubbleCount - mBubbleRoot.transform.childCount * BubbleMinScale) / BubbleCount;
-        mAlpha = Mathf.Clamp(mAlpha, 0f, 1f);
-        mHorseSkinMaterial.SetFloat("_Lerp", mAlpha);
+        float foamAlpha = (BubbleCount - mBubbleRoot.transform.childCount * BubbleMinScale) / BubbleCount;
+        foamAlpha = Mathf.Clamp(foamAlpha, 0f, 1f);
+        mHorseSkinMaterial.SetFloat("_Lerp", foamAlpha);
         // Rinsing ends only when every bubble under mBubbleRoot is gone. Gift bubble spawning
         // stops at the same time.
         if (mBubbleRoot.transform.childCount == 0 && !mTrayContainer[(int)mCurState].mIsFinish)
@@ -1135,9 +1135,9 @@ public class P003Scene : PMiniGame
         
         // Each move dries by 0.005 of _Lerp, whatever the pointer speed; the step ends below 0.1
         // and _Lerp is then snapped to 0.
-        float constMinusAlpha = mHorseSkinMaterial.GetFloat("_Lerp") - 0.005f;
-        constMinusAlpha = Mathf.Clamp(constMinusAlpha, 0f, 1f);
-        mHorseSkinMaterial.SetFloat("_Lerp", constMinusAlpha);
+        float wetLerp = mHorseSkinMaterial.GetFloat("_Lerp") - 0.005f;
+        wetLerp = Mathf.Clamp(wetLerp, 0f, 1f);
+        mHorseSkinMaterial.SetFloat("_Lerp", wetLerp);
         if (mHorseSkinMaterial.GetFloat("_Lerp") < 0.1f && !mTrayContainer[(int)mCurState].mIsFinish)
         {
             mHorseSkinMaterial.SetFloat("_Lerp", 0f);
