@@ -30,7 +30,7 @@ public class P004Horse : HorseRole
 	public Transform EatPosWorld;
 	[HideInInspector]
 	public Transform FoodTF;
-	protected Vector3 tempPos;
+	protected Vector3 pendingMovePos;
 	protected Vector3 LeftBorderPos;
 	protected Vector3 RightBorderPos; 
 	protected float FoodPosZ = -4.9f;
@@ -219,11 +219,11 @@ public class P004Horse : HorseRole
 	public Vector3 CalculateMovePos(Vector3 pos)
 	{
 		// Clamps z to at most -3, so a point with z -5 becomes z -3.
-		Vector3 a = pos.z < -3? new Vector3(pos.x,pos.y,-3): pos;
+		Vector3 clampedPos = pos.z < -3? new Vector3(pos.x,pos.y,-3): pos;
 		bool isNear;
-		Vector3 b = CalculateEatPos(CalculateFoodPos(pos), out isNear); 
+		Vector3 eatPos = CalculateEatPos(CalculateFoodPos(pos), out isNear); 
 		// Takes whichever candidate is further back in z.
-		return a.z > b.z? a: b;
+		return clampedPos.z > eatPos.z? clampedPos: eatPos;
 	}
 	
 	public Vector3 CalculateEatPos(Vector3 pos, out bool isNear)
@@ -320,13 +320,13 @@ public class P004Horse : HorseRole
 	{
 		StopCoro();
 		// While lying down, the stand-up animation must finish first; WaitForMove then moves to
-		// tempPos.
+		// pendingMovePos.
 		if(OldAnimatorEntity.IsPlaying("aniDown", 0))
 		{
 			mTimer.IsStart = false;
 			if(OldAnimatorEntity.PlayAnimation("aniDown_B",0.1f))
 			{
-				tempPos = targetPos;
+				pendingMovePos = targetPos;
 				OldAnimatorEntity.OnAnimationCompleted += WaitForMove;
 			}
 		}
@@ -339,13 +339,13 @@ public class P004Horse : HorseRole
 	void WaitForMove()
 	{
 		OldAnimatorEntity.OnAnimationCompleted -= WaitForMove;
-		MoveTo(tempPos);
+		MoveTo(pendingMovePos);
 	}
 	
 	public delegate void OnHorseMoveEnd();
 	[HideInInspector]
 	public OnHorseMoveEnd onHorseMoveEnd;
-	public void MoveTo(Vector3 targetPos, OnHorseMoveEnd callBackA = null, bool isNear = false, float distance = 0.1f)
+	public void MoveTo(Vector3 targetPos, OnHorseMoveEnd callBack = null, bool isNear = false, float distance = 0.1f)
 	{
 		IsNear = isNear;
 		mTimer.IsStart = false;
@@ -366,7 +366,7 @@ public class P004Horse : HorseRole
 			nav.SetDestination(targetPos);
 		}
 		// The default callback returns to idle and restarts the 10 second tiredness timer.
-		onHorseMoveEnd = callBackA == null ? ()=>{P004Timer.StartToTick(mTimer, PlayTired, 10);OldAnimatorEntity.PlayAnimation("aniIdle",0.1f);} : callBackA;
+		onHorseMoveEnd = callBack == null ? ()=>{P004Timer.StartToTick(mTimer, PlayTired, 10);OldAnimatorEntity.PlayAnimation("aniIdle",0.1f);} : callBack;
 		StartCoroutine(CheckMoveEnd(targetPos, distance));
 	}	
 	
@@ -412,10 +412,10 @@ public class P004Horse : HorseRole
 			Vector3 targetEulerAngles = new Vector3(0,targetRotationY,0);
 			// Duration scales with the turn, the short way round, at 120 degrees per second; e.g.
 			// 60 degrees takes 0.5 s.
-			float directionRotate = Quaternion.Angle(this.transform.rotation, Quaternion.Euler(targetEulerAngles)) / 120;
-			Tween myTweenRotate = this.transform.DORotate(targetEulerAngles,directionRotate);
-			myTweenRotate.SetEase(Ease.OutSine);
-			myTweenRotate.OnComplete(()=>{
+			float turnDuration = Quaternion.Angle(this.transform.rotation, Quaternion.Euler(targetEulerAngles)) / 120;
+			Tween turnTween = this.transform.DORotate(targetEulerAngles,turnDuration);
+			turnTween.SetEase(Ease.OutSine);
+			turnTween.OnComplete(()=>{
 				if(onHorseMoveEnd != null)
 					onHorseMoveEnd();});
 		}
