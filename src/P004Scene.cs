@@ -109,34 +109,34 @@ public class P004Scene : PMiniGame
 		HorseEatEffectPos = WJUtils.FindGameObjectByNameInAllChildren(mHorse.gameObject, "Bip001 Spine1");
 
 		GameObject mGround = WJUtils.FindGameObjectByNameInAllChildren(mArt, "P004_01").gameObject;
-		DragObject mlandDrag = (DragObject)mGround.AddComponent<DragObject>();
-		mlandDrag.NoTouchEffect = true;
-		mlandDrag.CanDragMove = false;
-		mlandDrag.OnClick += MoveTo;
+		DragObject groundDrag = mGround.AddComponent<DragObject>();
+		groundDrag.NoTouchEffect = true;
+		groundDrag.CanDragMove = false;
+		groundDrag.OnClick += MoveTo;
 
 		mClickEffect = WJUtils.InstantiatePrefab("Particles/P004/ClickFloor", mArt, true).GetComponent<ParticleSystem>();
 		mClickEffect.Stop();
 
-		GameObject mKezi = WJUtils.FindGameObjectByNameInAllChildren(mArt, "P004_06");
-		HorseTremorPos = WJUtils.FindGameObjectByNameInAllChildren(mKezi, "HorseTremorPos").transform;
-		aniBed = mKezi.GetComponent<Animation>();
-		BoxCollider collider = mKezi.AddComponent<BoxCollider>();
+		GameObject bed = WJUtils.FindGameObjectByNameInAllChildren(mArt, "P004_06");
+		HorseTremorPos = WJUtils.FindGameObjectByNameInAllChildren(bed, "HorseTremorPos").transform;
+		aniBed = bed.GetComponent<Animation>();
+		BoxCollider collider = bed.AddComponent<BoxCollider>();
 
 		collider.size = new Vector3(4f,1.2f,5f);
 		collider.center = new Vector3(4.2f, 0.6f, 7f);
 
-		NGUIEventDelegate mNguiEvent = mKezi.AddComponent<NGUIEventDelegate>();
+		NGUIEventDelegate mNguiEvent = bed.AddComponent<NGUIEventDelegate>();
 		mNguiEvent.OnTouchEnd += ClickBed;
 
 		m_scrollContainer = WJUtils.FindGameObjectByNameInAllChildren(mUIRoot, "ScrollContainer");
 		GameObject mTypes = WJUtils.FindGameObjectByName(m_scrollContainer, "Types");
 
-		Dictionary<string, ScrollItemTemplate> dic = ScrollItemTemplate.Dic();
+		Dictionary<string, ScrollItemTemplate> templates = ScrollItemTemplate.Dic();
 		int curIndex = 0;
 		mFoodLabs = new Dictionary<string, UILabel>();
 
 		ScrollItemList = new List<ScrollItem>();
-		foreach (KeyValuePair<string, ScrollItemTemplate> iter in dic)
+		foreach (KeyValuePair<string, ScrollItemTemplate> iter in templates)
 		{
 			if (iter.Value.Type == "Food")
 			{
@@ -248,10 +248,10 @@ public class P004Scene : PMiniGame
 			// delays this is a bounce on a timeline: up 0.6 at 0 s, back down at 0.2 s, up 0.48 at
 			// 0.3 s, down at 0.45 s.
 			Vector3 target = TremorArr[i].x * Vector3.up + mHorse.transform.localPosition;
-			Tween Tremor = DOTween.To(() => { return mHorse.transform.localPosition; }, (pos) => { mHorse.transform.localPosition = pos; }, target, TremorArr[i].y).SetDelay(TremorArr[i].z);
+			Tween bounce = DOTween.To(() => { return mHorse.transform.localPosition; }, (pos) => { mHorse.transform.localPosition = pos; }, target, TremorArr[i].y).SetDelay(TremorArr[i].z);
 			if (i == TremorArr.Length - 1)
 			{
-				Tremor.OnComplete(() =>
+				bounce.OnComplete(() =>
 				{
 					// Navigation comes back on only after the last bounce, so the agent does not
 					// pull the horse off the bed mid-shake.
@@ -485,7 +485,7 @@ public class P004Scene : PMiniGame
 
 		Common.PlaySoundEffect("Common:007");
 
-		DG.Tweening.Tween mtween = m_scrollContainer.gameObject.transform.DOLocalMove(new Vector3(160f, 0f, 0f), 0.3f);
+		m_scrollContainer.gameObject.transform.DOLocalMove(new Vector3(160f, 0f, 0f), 0.3f);
 		DragObject mDrag = sender.mIcon.GetComponent<DragObject>();
 		// The container slides 160 to the right, so the dragged icon is shifted back by 160 to
 		// stay under the finger.
@@ -510,13 +510,13 @@ public class P004Scene : PMiniGame
 		{
 			Ray ray = Camera.main.ScreenPointToRay(UICamera.mainCamera.WorldToScreenPoint(collisionPos));
 			RaycastHit[] hitAll = Physics.RaycastAll(ray);
-			bool IsKeyTest = false;
+			bool feedStarted = false;
 			for (int i = 0; i < hitAll.Length; i++)
 			{
 				Debug.DrawLine(ray.origin, hitAll[i].point,Color.green);
 				// Only the first matching hit in the ray is used, so one drop never feeds twice
 				// even when ground and FoodCollider are both hit.
-				if (!IsKeyTest)
+				if (!feedStarted)
 				{
 					//取到了泥坑模型或者食物被拖拽的地方
 					if (hitAll[i].transform.name == "P004_01" || hitAll[i].transform.name == "FoodCollider")
@@ -526,7 +526,7 @@ public class P004Scene : PMiniGame
 							//判断是否成功切换到泥坑坐立动作,挣扎动作播放5s之后会自动循环，此时允许喂食
 							if (mHorse.OldAnimatorEntity.PlayAnimation("aniDown_B", 0.1f, 1, 1f, false))
 							{
-								IsKeyTest = true;
+								feedStarted = true;
 								bool IsNear;
 								DoBeforeEat(sender,hitAll[i].point, out IsNear);
 								// GetUp removes itself on first call, so each successful drop adds
@@ -536,7 +536,7 @@ public class P004Scene : PMiniGame
 						}
 						else if (mHorse.OldAnimatorEntity.IsPlaying("aniIdle", 0) || mHorse.OldAnimatorEntity.IsPlaying("aniWalk", 0) || mHorse.OldAnimatorEntity.IsPlaying("aniTired", 0))
 						{
-							IsKeyTest = true;
+							feedStarted = true;
 							//取消移动
 							mHorse.StopCoro();
 							bool IsNear;
@@ -590,13 +590,13 @@ public class P004Scene : PMiniGame
 		//找到当前正要吃的食物，获取此脚本
 		mHorse.FoodTF = CurrentFood.transform;
 		mHorse.EatPosWorld.localPosition = CurrentFood.EatPosOffset;
-		bool isNear2;
+		bool isNearFood;
 		// The same food position is used for the eat position here and for CreateFood below, so
 		// the horse walks to where the food appears.
-		mHorse.EatPos = mHorse.CalculateEatPos(mHorse.CalculateFoodPos(pos, ScreenPointY), out isNear2);
+		mHorse.EatPos = mHorse.CalculateEatPos(mHorse.CalculateFoodPos(pos, ScreenPointY), out isNearFood);
 		// Near only counts when the engine also reports near and the horse stands within 0.1 of z
 		// = -3, e.g. z = -3.05 passes and z = -2.8 does not.
-		isNear = isNear2 && Mathf.Abs(mHorse.transform.position.z + 3) < 0.1f;
+		isNear = isNearFood && Mathf.Abs(mHorse.transform.position.z + 3) < 0.1f;
 		CurrentFood.CreateFood(mFoodName, mHorse.CalculateFoodPos(pos, ScreenPointY), true);
 
 		// The stock drops by one as soon as the food is placed, before the horse has eaten it, and
@@ -689,12 +689,12 @@ public class P004Scene : PMiniGame
 	{
 		if (!IsEatEffectPlayed)
 		{
-			GameObject go = WJUtils.InstantiatePrefab("Particles/P004/eat");
+			GameObject eatEffect = WJUtils.InstantiatePrefab("Particles/P004/eat");
 			Common.PlaySoundEffect("Particles:eat");
 			// Pulls the effect 2 units toward the camera so it shows in front of the horse's body.
-			go.transform.position = HorseEatEffectPos.transform.position + (Camera.main.transform.position - HorseEatEffectPos.transform.position).normalized * 2F;
-			go.gameObject.AddComponent<WJAutoDestroy>().Delay = 2;
-			Vector3 viewport = Camera.main.WorldToScreenPoint(go.transform.position);
+			eatEffect.transform.position = HorseEatEffectPos.transform.position + (Camera.main.transform.position - HorseEatEffectPos.transform.position).normalized * 2F;
+			eatEffect.gameObject.AddComponent<WJAutoDestroy>().Delay = 2;
+			Vector3 viewport = Camera.main.WorldToScreenPoint(eatEffect.transform.position);
 			float viewportPercent = viewport.x / Camera.main.pixelWidth;
 
 			// Maps the screen x fraction to a local x in [0, 2*|parent x|], e.g. 0.25 with a
