@@ -120,10 +120,10 @@ public class P005Scene : PMiniGame
         {
             // Horizontal finger travel becomes yaw at 0.2 degrees per pixel, e.g. 50 px left gives
             // +10 degrees; the centre resets each frame so the delta stays incremental.
-            float ratio = (mLastDoubleTouchCenterPos.x - mousePosition.x) * 0.2f;
+            float yawDelta = (mLastDoubleTouchCenterPos.x - mousePosition.x) * 0.2f;
             // Only the first child turns, so the root's position and drag collider stay put.
             Transform childTrans = mLastSingleTouchObj.transform.GetChild(0);
-            childTrans.localRotation = Quaternion.Euler(0, ratio + childTrans.localRotation.eulerAngles.y, 0);
+            childTrans.localRotation = Quaternion.Euler(0, yawDelta + childTrans.localRotation.eulerAngles.y, 0);
             mLastDoubleTouchCenterPos = mousePosition;
         }
     }
@@ -234,9 +234,9 @@ public class P005Scene : PMiniGame
                 // the horizontal part.
                 if (predict.y <= mShadowReference.transform.localPosition.y)
                 {
-                    Vector3 temp = sender.transform.position + diff;
-                    temp = sender.transform.parent.transform.worldToLocalMatrix.MultiplyPoint(temp);
-                    sender.transform.localPosition = new Vector3(temp.x, mShadowReference.transform.localPosition.y, temp.z);
+                    Vector3 target = sender.transform.position + diff;
+                    target = sender.transform.parent.transform.worldToLocalMatrix.MultiplyPoint(target);
+                    sender.transform.localPosition = new Vector3(target.x, mShadowReference.transform.localPosition.y, target.z);
                 }
                 else
                 {
