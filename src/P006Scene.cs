@@ -246,22 +246,22 @@ public class P006Scene : PMiniGame
         //创建评价特效
         if (grade == TouchNodeManager.E_TouchGrade.eMiss)
         {
-            GameObject tempObj = WJUtils.InstantiatePrefab("Entities/P006/Prefab/TouchGradeEffect", GameObject.Find("UI Root"), true);
-            tempObj.GetComponentInChildren<LabelAdapter>().Reset("TouchGrade_Miss");
-            tempObj.transform.position = touchNode.transform.position;
+            GameObject gradeEffect = WJUtils.InstantiatePrefab("Entities/P006/Prefab/TouchGradeEffect", GameObject.Find("UI Root"), true);
+            gradeEffect.GetComponentInChildren<LabelAdapter>().Reset("TouchGrade_Miss");
+            gradeEffect.transform.position = touchNode.transform.position;
             
         }
         else if (grade == TouchNodeManager.E_TouchGrade.eGood)
         {
-            GameObject tempObj = WJUtils.InstantiatePrefab("Entities/P006/Prefab/TouchGradeEffect", GameObject.Find("UI Root"), true);
-            tempObj.GetComponentInChildren<LabelAdapter>().Reset("TouchGrade_Good");
-            tempObj.transform.position = touchNode.transform.position;
+            GameObject gradeEffect = WJUtils.InstantiatePrefab("Entities/P006/Prefab/TouchGradeEffect", GameObject.Find("UI Root"), true);
+            gradeEffect.GetComponentInChildren<LabelAdapter>().Reset("TouchGrade_Good");
+            gradeEffect.transform.position = touchNode.transform.position;
         }
         else if (grade == TouchNodeManager.E_TouchGrade.ePerfect)
         {
-            GameObject tempObj = WJUtils.InstantiatePrefab("Entities/P006/Prefab/TouchGradeEffect", GameObject.Find("UI Root"), true);
-            tempObj.GetComponentInChildren<LabelAdapter>().Reset("TouchGrade_Perfect");
-            tempObj.transform.position = touchNode.transform.position;
+            GameObject gradeEffect = WJUtils.InstantiatePrefab("Entities/P006/Prefab/TouchGradeEffect", GameObject.Find("UI Root"), true);
+            gradeEffect.GetComponentInChildren<LabelAdapter>().Reset("TouchGrade_Perfect");
+            gradeEffect.transform.position = touchNode.transform.position;
         }
 
         //显示特效
@@ -271,18 +271,18 @@ public class P006Scene : PMiniGame
             ParticleSystem particle = Common.ShowParticles("Particles/p006/right", mParticleRoot, 0.5f, false);
             particle.transform.position = touchNode.transform.position;
 
-             float barValue = 0;
+             float heartValue = 0;
              // Once the manager has been disabled by the finishing hit, later hearts add 0 to the
              // bar.
              if (mTouchNodeManager.GetTouchNodeManagerEnable())
              {
-                 barValue = mEachProgressIntegral;
+                 heartValue = mEachProgressIntegral;
              }
-             FlyHeart.CreateHeart(touchNode.transform.position, barValue, delegate(float bValue)
+             FlyHeart.CreateHeart(touchNode.transform.position, heartValue, delegate(float barValue)
              {
                  // The check on nextButton being active makes the end effect play only once, even
                  // if several hearts arrive at full value.
-                 if (bValue >= 1 && !nextButton.activeSelf)
+                 if (barValue >= 1 && !nextButton.activeSelf)
                  {
                      Common.ShowParticles("Particles/p006/end", mParticleRoot, 5, true);
                      Common.PlaySoundEffect("P006:004");
