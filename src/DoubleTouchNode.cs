@@ -54,8 +54,8 @@ public class DoubleTouchNode : MonoBehaviour
 		// The collider is disabled first so the same icon cannot report a second tap.
 		sender.gameObject.GetComponent<BoxCollider>().enabled = false;
 
-		string[] strs = sender.name.Split('_');
-		int index = int.Parse(strs[1]);
+		string[] nameParts = sender.name.Split('_');
+		int index = int.Parse(nameParts[1]);
 		int otherIndex = (index + 1) % 2;
 		// The current halo scale is stored. A positive value marks this side as tapped and is also
 		// used for grading.

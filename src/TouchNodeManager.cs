@@ -40,7 +40,7 @@ public class TouchNodeManager : MonoBehaviour
     protected float mContainerBottomY;
 
     protected bool mTouchNodeManagerEnable;
-    protected IEnumerator mSpawnTouchNodeIenumeratro;
+    protected IEnumerator mSpawnTouchNodeEnumerator;
 
     protected int mStage;
     //****************************↑↑↑↑↑【Variable】↑↑↑↑↑****************************//
@@ -141,9 +141,9 @@ public class TouchNodeManager : MonoBehaviour
         else
         { type = E_TouchNode.eDoubleNode; }
         
-        mSpawnTouchNodeIenumeratro = SpawnTouchNode(delay, type, mStage);
+        mSpawnTouchNodeEnumerator = SpawnTouchNode(delay, type, mStage);
         // Kept so disabling can stop exactly this pending spawn.
-        StartCoroutine(mSpawnTouchNodeIenumeratro);
+        StartCoroutine(mSpawnTouchNodeEnumerator);
     }
     
     protected void OnTouchNodeCallback(GameObject touchNode, E_TouchGrade grade)
@@ -180,7 +180,7 @@ public class TouchNodeManager : MonoBehaviour
         else
         {
             // StopCoroutine needs the same IEnumerator instance that was started.
-            StopCoroutine(mSpawnTouchNodeIenumeratro);
+            StopCoroutine(mSpawnTouchNodeEnumerator);
         }
     }
     

@@ -13,9 +13,9 @@ public class TrainingHelpDialog : PopupBoxBase
     {
         // Requires an object named "UI Root" in the scene to parent the popup.
         GameObject uiRoot = GameObject.Find("UI Root");
-        GameObject gameObject = NGUITools.AddChild(uiRoot,
+        GameObject dialogRoot = NGUITools.AddChild(uiRoot,
                                                    Resources.Load("Entities/P006/Prefab/TrainingHelpDialog") as GameObject);
-        TrainingHelpDialog dialog = gameObject.GetComponent<TrainingHelpDialog>();
+        TrainingHelpDialog dialog = dialogRoot.GetComponent<TrainingHelpDialog>();
         dialog.helpFinish = _helpFinish;
         dialog.Show(null, PopupMode.ScaleOutbackWithAlpha);
     }

@@ -13,9 +13,9 @@ public class TrainingLevelDialog : PopupBoxBase
     public static void ShowDialog(ED_Void_I _selectedCallback)
     {
         GameObject uiRoot = GameObject.Find("UI Root");
-        GameObject gameObject = NGUITools.AddChild(uiRoot,
+        GameObject dialogRoot = NGUITools.AddChild(uiRoot,
                                                    Resources.Load("Entities/P006/Prefab/TrainingLevelDialog") as GameObject);
-        TrainingLevelDialog dialog         = gameObject.GetComponent<TrainingLevelDialog>();
+        TrainingLevelDialog dialog         = dialogRoot.GetComponent<TrainingLevelDialog>();
         dialog.selectedCallback            = _selectedCallback;
         dialog.Show(null, PopupMode.ScaleOutbackWithAlpha);
     }
