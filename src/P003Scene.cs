@@ -497,20 +497,20 @@ public class P003Scene : PMiniGame
         mBrushOriginEuler = new Vector3(0, 0, 0);
         if (isEnable)
         {
-            Quaternion tempEulerLeft = Quaternion.Euler(new Vector3(0, 0, 20));
-            Quaternion tempEulerRight = Quaternion.Euler(new Vector3(0, 0, -20));
-            float tempTime = 0.1f;
+            Quaternion leftSwing = Quaternion.Euler(new Vector3(0, 0, 20));
+            Quaternion rightSwing = Quaternion.Euler(new Vector3(0, 0, -20));
+            float swingTime = 0.1f;
             // Killing by the sender id before building the sequence stops shakes from stacking.
             // SetId below makes the disable branch able to find it.
             DOTween.Kill(sender, false);
             DG.Tweening.Sequence seq = DOTween.Sequence();
             seq.AppendInterval(intervaltime);
             // Each swing is eased on its own; the sequence's pause keeps its time.
-            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerRight, tempTime).SetEase(Ease.InOutSine));
-            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerLeft, tempTime).SetEase(Ease.InOutSine));
-            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerRight, tempTime).SetEase(Ease.InOutSine));
-            seq.Append(sender.transform.DOLocalRotateQuaternion(tempEulerLeft, tempTime).SetEase(Ease.InOutSine));
-            seq.Append(sender.transform.DOLocalRotateQuaternion(Quaternion.Euler(mBrushOriginEuler), tempTime).SetEase(Ease.InOutSine));
+            seq.Append(sender.transform.DOLocalRotateQuaternion(rightSwing, swingTime).SetEase(Ease.InOutSine));
+            seq.Append(sender.transform.DOLocalRotateQuaternion(leftSwing, swingTime).SetEase(Ease.InOutSine));
+            seq.Append(sender.transform.DOLocalRotateQuaternion(rightSwing, swingTime).SetEase(Ease.InOutSine));
+            seq.Append(sender.transform.DOLocalRotateQuaternion(leftSwing, swingTime).SetEase(Ease.InOutSine));
+            seq.Append(sender.transform.DOLocalRotateQuaternion(Quaternion.Euler(mBrushOriginEuler), swingTime).SetEase(Ease.InOutSine));
             // The sequence loops forever: a 2 s pause, then two swings of ±20° and back to rest.
             seq.SetLoops(-1);
             seq.SetId(sender);
